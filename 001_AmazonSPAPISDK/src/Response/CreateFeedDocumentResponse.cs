@@ -1,0 +1,7 @@
+namespace AmazonSPAPISDK.Response
+{
+    public class CreateFeedDocumentResponse
+    {
+        public FeedDocument payload { get; set; }
+    }
+}

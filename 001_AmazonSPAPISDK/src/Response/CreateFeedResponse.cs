@@ -1,0 +1,7 @@
+namespace AmazonSPAPISDK.Response
+{
+    public class CreateFeedResponse
+    {
+        public CreateFeedResultInfo payload { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace AmazonSPAPISDK.Response
+{
+    public class GetFeedDocumentResponse
+    {
+        public FeedDocument payload { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace AmazonSPAPISDK.Response
+{
+    public class GetFeedResponse
+    {
+        public FeedInfo payload { get; set; }
+    }
+}

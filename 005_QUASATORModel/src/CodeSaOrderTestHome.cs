@@ -1,0 +1,93 @@
+using System;
+using SqlSugar;
+
+namespace QUASATOR.Model
+{
+    [SugarTable("CodeSaOrderTestHome")]
+    public partial class CodeSaOrderTestHome
+    {
+           /// <summary>
+           /// Maps one row of CodeSaOrderTestHome, keyed by the string RecordID. Unlike the other
+           /// CodeSaOrderTest lookups it also carries a nullable URL and a Remark. Nothing is set
+           /// on construction, so InputDate and UpdateDate start at DateTime.MinValue. IsValid is a
+           /// text flag whose column default is "T". InputUserID and InputDate map non-null columns
+           /// and must be set before an insert.
+           /// </summary>
+           public CodeSaOrderTestHome(){
+
+
+           }
+           /// <summary>
+           /// Desc:RecordID
+           /// Default:
+           /// Nullable:False
+           /// </summary>           
+           [SugarColumn(ColumnName="RecordID",IsPrimaryKey =true)]
+           public string RecordID {get;set;}
+
+           /// <summary>
+           /// Desc:CName
+           /// Default:
+           /// Nullable:True
+           /// </summary>           
+           [SugarColumn(ColumnName="CName")]
+           public string CName {get;set;}
+
+           /// <summary>
+           /// Desc:URL
+           /// Default:
+           /// Nullable:True
+           /// </summary>           
+           [SugarColumn(ColumnName="URL")]
+           public string URL {get;set;}
+
+           /// <summary>
+           /// Desc:Remark
+           /// Default:
+           /// Nullable:True
+           /// </summary>           
+           [SugarColumn(ColumnName="Remark")]
+           public string Remark {get;set;}
+
+           /// <summary>
+           /// Desc:录入人
+           /// Default:
+           /// Nullable:False
+           /// </summary>           
+           [SugarColumn(ColumnName="InputUserID")]
+           public string InputUserID {get;set;}
+
+           /// <summary>
+           /// Desc:
+           /// Default:
+           /// Nullable:False
+           /// </summary>           
+           [SugarColumn(ColumnName="InputDate")]
+           public DateTime InputDate {get;set;}
+
+           /// <summary>
+           /// Desc:是否有效
+           /// Default:T
+           /// Nullable:True
+           /// </summary>           
+           [SugarColumn(ColumnName="IsValid")]
+           public string IsValid {get;set;}
+
+           /// <summary>
+           /// Desc:修改人
+           /// Default:
+           /// Nullable:True
+           /// </summary>           
+           [SugarColumn(ColumnName="UpdateUserID")]
+           public string UpdateUserID {get;set;}
+
+           /// <summary>
+           /// Desc:修改时间
+           /// Default:
+           /// Nullable:True
+           /// </summary>           
+           [SugarColumn(ColumnName="UpdateDate")]
+           public DateTime UpdateDate {get;set;}
+
+    }
+}

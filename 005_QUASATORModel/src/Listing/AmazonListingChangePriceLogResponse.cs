@@ -1,0 +1,10 @@
+namespace QUASATOR.Model.Listing
+{
+    /// <summary>
+    /// This response adds Asin1 from the listing to each price-change task row.
+    /// </summary>
+    public class AmazonListingChangePriceLogResponse : Amazon_ChangePriceTask
+    {
+        public string Asin1 { get; set; }
+    }
+}

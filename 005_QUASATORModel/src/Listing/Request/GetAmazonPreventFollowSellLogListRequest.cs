@@ -1,0 +1,7 @@
+namespace QUASATOR.Model.Listing.Request
+{
+    public class GetAmazonPreventFollowSellLogListRequest: PageBaseModelRequest
+    {
+      
+    }
+}

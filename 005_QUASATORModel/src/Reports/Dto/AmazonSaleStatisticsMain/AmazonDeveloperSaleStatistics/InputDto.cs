@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+
+namespace QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonDeveloperSaleStatistics
+{
+    public class InputDto : PageBaseModelRequest
+    {
+        public string OrderDateFrom { get; set; }
+        public string OrderDateTo { get; set; }
+
+        /// <summary>
+        /// 订单日期开始时间
+        /// </summary>
+        public DateTime StartTime
+        {
+            get
+            {
+                // An unparsable OrderDateFrom gives DateTime.MinValue instead of throwing.
+                if (!DateTime.TryParse(OrderDateFrom, out _))
+                {
+                    return DateTime.MinValue;
+                }
+
+                return DateTime.Parse(OrderDateFrom);
+            }
+            set
+            {
+                // Only the date is kept, so a time set here is lost when the value is read back.
+                OrderDateFrom = value.ToString("yyyy-MM-dd");
+            }
+        }
+
+        /// <summary>
+        /// 订单日期结束时间
+        /// </summary>
+        public DateTime EndTime
+        {
+            get
+            {
+                // An unparsable OrderDateTo gives DateTime.MinValue instead of throwing.
+                if (!DateTime.TryParse(OrderDateTo, out _))
+                {
+                    return DateTime.MinValue;
+                }
+
+                return DateTime.Parse(OrderDateTo);
+            }
+            set
+            {
+                // Only the date is kept, so an end bound read back falls at midnight of that day.
+                OrderDateTo = value.ToString("yyyy-MM-dd");
+            }
+        }
+
+        /// <summary>
+        /// 销售人员
+        /// </summary>
+        public List<string> DeptCodeList { get; set; }
+
+        public List<string> OrderStatusList { get; set; }
+    }
+}

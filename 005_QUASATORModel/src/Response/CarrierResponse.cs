@@ -1,0 +1,14 @@
+namespace QUASATOR.Model.Response
+{
+    /// <summary>
+    /// 运输商响应对象
+    /// </summary>
+    public class CarrierResponse
+    {
+        /// <summary>
+        /// Code and Name pair for a lookup list.
+        /// </summary>
+        public string Code { set; get; }
+        public string Name { set; get; }
+    }
+}

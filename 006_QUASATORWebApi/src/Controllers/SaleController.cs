@@ -1,0 +1,26 @@
+using QUASATOR.Common;
+using QUASATOR.WebApi.Entity.Request;
+using SqlSugar;
+using Swashbuckle.Swagger.Annotations;
+using System.Net.Http;
+using System.Web.Http;
+
+namespace QUASATOR.WebApi.Controllers
+{
+    /// <summary>
+    /// amazon, ebay, jalvavia销量统计
+    /// </summary>
+    public class SaleController : BaseController
+    {
+        #region SaleController
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public SaleController()
+            : base()
+        {
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace Jalvavia.Domain.Response
+{
+    /// <summary>
+    /// No members, so deserializing into it keeps none of the JSON.
+    /// </summary>
+    public class JsonResponse
+    {
+    }
+}
