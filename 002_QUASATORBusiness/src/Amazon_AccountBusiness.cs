@@ -1,6 +1,5 @@
 using MarketplaceWebService;
 using Newtonsoft.Json;
-using QUASATOR.BLL;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using AmazonSPAPISDK;
@@ -538,12 +537,12 @@ order by FBAOrdersUpdateTime desc,CurFBAOrderUpdateTime desc,RemovalOrderUpdateT
                 MarketPlaceIdList = new List<string>();
                 MarketPlaceIdList.Add(account.MarketplaceId);
                 List<RequestParameter> parameters = new List<RequestParameter>() {
-                                                                                   new RequestParameter("marketplaceIds",MarketPlaceIdList,EnumParametersType.QueryParameter),
-                                                                                   new RequestParameter("keywords",ASINList,EnumParametersType.QueryParameter),
-                                                                                  new RequestParameter("includedData","images,relationships,summaries",EnumParametersType.QueryParameter)};
+                                                                                   new RequestParameter("marketplaceIds",MarketPlaceIdList,EnumParametersType.Query),
+                                                                                   new RequestParameter("keywords",ASINList,EnumParametersType.Query),
+                                                                                  new RequestParameter("includedData","images,relationships,summaries",EnumParametersType.Query)};
                 // All ASINs go out in one request as keywords, limited to the account's
                 // marketplace.
-                var response = account.SPAuthAccount.Service.MakeRequest(EnumRequestType.GetListingsItem, typeof(AmazonSPAPISDK.Response.searchCatalogItemsResponse), parameters);
+                var response = account.SPAuthAccount.Service.MakeRequest(EnumRequestType.searchCatalogItems, typeof(AmazonSPAPISDK.Response.searchCatalogItemsResponse), parameters);
                 if (response.IsSuccess)
                 {
                     JsonSerializerSettings settings = new JsonSerializerSettings();
@@ -657,10 +656,10 @@ order by FBAOrdersUpdateTime desc,CurFBAOrderUpdateTime desc,RemovalOrderUpdateT
                 }
                 MarketPlaceIdList = new List<string>();
                 MarketPlaceIdList.Add(account.MarketplaceId);
-                List<RequestParameter> parameters = new List<RequestParameter>() {new RequestParameter("marketplaceIds",MarketPlaceIdList,EnumParametersType.QueryParameter),
-                                                                                   new RequestParameter("keywords",ASINList,EnumParametersType.QueryParameter),
-                                                                                  new RequestParameter("includedData","images,relationships,summaries",EnumParametersType.QueryParameter)};
-                var response = account.SPAuthAccount.Service.MakeRequest(EnumRequestType.GetListingsItem, typeof(AmazonSPAPISDK.Response.searchCatalogItemsResponse), parameters);
+                List<RequestParameter> parameters = new List<RequestParameter>() {new RequestParameter("marketplaceIds",MarketPlaceIdList,EnumParametersType.Query),
+                                                                                   new RequestParameter("keywords",ASINList,EnumParametersType.Query),
+                                                                                  new RequestParameter("includedData","images,relationships,summaries",EnumParametersType.Query)};
+                var response = account.SPAuthAccount.Service.MakeRequest(EnumRequestType.searchCatalogItems, typeof(AmazonSPAPISDK.Response.searchCatalogItemsResponse), parameters);
                 if (response.IsSuccess)
                 {
                     JsonSerializerSettings settings = new JsonSerializerSettings();
@@ -756,10 +755,10 @@ order by FBAOrdersUpdateTime desc,CurFBAOrderUpdateTime desc,RemovalOrderUpdateT
 
                 MarketPlaceIdList = new List<string>();
                 MarketPlaceIdList.Add(account.MarketplaceId);
-                List<RequestParameter> parameters = new List<RequestParameter>() {new RequestParameter("marketplaceIds",MarketPlaceIdList,EnumParametersType.QueryParameter),
-                                                                                   new RequestParameter("keywords",ASINList,EnumParametersType.QueryParameter),
-                                                                                  new RequestParameter("includedData","images,relationships,summaries",EnumParametersType.QueryParameter)};
-                var response = account.SPAuthAccount.Service.MakeRequest(EnumRequestType.GetListingsItem, typeof(AmazonSPAPISDK.Response.searchCatalogItemsResponse), parameters);
+                List<RequestParameter> parameters = new List<RequestParameter>() {new RequestParameter("marketplaceIds",MarketPlaceIdList,EnumParametersType.Query),
+                                                                                   new RequestParameter("keywords",ASINList,EnumParametersType.Query),
+                                                                                  new RequestParameter("includedData","images,relationships,summaries",EnumParametersType.Query)};
+                var response = account.SPAuthAccount.Service.MakeRequest(EnumRequestType.searchCatalogItems, typeof(AmazonSPAPISDK.Response.searchCatalogItemsResponse), parameters);
                 if (response.IsSuccess)
                 {
                     JsonSerializerSettings settings = new JsonSerializerSettings();

@@ -244,7 +244,7 @@ namespace QUASATOR.Business
 
             // The raw response body is returned whatever the HTTP status. Failure is detected only
             // by the missing access_token below, and the body is put into the exception message.
-            var jsonResult = GetRefreshToken(AuthUrl, postData);
+            var jsonResult = GetRefreshToken(Amazon_BSMAccount.AuthUrl, postData);
             var obj = JsonConvert.DeserializeObject<AmazonSPAPISDK.Response.AuthorizationResponse>(jsonResult);
             if (obj == null || obj.access_token == null)
             {

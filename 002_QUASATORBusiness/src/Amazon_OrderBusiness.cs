@@ -2,9 +2,7 @@ using MarketplaceWebServiceOrders;
 using MarketplaceWebServiceOrders.Model;
 using QUASATOR.Common;
 using QUASATOR.DAL;
-using QUASATOR.Model.Abstract;
 using QUASATOR.Model.SaleManage;
-using QUASATOR.Model.Sys;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -234,7 +232,7 @@ namespace QUASATOR.Business
                 new AmazonSPAPISDK.BaseEntity.RequestParameter("orderid",oringinOrderId, AmazonSPAPISDK.BaseEntity.EnumParametersType.Path),
             };
 
-            var responseBase = client.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.GET, typeof(AmazonSPAPISDK.Response.OrderItemResponse), paras);
+            var responseBase = client.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.OrderItems, typeof(AmazonSPAPISDK.Response.OrderItemResponse), paras);
 
             List<ExcuteData> excuteDataList = new List<ExcuteData>();
 
@@ -413,7 +411,7 @@ namespace QUASATOR.Business
                 new AmazonSPAPISDK.BaseEntity.RequestParameter("NextToken",nextToken, AmazonSPAPISDK.BaseEntity.EnumParametersType.Query)
             };
 
-            var responseBase = client.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.GET, typeof(AmazonSPAPISDK.Response.OrderItemResponse), paras);
+            var responseBase = client.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.OrderItems, typeof(AmazonSPAPISDK.Response.OrderItemResponse), paras);
 
             if (responseBase.IsSuccess)
             {
@@ -1062,7 +1060,7 @@ namespace QUASATOR.Business
                 new AmazonSPAPISDK.BaseEntity.RequestParameter("AmazonOrderIds",new List<string>{orderID}, AmazonSPAPISDK.BaseEntity.EnumParametersType.Query)
             };
 
-            var responseBase = service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.GET, typeof(AmazonSPAPISDK.Response.OrderListResponse), paras);
+            var responseBase = service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.Orders, typeof(AmazonSPAPISDK.Response.OrderListResponse), paras);
 
             if (responseBase != null && responseBase.IsSuccess)
             {

@@ -368,7 +368,7 @@ namespace QUASATOR.Business
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("ClearUserToken", new TokenResponse(), ModuNameTypeEnum.公共模块, "清空token", userId ?? "", ex);
+                LogHelper.LogError("ClearUserToken", new TokenResponse(), ModuNameTypeEnum.Auth, "清空token", userId ?? "", ex);
             }
 
             return false;

@@ -1,4 +1,5 @@
 using SqlSugar;
+using DbType = SqlSugar.DbType;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -284,7 +285,7 @@ namespace QUASATOR.Business
             return rnt;
         }
 
-        public virtual T GetObject(System.Linq.Expressions.Expression<Func<T, bool>> e, System.Linq.Expressions.Expression<Func<T, object>> eOrderby)
+        public virtual T GetObject(System.Linq.Expressions.Expression<Func<T, bool>> e, System.Linq.Expressions.Expression<Func<T, object>> eOrderby = null)
         {
             try
             {

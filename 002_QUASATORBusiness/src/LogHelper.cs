@@ -72,12 +72,12 @@ namespace QUASATOR.Business
             // write and outside AliyunWrite's catch.
             var logInfo = new LogInfo
             {
-                ApplicationType = ApplicationEnum.Web,
+                ApplicationType = ApplicationEnum.SellingExpressApi,
                 UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID.ToString(),
                 Action = action,
                 Content = content,
-                LogType = LogTypeEnum.Error,
+                LogType = LogTypeEnum.ERROR,
                 EventName = eventName,
                 ModuName = moduName,
                 ExceptionContent = exception,
@@ -108,17 +108,17 @@ namespace QUASATOR.Business
         /// <param name="eventName">事件名称</param>
         /// <param name="content">参数信息</param>
         /// <param name="exception">异常信息</param>
-        public static void LogError(string action, TokenResponse userInfoGroup, ModuNameTypeEnum moduNameType, string eventName, string content, Exception ex, OperPlatformTypeEnum operPlatformTypeEnum= OperPlatformTypeEnum.PC)
+        public static void LogError(string action, TokenResponse userInfoGroup, ModuNameTypeEnum moduNameType, string eventName, string content, Exception ex, OperPlatformTypeEnum operPlatformTypeEnum= OperPlatformTypeEnum.WEB)
         {
-            // Only OperPlatformTypeEnum.Phone maps to APP; every other value is logged as Web.
+            // Only OperPlatformTypeEnum.APP maps to APP; every other value is logged as Web.
             var logInfo = new LogInfo
             {
-                ApplicationType = (operPlatformTypeEnum == OperPlatformTypeEnum.Phone? ApplicationEnum.APP:ApplicationEnum.Web),
+                ApplicationType = (operPlatformTypeEnum == OperPlatformTypeEnum.APP? ApplicationEnum.SellingExpressAppApi:ApplicationEnum.SellingExpressApi),
                 UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID.ToString(),
                 Action = action,
                 Content = content,
-                LogType = LogTypeEnum.Error,
+                LogType = LogTypeEnum.ERROR,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 ExceptionContent = ex.ToString(),
@@ -150,12 +150,12 @@ namespace QUASATOR.Business
             // which always record 0.
             var logInfo = new LogInfo
             {
-                ApplicationType = ApplicationEnum.Web,
+                ApplicationType = ApplicationEnum.SellingExpressApi,
                 UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID.ToString(),
                 Action = action,
                 Content = content,
-                LogType = LogTypeEnum.Info,
+                LogType = LogTypeEnum.INFO,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 TimeConsuming = timeConsuming,
@@ -181,12 +181,12 @@ namespace QUASATOR.Business
             // SpareField, with null turned into a string by NullToString.
             var logInfo = new LogInfo
             {
-                ApplicationType = ApplicationEnum.APP,
+                ApplicationType = ApplicationEnum.SellingExpressAppApi,
                 UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID.ToString(),
                 Action = action,
                 Content = content,
-                LogType = LogTypeEnum.Info,
+                LogType = LogTypeEnum.INFO,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 SpareField= StringHelper.NullToString(userInfoGroup.Platform),
@@ -214,12 +214,12 @@ namespace QUASATOR.Business
             // recorded.
             var logInfo = new LogInfo
             {
-                ApplicationType = ApplicationEnum.Web,
+                ApplicationType = ApplicationEnum.SellingExpressApi,
                 UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID.ToString(),
                 Action = action,
                 Content = content,
-                LogType = LogTypeEnum.Info,
+                LogType = LogTypeEnum.INFO,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 SpareField = StringHelper.NullToString(userInfoGroup.Platform),
@@ -251,12 +251,12 @@ namespace QUASATOR.Business
             // and CompanyID null, and AliyunWrite writes those as empty strings.
             var logInfo = new LogInfo
             {
-                ApplicationType = ApplicationEnum.Web,
+                ApplicationType = ApplicationEnum.SellingExpressApi,
                 UserID = userInfoGroup?.UserID,
                 CompanyID = userInfoGroup?.CompanyID.ToString(),
                 Action = action,
                 Content = content,
-                LogType = LogTypeEnum.Track,
+                LogType = LogTypeEnum.TRACK,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 TimeConsuming = timeConsuming,
@@ -282,18 +282,18 @@ namespace QUASATOR.Business
         /// <param name="eventName">事件名称</param>
         /// <param name="content">参数信息</param>
         /// <param name="exception">异常信息</param>
-        public static void LogWaring(string action, TokenResponse userInfoGroup, ModuNameTypeEnum moduNameType, string eventName, string content, Exception ex, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.PC)
+        public static void LogWaring(string action, TokenResponse userInfoGroup, ModuNameTypeEnum moduNameType, string eventName, string content, Exception ex, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.WEB)
         {
             // Warning that takes an Exception; ex must not be null.
             var logInfo = new LogInfo
             {
-                ApplicationType = (operPlatformTypeEnum == OperPlatformTypeEnum.Phone ? ApplicationEnum.APP : ApplicationEnum.Web),
+                ApplicationType = (operPlatformTypeEnum == OperPlatformTypeEnum.APP ? ApplicationEnum.SellingExpressAppApi : ApplicationEnum.SellingExpressApi),
                 UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID.ToString(),
                 Action = action,
                 Content = content,
                 ExceptionContent = ex.ToString(),
-                LogType = LogTypeEnum.Warning,
+                LogType = LogTypeEnum.WARNING,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 DominName = HttpHelper.GetHostAddress()
@@ -312,18 +312,18 @@ namespace QUASATOR.Business
         /// Warning overload that takes the exception text directly; it defaults to an empty
         /// ExceptionContent.
         /// </summary>
-        public static void LogWaring(string action, TokenResponse userInfoGroup, ModuNameTypeEnum moduNameType, string eventName, string content, string exception = "", OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.PC)
+        public static void LogWaring(string action, TokenResponse userInfoGroup, ModuNameTypeEnum moduNameType, string eventName, string content, string exception = "", OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.WEB)
         {
             var logInfo = new LogInfo
             {
                
-                ApplicationType = (operPlatformTypeEnum == OperPlatformTypeEnum.Phone ? ApplicationEnum.APP : ApplicationEnum.Web),
+                ApplicationType = (operPlatformTypeEnum == OperPlatformTypeEnum.APP ? ApplicationEnum.SellingExpressAppApi : ApplicationEnum.SellingExpressApi),
                UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID.ToString(),
                 Action = action,
                 Content = content,
                 ExceptionContent = exception,
-                LogType = LogTypeEnum.Warning,
+                LogType = LogTypeEnum.WARNING,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 DominName = HttpHelper.GetHostAddress()
@@ -354,12 +354,12 @@ namespace QUASATOR.Business
             // ToString.
             var logInfo = new LogInfo
             {
-                ApplicationType = ApplicationEnum.Web,
+                ApplicationType = ApplicationEnum.SellingExpressApi,
                 UserID = userInfoGroup.UserID,
                 CompanyID = userInfoGroup.CompanyID,
                 Action = action,
                 Content = content,
-                LogType = LogTypeEnum.Debug,
+                LogType = LogTypeEnum.DEBUG,
                 EventName = eventName,
                 ModuName = moduNameType.GetDescription(),
                 TimeConsuming = timeConsuming,

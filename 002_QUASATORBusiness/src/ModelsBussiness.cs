@@ -3,8 +3,6 @@ using System.Web;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
-using QUASATOR.Model.Vendor;
-using QUASATOR.Model.Vendor.Request;
 
 namespace QUASATOR.Business
 {

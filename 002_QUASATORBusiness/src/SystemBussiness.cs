@@ -1,5 +1,4 @@
 using MarketplaceWebServiceProducts;
-using MWSOrders20130901V20210106;
 using Newtonsoft.Json;
 using QUASATOR.Common;
 using QUASATOR.DAL;
@@ -1467,7 +1466,7 @@ and exists ( select * from Amazon_Account where isvalid in('1','5') and Marketpl
         /// <summary>
         /// 获取账户插件信息
         /// </summary>
-        public DataListResponse<PluginHeartbeatResponse> ExportPluginHeartbeat(PluginHeartbeat request)
+        public DataListResponse<PluginHeartbeatResponse> ExportPluginHeartbeat(QUASATOR.Model.SystemManage.Request.PluginHeartbeat request)
         {
             var lstPm = new List<SqlParameter>();
             BaseBLL<PluginHeartbeatResponse> baseBLL = new BaseBLL<PluginHeartbeatResponse>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr));
@@ -1515,7 +1514,7 @@ and exists ( select * from Amazon_Account where isvalid in('1','5') and Marketpl
             return response;
         }
 
-        public DataListResponse<PluginHeartbeatResponse> SearchPluginHeartbeat(PluginHeartbeat request)
+        public DataListResponse<PluginHeartbeatResponse> SearchPluginHeartbeat(QUASATOR.Model.SystemManage.Request.PluginHeartbeat request)
         {
             var lstPm = new List<SqlParameter>();
             BaseBLL<PluginHeartbeatResponse> baseBLL = new BaseBLL<PluginHeartbeatResponse>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr));

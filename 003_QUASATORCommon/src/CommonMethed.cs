@@ -19,6 +19,11 @@ namespace QUASATOR.Common
     public static class CommonMethed
     {
         /// <summary>
+        /// The message of the TokenException thrown when a request's token finds no user.
+        /// </summary>
+        public const string TokenExceptionMessage = "登录已失效，请重新登录";
+
+        /// <summary>
         /// 获取货币类型符号
         /// </summary>
         /// <param name="Currency"></param>
@@ -152,7 +157,7 @@ namespace QUASATOR.Common
         /// </summary>
         /// <param name="dt"></param>
         /// <returns></returns>
-        public static List<dynamic> TransformDataTableToDynamicObject(DataTable dt)
+        public static List<dynamic> TransformDataTableToDynamicObject(this DataTable dt)
         {
             if (dt != null)
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SqlSugar;
 using System.Threading;
-using System.Data;
 using QUASATOR.Common;
 using System.Security.Cryptography;
 
@@ -94,7 +93,7 @@ namespace QUASATOR.DAL
         {
             // IsAutoCloseConnection lets SqlSugar close the connection after each command, so a
             // pooled client holds no open connection between uses.
-            SqlSugarClient dbBase = new SqlSugarClient(new SqlSugar.ConnectionConfig() { ConnectionString = con, DbType = _dbType, IsAutoCloseConnection = true });
+            SqlSugarClient dbBase = new SqlSugarClient(new global::SqlSugar.ConnectionConfig() { ConnectionString = con, DbType = _dbType, IsAutoCloseConnection = true });
             // The console logger below stays inactive while IsEnableLogEvent is false.
             dbBase.Ado.IsEnableLogEvent = false;
             dbBase.Ado.LogEventStarting = (sql, par) =>

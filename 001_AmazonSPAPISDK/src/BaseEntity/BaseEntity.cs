@@ -125,4 +125,46 @@ namespace AmazonSPAPISDK.BaseEntity
         Delete = 3
     }
 
+    /// <summary>
+    /// One request parameter; PType says whether it fills a {name} in the path, goes to the query
+    /// string or is the body. Without a type it goes to the query string.
+    /// </summary>
+    public class RequestParameter
+    {
+        public RequestParameter(string _Name, object _Value, EnumParametersType _PType = EnumParametersType.Query)
+        {
+            Name = _Name;
+            Value = _Value;
+            PType = _PType;
+        }
+        public string Name { get; set; }
+        public object Value { get; set; }
+        public EnumParametersType PType { get; set; }
+    }
+
+    /// <summary>
+    /// Raw reply of one call: status code, body and response headers.
+    /// </summary>
+    public class HttpResult
+    {
+        public int HttpCode { get; set; }
+        public string Result { get; set; }
+        public Dictionary<string, object> Header { get; set; }
+    }
+
+    /// <summary>
+    /// Error body of a failed call: {"errors":[{"code":...,"message":...,"details":...}]}.
+    /// </summary>
+    public class ErrorResponseBase
+    {
+        public List<Response.Error> errors { get; set; }
+    }
+
+    /// <summary>
+    /// A single error object.
+    /// </summary>
+    public class ErrorInfo : Response.Error
+    {
+    }
+
 }

@@ -1,3 +1,4 @@
+using AmazonSPAPISDK.Response;
 using System.Collections.Generic;
 
 namespace AmazonSPAPISDK.Request

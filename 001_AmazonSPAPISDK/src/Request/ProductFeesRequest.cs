@@ -33,4 +33,17 @@ namespace AmazonSPAPISDK.Request
         public string IdValue { get; set; }
 
     }
+
+    /// <summary>
+    /// What the fees are estimated for: the price, the marketplace and whether Amazon fulfils it.
+    /// OptionalFulfillmentProgram holds an OptionalFulfillmentProgram name, such as FBA_CORE.
+    /// </summary>
+    public class FeesEstimateRequest
+    {
+        public string MarketplaceId { get; set; }
+        public bool IsAmazonFulfilled { get; set; }
+        public Response.PriceToEstimateFees PriceToEstimateFees { get; set; }
+        public string Identifier { get; set; }
+        public string OptionalFulfillmentProgram { get; set; }
+    }
 }

@@ -48,6 +48,26 @@ namespace AmazonSPAPISDK.Response
 	}
 
 	/// <summary>
+	/// Stock of one seller SKU in the granularity of the reply.
+	/// </summary>
+	public class InventorySummary
+	{
+		public string asin { set; get; }
+		public string fnSku { set; get; }
+		public string sellerSku { set; get; }
+		public string condition { set; get; }
+		public string productName { set; get; }
+		public int totalQuantity { set; get; }
+		public InventoryDetails inventoryDetails { set; get; }
+	}
+
+	public class InventoryDetails
+	{
+		public int fulfillableQuantity { set; get; }
+		public ResearchingQuantity researchingQuantity { set; get; }
+	}
+
+	/// <summary>
 	/// Top level of a catalog categories reply; each payload entry is one category with its chain
 	/// of parents.
 	/// </summary>

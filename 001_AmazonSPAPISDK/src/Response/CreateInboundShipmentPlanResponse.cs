@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using static AmazonSPAPISDK.Request.CreateInboundShipmentPlanRequest;
+using AmazonSPAPISDK.Request.CreateInboundShipmentPlanRequest;
 
 namespace AmazonSPAPISDK.Response
 {

@@ -1,4 +1,3 @@
-using Enums;
 using System;
 using System.Collections.Generic;
 using RestSharp;

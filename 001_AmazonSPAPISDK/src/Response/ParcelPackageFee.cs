@@ -1,4 +1,4 @@
-using static AmazonSPAPISDK.BaseEntity.BaseEntity;
+using AmazonSPAPISDK.BaseEntity;
 
 namespace AmazonSPAPISDK.Response
 {

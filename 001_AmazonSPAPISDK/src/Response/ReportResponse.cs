@@ -12,6 +12,16 @@ namespace AmazonSPAPISDK.Response
         public string reportId { get; set; }
     }
 
+    /// <summary>
+    /// Where a report document is downloaded from and how it is encrypted and compressed.
+    /// </summary>
+    public class ReportDocument
+    {
+        public string url { get; set; }
+        public ReportDocumentEncryptionDetails encryptionDetails { get; set; }
+        public string compressionAlgorithm { get; set; }
+    }
+
     public class ReportDocumentEncryptionDetails
     {
         public string standard { get; set; }

@@ -78,6 +78,7 @@ namespace AmazonSPAPISDK.Response
         /// Holds the ItemDimensions type, not Dimension.
         /// </summary>
         public ItemDimensions item { get; set; }
+        public ItemDimensions package { get; set; }
         
     }
 
@@ -187,5 +188,38 @@ namespace AmazonSPAPISDK.Response
     {
         public string displayName { get; set; }
         public string value { get; set; }
+    }
+
+    public class ItemDimensions
+    {
+        public Dimension height { get; set; }
+        public Dimension length { get; set; }
+        public Dimension width { get; set; }
+        public Dimension weight { get; set; }
+    }
+
+    public class ItemSummaryByMarketplace
+    {
+        public string marketplaceId { get; set; }
+        public string itemName { get; set; }
+        public ItemBrowseClassification browseClassification { get; set; }
+    }
+
+    public class ItemVendorDetailsByMarketplace
+    {
+        public string marketplaceId { get; set; }
+        public ItemVendorDetailsCategory productCategory { get; set; }
+        public ItemVendorDetailsCategory productSubcategory { get; set; }
+    }
+
+    public class ItemClassificationSalesRank
+    {
+        public string classificationId { get; set; }
+        public string title { get; set; }
+        public string link { get; set; }
+        /// <summary>
+        /// Defaults to 0 when absent.
+        /// </summary>
+        public long rank { get; set; }
     }
 }

@@ -1,17 +1,9 @@
 using System;
 using System.Collections.Generic;
-using QUASATOR.Common.ToSPAPI;
-using QUASATOR.Model.Print;
 using QUASATOR.Common;
 using vm = QUASATOR.Model;
-using QUASATOR.BLL.AmazonAPIReport;
-using QUASATOR.Model.AmazonAPI;
-using QUASATOR.Model.AmazonAPI.Response;
 using Newtonsoft.Json.Linq;
 using QUASATOR.Model.SystemManage;
-using QUASATOR.BLL;
-using LOGSDK;
-using AmazonAdAPI;
 using QUASATOR.Business.AmazonAPI;
 using MarketplaceWebServiceProducts;
 using MarketplaceWebServiceProducts.Model;

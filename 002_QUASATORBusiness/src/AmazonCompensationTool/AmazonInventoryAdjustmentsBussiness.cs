@@ -1,4 +1,3 @@
-using QUASATOR.BLL;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model.AmazonCompensationTool.Request;

@@ -9,7 +9,7 @@ using QUASATOR.Model.Response.AmazonPPC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static QUASATOR.Model.Enum.AmazonPPC;
+using QUASATOR.Model.Enum.AmazonPPC;
 
 namespace QUASATOR.Business.AmazonPPC
 {

@@ -5,7 +5,6 @@ using System.Text;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model.AmazonPPC;
-using static QUASATOR.Model.AmazonPPC.AdvertMonitoringConditionConfigModel;
 
 namespace QUASATOR.Business.AmazonPPC
 {

@@ -386,7 +386,7 @@ namespace QUASATOR.Business.AmazonPPC
         /// the group's keywords and product ads, and each of those is logged with the group's old
         /// and new values.
         /// </summary>
-        private void UpdateAmazon_AdGroup(string columnName, Object value, string profileId, string campaignId, string adGroupId, string UserID, string OldValue, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.PlatformGUI)
+        private void UpdateAmazon_AdGroup(string columnName, Object value, string profileId, string campaignId, string adGroupId, string UserID, string OldValue, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.WEB)
         {
             try
             {
@@ -467,7 +467,7 @@ namespace QUASATOR.Business.AmazonPPC
         /// Changes one placement percentage and logs it inside a transaction through
         /// ExecuteSqlTran.
         /// </summary>
-        private void UpdateAmazon_AdAdjustments(string profileId, string campaignId, string percentage, string predicate, string UserID, string oldValue, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.PlatformGUI)
+        private void UpdateAmazon_AdAdjustments(string profileId, string campaignId, string percentage, string predicate, string UserID, string oldValue, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.WEB)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("update Amazon_AdAdjustments set percentage=@percentage where profileId=@profileId and  campaignId=@campaignId and predicate=@predicate \n");
@@ -522,7 +522,7 @@ namespace QUASATOR.Business.AmazonPPC
         /// <summary>
         /// Sets a single keyword column and logs the change under the caller's SourceType.
         /// </summary>
-        public void UpdateAdKeywords(string columnName, string profileId, string campaignId, string keywordId, string UserID, string newvalue, string OldValue, string SourceType, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.PlatformGUI)
+        public void UpdateAdKeywords(string columnName, string profileId, string campaignId, string keywordId, string UserID, string newvalue, string OldValue, string SourceType, OperPlatformTypeEnum operPlatformTypeEnum = OperPlatformTypeEnum.WEB)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             // This statement has no trailing newline, but the next Append begins with a space,

@@ -1,21 +1,10 @@
 using LumenWorks.Framework.IO.Csv;
-using QUASATOR.Business.DBA;
-using QUASATOR.Business.TokenService;
 using QUASATOR.Common;
-using QUASATOR.Common.Extend;
-using QUASATOR.Common.Filter;
 using QUASATOR.DAL;
 using QUASATOR.Model;
 using QUASATOR.Model.AmazonPPC;
-using QUASATOR.Model.AmazonPPC.Api;
-using QUASATOR.Model.AmazonPPC.Api.RcResponse;
-using QUASATOR.Model.AmazonPPC.Api.Request;
-using QUASATOR.Model.AmazonPPC.Api.ResReport;
-using QUASATOR.Model.Redis.AmazonPPC;
 using QUASATOR.Model.AmazonPPC.Request;
 using QUASATOR.Model.AmazonPPC.Response;
-using QUASATOR.Model.AmazonPPC.Response.MonthBillingResponse;
-using QUASATOR.Model.AmazonPPC.Response.SPCampaignReportResponse;
 using QUASATOR.Model.Enum;
 using QUASATOR.Model.Enum.AmazonPPC;
 using QUASATOR.Model.Response;
@@ -31,7 +20,6 @@ using System.Linq.Expressions;
 using System.Runtime.Remoting.Messaging;
 using System.Text;
 using System.Text.RegularExpressions;
-using QueryRunSbReportReq = QUASATOR.Model.AmazonPPC.Api.Request.QueryRunSbReportReq;
 
 namespace QUASATOR.Business.AmazonPPC
 {

@@ -8,15 +8,10 @@ using QUASATOR.Model.AmazonPPC.Request;
 using QUASATOR.Model.AmazonPPC.Response;
 using QUASATOR.Model.Enum.AmazonPPC;
 using static QUASATOR.Business.AmazonPPC.AdvertBussiness;
-using QUASATOR.Model.AmazonPPC.Enum;
 using QUASATOR.Model.Enum.App;
 using QUASATOR.Model;
 using SqlSugar;
-using QUASATOR.DAL.AmazonPPC;
-using QUASATOR.Common.Concurrent;
 using System.Web;
-using System.Web.Helpers;
-using QUASATORProvider;
 using QUASATOR.Model.Enum;
 
 

@@ -6,7 +6,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using QUASATOR.Common;
 using QUASATOR.Model.AmazonPPC;
-using QUASATOR.Model.AmazonPPC.MainBody;
 using QUASATOR.Model.AmazonPPC.Request;
 using QUASATOR.Model.AmazonPPC.Response;
 using QUASATOR.Model.Enum.AmazonPPC;

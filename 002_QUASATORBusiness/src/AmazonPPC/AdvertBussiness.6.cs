@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using QUASATOR.BLL;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;

@@ -1,4 +1,3 @@
-using MarketplaceWebService.Model;
 using MarketplaceWebService;
 using Newtonsoft.Json.Linq;
 using RestSharp;
@@ -11,34 +10,22 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using QUASATOR.Common;
-using static QUASATOR.DAL.AmazonAdvSql;
-using QUASATOR.Model.MWS.Request;
-using QUASATOR.Model.MWS.Response;
 using QUASATOR.Model.Enum;
 using QUASATOR.Model.Enum.AmazonPPC;
 using Newtonsoft.Json;
-using QUASATOR.Model.Advertise.Request;
 using QUASATOR.Model.AmazonPPC;
 using QUASATOR.Model.AmazonPPC.Request;
-using QUASATOR.Model.AmazonPPC.Mod.SubMod;
-using QUASATOR.Model.Enum.Advertising;
 using System.Data.SqlTypes;
-using QUASATOR.Model.ApiResult;
-using QUASATOR.Model.MWS.Response.Advert;
 using QUASATOR.Model.AmazonPPC.Response;
-using QUASATOR.Common.Helpers;
-using QUASATOR.Model.AmazonPPC.Mod;
 using System.Text.RegularExpressions;
 using System.Runtime.Remoting.Contexts;
 using System.Collections.Concurrent;
 using QUASATOR.Model.Response;
-using Jalvavia.Domain.Response.Item;
 using NSoup.Nodes;
-using QUASATOR.Common.Extensions;
 
 namespace QUASATOR.Business.AmazonPPC
 {
-    public class AdvertBussiness : BaseBussiness
+    public partial class AdvertBussiness : BaseBussiness
     {
         /// <summary>
         /// 查询关键词搜索词数据

@@ -12,7 +12,7 @@ using System.Text;
 
 namespace QUASATOR.Business.AmazonPPC
 {
-    public class AdvertBussiness:BaseBussiness
+    public partial class AdvertBussiness:BaseBussiness
     {
         public DataListResponse<QueryAdvertLogResponse> QueryAmazonAdLog(QueryAdvertLogReq req)
         {

@@ -1,9 +1,7 @@
 using QUASATOR.Business;
-using QUASATOR.BLL;
 using QUASATOR.Common;
 using QUASATOR.Model;
 using QUASATOR.Model.AmazonPPC;
-using LogSdk;
 using QUASATOR.Model.AmazonPPC.APIEntity.Request;
 using QUASATOR.Model.AmazonPPC.APIEntity.Response;
 using QUASATOR.Model.AmazonPPC.Request;
@@ -232,11 +230,6 @@ namespace QUASATOR.Business.AmazonPPC
             {
                 throw ex;
             }
-        }
-
-        private static string EscapeNestedSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''''");
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using QUASATOR.BLL;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
@@ -19,10 +18,10 @@ using LumenWorks.Framework.IO.Csv;
 using QUASATOR.Model.BussinessReq.AmazonPPC;
 using QUASATOR.Model.Enum.AmazonPPC;
 using QUASATOR.Model.Enum.App;
-using QUASATOR.NSoupCommonModel;
 using QUASATOR.Model.AmazonPPC.APIEntity.Response;
 using QUASATOR.Model.AmazonPPC.Request;
 using QUASATOR.Model.AmazonPPC.APIEntity.Request;
+using QUASATOR.Model.Response.AmazonPPC;
 
 namespace QUASATOR.Business.AmazonPPC
 {

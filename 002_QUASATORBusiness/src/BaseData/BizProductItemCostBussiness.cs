@@ -4,7 +4,6 @@ using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model.BaseData;
 using QUASATOR.Model.BaseData.Response;
-using QUASATOR.Model.Common;
 using QUASATOR.Model.Response;
 using SqlSugar;
 using System;

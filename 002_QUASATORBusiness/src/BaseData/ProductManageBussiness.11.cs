@@ -4,11 +4,6 @@ using QUASATOR.Model;
 using QUASATOR.Model.BaseData;
 using QUASATOR.Model.BaseData.Request;
 using QUASATOR.Model.BaseData.Response;
-using QUASATOR.Model.BaseData.Response.ComboItem;
-using QUASATOR.Model.Common;
-using QUASATOR.Model.ProductOrder;
-using QUASATOR.Model.ProductOrder.Request;
-using QUASATOR.Model.SetUp;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -17,8 +12,6 @@ using System.Text;
 using LumenWorks.Framework.IO.Csv;
 using RestSharp;
 using System.Web;
-using SalesReferOrder = QUASATOR.Model.ProductOrder.SalesReferOrder;
-using QUASATOR.Model.Order;
 
 namespace QUASATOR.Business.BaseData
 {

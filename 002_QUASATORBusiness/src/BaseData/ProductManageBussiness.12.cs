@@ -7,8 +7,6 @@ using QUASATOR.Model.BaseData;
 using QUASATOR.Common;
 using System.Text;
 using System.Data.SqlClient;
-using QUASATOR.Business.Platform.eBay;
-using MarketplaceWebService.Model.Amazon.Infocap.InventoryLastUpdate.Request;
 using System.Linq;
 
 namespace QUASATOR.Business.BaseData

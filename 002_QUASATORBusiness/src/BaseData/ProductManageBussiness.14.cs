@@ -4,7 +4,6 @@ using QUASATOR.Model;
 using QUASATOR.Model.BaseData;
 using QUASATOR.Model.BaseData.Request;
 using QUASATOR.Model.BaseData.Response;
-using QUASATOR.Model.Common;
 using System;
 using System.Data;
 using System.Data.SqlClient;

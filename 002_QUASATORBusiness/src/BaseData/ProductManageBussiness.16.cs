@@ -14,10 +14,6 @@ using QUASATOR.Model.BaseData.Request;
 using QUASATOR.Model.Response;
 using System.Data.SqlClient;
 using QUASATOR.Model;
-using OfferModel = QUASATOR.Model.BaseData.OfferModel;
-using InventoryAdjustDetail = AmazonSPAPISDK.Model.LWA.InventoryAdjustmentMgt.InventoryAdjustDetail;
-using InventoryAdjustHeader = AmazonSPAPISDK.Model.LWA.InventoryAdjustmentMgt.InventoryAdjustHeader;
-using InventoryAdjustResult = AmazonSPAPISDK.Model.LWA.InventoryAdjustmentMgt.InventoryAdjustResult;
 using SqlSugar;
 
 namespace QUASATOR.Business.BaseData

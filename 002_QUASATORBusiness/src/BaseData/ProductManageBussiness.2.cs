@@ -18,7 +18,7 @@ namespace QUASATOR.Business.BaseData
     /// <summary>
     /// 产品管理业务类
     /// </summary>
-    public class ProductManageBussiness : BaseBussiness
+    public partial class ProductManageBussiness : BaseBussiness
     {
         /// <summary>
         /// 获取产品类型树节点集合

@@ -16,7 +16,7 @@ namespace QUASATOR.Business.BaseData
     /// <summary>
     /// 产品管理业务：查询亚马逊listing，导入产品、图片、关税、清关费和候选供应商，并维护渠道站点售价。每个方法执行时都会用tokenResponse里的连接串解密后访问用户库。
     /// </summary>
-    public class ProductManageBussiness : BaseBussiness
+    public partial class ProductManageBussiness : BaseBussiness
     {
         #region 亚马逊listing(刊登)
         /// <summary>

@@ -12,8 +12,6 @@ using QUASATOR.Model;
 using QUASATOR.Model.BaseData;
 using QUASATOR.Model.BaseData.Response;
 using QUASATOR.Model.Response;
-using QUASATOR.Business.InterfaceBase;
-using QUASATOR.Business.Lazada;
 
 
 namespace QUASATOR.Business.BaseData

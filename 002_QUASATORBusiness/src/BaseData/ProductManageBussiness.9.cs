@@ -7,17 +7,11 @@ using System.Data.SqlClient;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
-using QUASATOR.Model.AmazonSP.Response;
 using QUASATOR.Model.BaseData.Response;
-using QUASATOR.Model.Extend.PMPrice.Request;
-using QUASATOR.Model.Notice.Response;
-using QUASATOR.Model.Order.Response;
 using QUASATOR.Model.BaseData.Request;
 using QUASATOR.Model.BaseData;
 using QUASATOR.Model.Response;
-using Jalvavia.Sdk.Api.Feeds;
 using System.Runtime.Remoting.Messaging;
-using static QUASATOR.Business.Warehouse.WarehouseBussiness;
 
 namespace QUASATOR.Business.BaseData
 {

@@ -20,7 +20,7 @@ namespace QUASATOR.Business.BaseData
     /// on the connection string from tokenResponse, which is decrypted with
     /// ToDBConneactionDESDecrype before each use.
     /// </summary>
-    public class ProductManageBussiness: BaseBussiness
+    public partial class ProductManageBussiness: BaseBussiness
     {
         public ProductManageBussiness()
         {

@@ -11,6 +11,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
+using CodeProductType = QUASATOR.Model.BaseData.Response.CodeProductType;
 
 namespace QUASATOR.Business.BaseData
 {

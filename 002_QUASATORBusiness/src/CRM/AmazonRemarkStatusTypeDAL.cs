@@ -1,8 +1,6 @@
 using QUASATOR.DAL;
 using QUASATOR.Common;
 using QUASATOR.Model;
-using QUASATOR.Model.Amazon.ListingAnalysis.Request.PlanListing;
-using QUASATOR.Model.Amazon.ListingAnalysis.Response;
 using QUASATOR.Model.CRM;
 using QUASATOR.Model.CRM.Request;
 using QUASATOR.Model.CRM.Response;

@@ -1,7 +1,6 @@
 using MySql.Data.MySqlClient;
 using QUASATOR.Common;
 using QUASATOR.Model;
-using QUASATOR.Model.Amazon.ListingAnalysis.Request;
 using QUASATOR.Model.DownloadTask;
 using QUASATOR.Model.DownloadTask.Request;
 using QUASATOR.Model.Response;

@@ -1,4 +1,8 @@
 using System;
+using AnotherPayBill = QUASATOR.Model.AnotherPayBill;
+using AnotherPayBillDetail = QUASATOR.Model.AnotherPayBillDetail;
+using AnotherPayBillType = QUASATOR.Model.AnotherPayBillType;
+using AnotherPayBillAppendix = QUASATOR.Model.AnotherPayBillAppendix;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -6,11 +10,8 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using QUASATOR.Model;
-using QUASATOR.Model.DataBase;
-using QUASATOR.Model.Request;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.BaseData;
-using QUASATOR.Model.View;
 using QUASATOR.Model.FinancialManage.Request;
 using QUASATOR.Model.FinancialManage.Response;
 using QUASATOR.DAL;
@@ -24,7 +25,6 @@ using MarketplaceWebServiceOrders;
 using MarketplaceWebServiceOrders.Model;
 using MarketplaceWebService;
 using Jalvavia.Domain;
-using Jalvavia.Constants;
 using Newtonsoft.Json;
 
 

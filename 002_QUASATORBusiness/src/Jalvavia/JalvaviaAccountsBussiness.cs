@@ -12,13 +12,11 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using QUASATOR.Model.Response;
-using Jalvavia.Domain.Request;
 using Jalvavia.Domain.Response;
 using Jalvavia.Sdk.Marketplace;
 using Jalvavia.Sdk.Primitive;
 using Jalvavia.Sdk.Primitive.Config;
 using Jalvavia.Sdk.Marketplace.V3.Api;
-using Jalvavia.Sdk.Marketplace.V3.Params.Item;
 
 namespace QUASATOR.Business.Jalvavia
 {
@@ -55,19 +53,19 @@ namespace QUASATOR.Business.Jalvavia
         {
             if (string.IsNullOrEmpty(jalvavia_Account.SellerID))
             {
-                return JsonResult<bool>.Fail(false, 500, message: "店铺不可为空");
+                return JsonResult<bool>.Fail(false, 500, msg: "店铺不可为空");
             }
             if (jalvavia_Account.SellerID.Length > 30)
             {
-                return JsonResult<bool>.Fail(false, 500, message: "店铺名不可超过30个字符");
+                return JsonResult<bool>.Fail(false, 500, msg: "店铺名不可超过30个字符");
             }
             if (string.IsNullOrEmpty(jalvavia_Account.MarketplaceName))
             {
-                return JsonResult<bool>.Fail(false, 500, message: "站点不可为空");
+                return JsonResult<bool>.Fail(false, 500, msg: "站点不可为空");
             }
             if (jalvavia_Account.MarketplaceName.ToUpper() != "US" && jalvavia_Account.MarketplaceName.ToUpper() != "CA")
             {
-                return JsonResult<bool>.Fail(false, 500, message: "沃尔玛仅支持US、CA站点");
+                return JsonResult<bool>.Fail(false, 500, msg: "沃尔玛仅支持US、CA站点");
             }
             if (jalvavia_Account.MarketplaceName.ToUpper() == "US")
             {
@@ -76,15 +74,15 @@ namespace QUASATOR.Business.Jalvavia
 
                 if (string.IsNullOrEmpty(jalvavia_Account.ClientId) || string.IsNullOrEmpty(jalvavia_Account.ClientSecret))
                 {
-                    return JsonResult<bool>.Fail(false, 500, message: "沃尔玛美国站,ClientId、ClientSecret 不可为空");
+                    return JsonResult<bool>.Fail(false, 500, msg: "沃尔玛美国站,ClientId、ClientSecret 不可为空");
                 }
                 if (jalvavia_Account.ClientId.Length > 50)
                 {
-                    return JsonResult<bool>.Fail(false, 500, message: "ClientId的长度不可超过50个字符");
+                    return JsonResult<bool>.Fail(false, 500, msg: "ClientId的长度不可超过50个字符");
                 }
                 if (jalvavia_Account.ClientSecret.Length > 200)
                 {
-                    return JsonResult<bool>.Fail(false, 500, message: "ClientSecret的长度不可超过200个字符");
+                    return JsonResult<bool>.Fail(false, 500, msg: "ClientSecret的长度不可超过200个字符");
                 }
                 /*** 业务人员反馈,说从前端页面看不到做数据删除的按钮,同时还是反馈添加时说 ClientId出现被占用,
                  * 但是数据库中又是是无效的.让后按照他的规则,直接启用 ***/
@@ -93,7 +91,7 @@ namespace QUASATOR.Business.Jalvavia
                 {
                     if (jalvaviaAccount.IsValid == "1")
                     {
-                        return JsonResult<bool>.Fail(false, 500, message: $"ClientID已存在,请勿重复添加");
+                        return JsonResult<bool>.Fail(false, 500, msg: $"ClientID已存在,请勿重复添加");
                     }
                     else if (jalvaviaAccount.IsValid == "0")
                     {
@@ -111,7 +109,7 @@ namespace QUASATOR.Business.Jalvavia
                         }
                         else
                         {
-                            return JsonResult<bool>.Fail(false, 500, message: accessTokenInfo.Msg);
+                            return JsonResult<bool>.Fail(false, 500, msg: accessTokenInfo.Msg);
                         }
 
                     }
@@ -126,20 +124,20 @@ namespace QUASATOR.Business.Jalvavia
                 }
                 else
                 {
-                    return JsonResult<bool>.Fail(false, 500, message: accountsResponse.Msg);
+                    return JsonResult<bool>.Fail(false, 500, msg: accountsResponse.Msg);
                 }
             }
             if (jalvavia_Account.MarketplaceName.ToUpper() == "CA")
             {
                 if (string.IsNullOrEmpty(jalvavia_Account.ConsumerID) || string.IsNullOrEmpty(jalvavia_Account.ChannelType) || string.IsNullOrEmpty(jalvavia_Account.PrivateKey))
                 {
-                    return JsonResult<bool>.Fail(false, 500, message: "沃尔玛加拿大站,ConsumerID、ChannelType、PrivateKey 不可为空");
+                    return JsonResult<bool>.Fail(false, 500, msg: "沃尔玛加拿大站,ConsumerID、ChannelType、PrivateKey 不可为空");
                 }
             }
             //校验账号是否存在.存在不能重复添加
             if (baseDal.IsExist(t => t.SellerID == jalvavia_Account.SellerID))
             {
-                return JsonResult<bool>.Fail(false, 500, message: "账号已存在授权记录");
+                return JsonResult<bool>.Fail(false, 500, msg: "账号已存在授权记录");
             }
             //私钥和客户端密钥入库时加密
             if (!string.IsNullOrEmpty(jalvavia_Account.ClientSecret))
@@ -157,7 +155,7 @@ namespace QUASATOR.Business.Jalvavia
             }
             else
             {
-                return JsonResult<bool>.Fail(false, 500, message: "");
+                return JsonResult<bool>.Fail(false, 500, msg: "");
             }
         }
 
@@ -176,7 +174,7 @@ namespace QUASATOR.Business.Jalvavia
             }
             catch (Exception)
             {
-                return JsonResult<AccessTokenInfo>.Fail(null, 500, message: "调用沃尔玛授权接口失败,请填写正确的ClientId、ClientSecret");
+                return JsonResult<AccessTokenInfo>.Fail(null, 500, msg: "调用沃尔玛授权接口失败,请填写正确的ClientId、ClientSecret");
             }
         }
         /// <summary>
@@ -251,21 +249,21 @@ namespace QUASATOR.Business.Jalvavia
         {
             var entity = jalvaviaAccountsRepository.QueryByID(id);
             if (entity == null)
-                return JsonResult<bool>.Fail(false, 500, message: "未找到待更新的记录");
+                return JsonResult<bool>.Fail(false, 500, msg: "未找到待更新的记录");
 
             if (entity.MarketplaceName.ToUpper() == "US")
             {
                 //美国站点
                 if (string.IsNullOrEmpty(clientId) || string.IsNullOrEmpty(clientSecret))
                 {
-                    return JsonResult<bool>.Fail(false, 500, message: "沃尔玛美国站,ClientId、ClientSecret 不可为空");
+                    return JsonResult<bool>.Fail(false, 500, msg: "沃尔玛美国站,ClientId、ClientSecret 不可为空");
                 }
             }
             if (entity.MarketplaceName.ToUpper() == "CA")
             {
                 if (string.IsNullOrEmpty(consumerID) || string.IsNullOrEmpty(channelType) || string.IsNullOrEmpty(privateKey))
                 {
-                    return JsonResult<bool>.Fail(false, 500, message: "沃尔玛加拿大站,ConsumerID、ChannelType、PrivateKey 不可为空");
+                    return JsonResult<bool>.Fail(false, 500, msg: "沃尔玛加拿大站,ConsumerID、ChannelType、PrivateKey 不可为空");
                 }
             }
             var oldClientSecret = string.Empty;
@@ -304,7 +302,7 @@ namespace QUASATOR.Business.Jalvavia
                     }
                     catch (Exception)
                     {
-                        return JsonResult<bool>.Fail(false, 500, message: "调用沃尔玛授权接口失败,请填写正确的ClientId、ClientSecret");
+                        return JsonResult<bool>.Fail(false, 500, msg: "调用沃尔玛授权接口失败,请填写正确的ClientId、ClientSecret");
                     }
                 }
             }
@@ -332,7 +330,7 @@ namespace QUASATOR.Business.Jalvavia
             }
             else
             {
-                return JsonResult<bool>.Fail(false, 500, message: "");
+                return JsonResult<bool>.Fail(false, 500, msg: "");
             }
         }
         /// <summary>

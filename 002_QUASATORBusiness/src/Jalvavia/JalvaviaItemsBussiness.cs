@@ -1,13 +1,11 @@
 using QUASATOR.Business.SystemFrameWork;
 using QUASATOR.Common;
-using QUASATOR.Common.LogUtil;
 using QUASATOR.DAL;
 using QUASATOR.DAL.Repository.System;
 using QUASATOR.DAL.DRAVOZASystem;
 using QUASATOR.DAL.Jalvavia;
 using QUASATOR.Model;
 using QUASATOR.Model.Response;
-using QUASATOR.Model.System;
 using QUASATOR.Model.Jalvavia;
 using QUASATOR.Model.Jalvavia.Items.Request;
 using QUASATOR.Model.Jalvavia.Items.Response;

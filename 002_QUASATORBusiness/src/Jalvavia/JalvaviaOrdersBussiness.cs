@@ -1,10 +1,7 @@
 using QUASATOR.Common;
 using QUASATOR.DAL.SqlSugar;
 using QUASATOR.DAL.Jalvavia;
-using QUASATOR.Model.AMZModel.Orders;
-using QUASATOR.Model.AMZModel;
 using QUASATOR.Model.Response;
-using QUASATOR.Model.Jalvavia.Email;
 using QUASATOR.Model.Jalvavia.Enum;
 using QUASATOR.Model.Jalvavia.Orders.Request;
 using QUASATOR.Model.Jalvavia.Orders.Response;
@@ -16,7 +13,6 @@ using Jalvavia.Domain.Request.Order;
 using Jalvavia.Sdk.Marketplace.Exception;
 using Jalvavia.Sdk.Marketplace.V3.Api;
 using Jalvavia.Sdk.Marketplace.V3.Api.Request;
-using AmazonSPAPISDK.Tip;
 using System;
 using System.Collections.Generic;
 using System.Data;

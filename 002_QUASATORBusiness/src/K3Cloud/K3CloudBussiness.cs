@@ -1,11 +1,9 @@
 using QUASATOR.Common;
-using QUASATOR.Common.Encrypt;
 using QUASATOR.DAL;
 using QUASATOR.Model;
 using QUASATOR.Model.K3Cloud.Request;
 using QUASATOR.Model.K3Cloud.Response;
 using QUASATOR.Model.ListingMonitor.Request;
-using QUASATOR.Model.Request;
 using QUASATOR.Model.Response;
 using SqlSugar;
 using System;

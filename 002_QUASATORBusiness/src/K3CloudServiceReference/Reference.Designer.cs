@@ -1,10 +1,7 @@
 namespace QUASATOR.Business.K3CloudServiceReference {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
-    public class AjaxResult : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class AjaxResult : object, System.ComponentModel.INotifyPropertyChanged {
         
         private bool statusField;
         
@@ -42,15 +39,6 @@ namespace QUASATOR.Business.K3CloudServiceReference {
             set {
                 this.codeField = value;
                 this.RaisePropertyChanged("Code");
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
     }

@@ -20,7 +20,7 @@ using QUASATOR.Model;
 using SqlSugar;
 using QUASATOR.Model.Response;
 using System.Data.SqlTypes;
-using LogHelper = QUASATOR.Common.LogHelper;
+using LogHelper = QUASATOR.Business.LogHelper;
 using DefaultFunction = QUASATOR.Common.DefaultFunction;
 using StringHelper = QUASATOR.Common.StringHelper;
 

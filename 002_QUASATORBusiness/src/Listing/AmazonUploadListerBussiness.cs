@@ -1,7 +1,6 @@
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
-using QUASATOR.Model.CustomerService;
 using QUASATOR.Model.Response;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using QUASATOR.Model.Request.Admin;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using System.Data.SqlClient;
@@ -10,9 +9,7 @@ using SqlSugar;
 using MarketplaceWebServiceProducts.Model;
 using LumenWorks.Framework.IO.Csv;
 using QUASATOR.Model;
-using QUASATOR.Model.Response.Listing;
 using QUASATOR.Model.Listing;
-using MultiTenantInterface.BLL;
 
 namespace QUASATOR.Business.Listing
 {

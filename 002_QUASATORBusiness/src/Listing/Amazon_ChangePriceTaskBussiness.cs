@@ -1,8 +1,6 @@
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model.Listing;
-using QUASATOR.Model.Request.Admin;
-using QUASATOR.Model.Response.Listing;
 using SqlSugar;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using QUASATOR.Model.Listing;
 using QUASATOR.Model.Listing.Request;
 using QUASATOR.Model.Listing.Response;
 using QUASATOR.Model.Response;
-using QUASATOR.Model.Scm;
 
 using SqlSugar;
 

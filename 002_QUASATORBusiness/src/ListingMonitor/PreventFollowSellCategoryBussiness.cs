@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using QUASATOR.Common;
-using QUASATOR.Common.Encrypt;
 using QUASATOR.DAL;
 using QUASATOR.Model;
 using QUASATOR.Model.ListingMonitor;

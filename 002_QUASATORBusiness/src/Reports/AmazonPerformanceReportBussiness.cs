@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using QUASATOR.Common;
-using QUASATOR.BLL;
 using QUASATOR.Model;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.Reports.Response;

@@ -1,4 +1,3 @@
-using BD.DataAccess.Model;
 using LumenWorks.Framework.IO.Csv;
 using QUASATOR.Common;
 using QUASATOR.DAL;

@@ -1,4 +1,3 @@
-using BD.DataAccess.Model;
 using NSoup.Select;
 using RestSharp;
 using QUASATOR.Common;
@@ -6,7 +5,6 @@ using QUASATOR.DAL;
 using QUASATOR.Model;
 using QUASATOR.Model.Reports;
 using QUASATOR.Model.Reports.Response;
-using QUASATOR.Model.Request;
 using QUASATOR.Model.Response;
 using SqlSugar;
 using System.Data;

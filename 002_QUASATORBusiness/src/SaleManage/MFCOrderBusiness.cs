@@ -1,18 +1,15 @@
 using LumenWorks.Framework.IO.Csv;
 using QUASATOR.Common;
 using QUASATOR.DAL;
-using QUASATOR.Business.OtherManage;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using QUASATOR.Business.Purchase;
-using QUASATOR.Model.OtherManage;
 using QUASATOR.Model.PurchaseManage;
 using QUASATOR.Model.SaleManage;
 using QUASATOR.Model;
 using System.Data.SqlClient;
-using MWSProducts_2011_10_01_v2017_03_22;
 
 namespace QUASATOR.Business.SaleManage
 {

@@ -1,8 +1,6 @@
-using QUASATOR.BLL;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
-using QUASATOR.Model.Request;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.StoreManage;
 using QUASATOR.Model.StoreManage.Request;

@@ -10,11 +10,7 @@ using QUASATOR.Model.StoreManage;
 using QUASATOR.Model.StoreManage.Request;
 using SqlSugar;
 using QUASATOR.Common;
-using QUASATOR.Model.Enums;
 using System;
-using QUASATOR.Model.Amazon;
-using QUASATOR.Model.PurchaseOrder;
-using QUASATOR.Model.ProductInfo;
 using System.Data.SqlClient;
 
 namespace QUASATOR.Business.StoreManage

@@ -6,9 +6,7 @@ using System.Text;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
-using QUASATOR.Model.DTO;
 using QUASATOR.Model.Response;
-using static QUASATOR.Model.Keys;
 
 
 namespace QUASATOR.Business.StoreManage

@@ -57,11 +57,11 @@ namespace QUASATOR.Business.SystemUserBehavior
                 string url = HttpContext.Current.Request.Url.ToString();
                 SystemUserBehaviorInfo model = new SystemUserBehaviorInfo()
                 {
-                    ApplicationType = ApplicationEnum.Torlalin_ERP,
+                    ApplicationType = ApplicationEnum.SellingExpress,
                     UserId = userInfoGroup.UserID,
                     CompanyId = userInfoGroup.CompanyID.ToString(),
                     Action = action,
-                    LogType = LogTypeEnum.UserClick,
+                    LogType = LogTypeEnum.TRACK,
                     Url = url,
                     EventName = eventName.GetDescription(),
                     ModuName = moduNameType.GetDescription(),

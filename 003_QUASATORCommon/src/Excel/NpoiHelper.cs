@@ -22,7 +22,7 @@ namespace QUASATOR.Common.Excel
         /// Writes the table into a new .xls workbook held in memory and returns the stream
         /// positioned at the start, so callers can read it at once.
         /// </summary>
-        public static Stream ExcelStream(DataTable data, string sheetName, bool isColumnWritten)
+        public static Stream ExcelStream(this DataTable data, string sheetName, bool isColumnWritten = true)
         {
             int i = 0;
             int j = 0;
@@ -842,6 +842,18 @@ namespace QUASATOR.Common.Excel
                     row.CreateCell(j).SetCellValue(dt.Rows[i][j].ToString());
                 }
             }
+            return workBook;
+        }
+
+        /// <summary>
+        /// 在workbook的sheet首行末尾添加一个单元格: the cell gets the text, and the sheet and its first
+        /// row are created when missing.
+        /// </summary>
+        public static IWorkbook SheetAddCell(IWorkbook workBook, string sheetName, string cellValue)
+        {
+            ISheet sheet = workBook.GetSheet(sheetName) ?? workBook.CreateSheet(sheetName);
+            IRow row0 = sheet.GetRow(0) ?? sheet.CreateRow(0);
+            row0.CreateCell(Math.Max((int)row0.LastCellNum, 0)).SetCellValue(cellValue);
             return workBook;
         }
 

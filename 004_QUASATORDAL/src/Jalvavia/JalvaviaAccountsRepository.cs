@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using QUASATOR.Common.Helper;
 using QUASATOR.DAL.SqlSugar;
-using QUASATOR.Model.Ali;
 using QUASATOR.Model.Jalvavia;
 using SqlSugar;
 

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QUASATOR.Common.Helper;
 using QUASATOR.DAL.SqlSugar;
-using QUASATOR.Model.Ali;
-using QUASATOR.Model.Amazon.Product;
 using QUASATOR.Model.Jalvavia;
 using QUASATOR.Model.Jalvavia.Items.Request;
 using QUASATOR.Model.Jalvavia.Items.Response;
@@ -127,11 +124,11 @@ namespace QUASATOR.DAL.Jalvavia
             {
                 var sql = " DELETE FROM ListingSkuRelational WHERE [Site]=@Site AND SellerID=@SellerID AND Sku=@Sku AND ProductCode=@ProductCode  ";
 
-                var dbPar = new SqlSugar.SugarParameter[]{
-                                      new SqlSugar.SugarParameter("@Site",t.Site),
-                                      new SqlSugar.SugarParameter("@SellerID", t.SellerId),
-                                      new SqlSugar.SugarParameter("@Sku", t.Sku),
-                                      new SqlSugar.SugarParameter("@ProductCode", t.ProductCode)
+                var dbPar = new global::SqlSugar.SugarParameter[]{
+                                      new global::SqlSugar.SugarParameter("@Site",t.Site),
+                                      new global::SqlSugar.SugarParameter("@SellerID", t.SellerId),
+                                      new global::SqlSugar.SugarParameter("@Sku", t.Sku),
+                                      new global::SqlSugar.SugarParameter("@ProductCode", t.ProductCode)
                                  };
 
                 Db.Ado.ExecuteCommand(sql, dbPar);

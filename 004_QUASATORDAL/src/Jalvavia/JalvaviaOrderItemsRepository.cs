@@ -5,7 +5,6 @@ using System.Linq;
 
 
 
-using QUASATOR.Common.Helper;
 
 using QUASATOR.DAL.SqlSugar;
 

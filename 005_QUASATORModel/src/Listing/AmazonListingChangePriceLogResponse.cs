@@ -3,7 +3,7 @@ namespace QUASATOR.Model.Listing
     /// <summary>
     /// This response adds Asin1 from the listing to each price-change task row.
     /// </summary>
-    public class AmazonListingChangePriceLogResponse : Amazon_ChangePriceTask
+    public class AmazonListingChangePriceLogResponse : AmazonChangepricetask
     {
         public string Asin1 { get; set; }
     }

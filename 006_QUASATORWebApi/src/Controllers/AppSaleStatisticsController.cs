@@ -1,18 +1,12 @@
 using Newtonsoft.Json;
-using QUASATOR.Business.Bussiness.SaleStatisticsBussiness;
 using QUASATOR.Business;
 using QUASATOR.Common.Method;
-using QUASATOR.Model.AppResult;
-using QUASATOR.Model.Logistics.Response;
 using QUASATOR.Model.ModelForPhone.SaleStatisticsForPhone;
-using QUASATOR.Model.Request.Sale;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;
-using QUASATOR.WebApi.Models.Request.Sale;
 using System.Linq;
 using System.Web.Http;
-using QUASATOR.Business.BusinessForPhone.SaleStatisticsForPhone;
 
 namespace QUASATOR.WebApi.Controllers
 {

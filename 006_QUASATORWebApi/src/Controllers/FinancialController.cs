@@ -1,12 +1,7 @@
-using QUASATOR.Business.FinanceReport;
 using QUASATOR.Common;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;
 using QUASATOR.Model.BaseData.Response;
-using QUASATOR.Model.FinanceReport.Request;
-using QUASATOR.Model.FinanceReport.Response;
-using QUASATOR.Model.PurchaseOrder.Request;
-using QUASATOR.Model.PurchaseOrder.Response;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;

@@ -21,7 +21,6 @@ namespace QUASATOR.WebApi.Controllers {
     /// <summary>
     ///listingAmazong
     /// </summary>
-    [RoutePrefix("api/web/listing")]
     public partial class ListingController : BaseController
     {
         #region 保存上传修改的数据

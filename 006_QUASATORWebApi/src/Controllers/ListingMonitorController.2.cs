@@ -21,7 +21,6 @@ using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;
 using QUASATOR.WebApi.Models.Request;
 using SqlSugar;
-using Jalvavia.Domain.API;
 
 namespace QUASATOR.WebApi.Controllers
 {

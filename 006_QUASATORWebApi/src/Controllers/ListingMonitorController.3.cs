@@ -1,7 +1,6 @@
 using NPOI.SS.Formula.Functions;
 using QUASATOR.Business;
 using QUASATOR.Business.ListingMonitor;
-using QUASATOR.Business.Transfer;
 using QUASATOR.Business.SystemFrameWork;
 using QUASATOR.Common;
 using QUASATOR.Common.Excel;
@@ -28,16 +27,9 @@ using System.Web.Http.Description;
 using QUASATOR.Model.Jalvavia.Response;
 using QUASATOR.Business.Jalvavia;
 using System.Data.SqlClient;
-using QUASATOR.Model.Marketplace.Request;
-using QUASATOR.Model.Marketplace.Response;
-using QUASATOR.Business.Marketplace;
 using QUASATOR.WebApi.Models.Request.ListingMonitor;
-using QUASATOR.Business.Basis;
 using System.Web.Http.Results;
-using QUASATOR.Model.Jalvavia.Request;
 using SqlSugar;
-using Jalvavia.Domain.Sequence;
-using QUASATOR.WebApi.Util;
 
 namespace QUASATOR.WebApi.Controllers
 {

@@ -28,8 +28,7 @@ using System.Web.Script.Serialization;
 
 namespace QUASATOR.WebApi.Controllers
 {
-    [RoutePrefix("api/web/ListingMonitor")]
-    public class ListingMonitorController : BaseController
+    public partial class ListingMonitorController : BaseController
     {
         #region 批量导出关键词排名情况
 

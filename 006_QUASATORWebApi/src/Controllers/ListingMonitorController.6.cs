@@ -3,17 +3,12 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using QUASATOR.Business.SystemFrameWork;
 using QUASATOR.Common;
-using QUASATOR.Common.Attribute;
 using QUASATOR.Common.Excel;
 using QUASATOR.Common.Method;
-using QUASATOR.DAL.IDAO;
-using QUASATOR.DAL.IDAO.SqlSugarModel;
 using QUASATOR.Model;
-using QUASATOR.Model.AmazonSales.Request;
 using QUASATOR.Model.ListingMonitor.Request;
 using QUASATOR.Model.ListingMonitor.Response;
 using QUASATOR.Model.Response;
-using QUASATOR.WebApi.Application.Common;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;
 using QUASATOR.WebApi.Models.Request;
@@ -29,7 +24,6 @@ using System.Net.Http.Headers;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Description;
-using Jalvavia.Domain.Model;
 namespace QUASATOR.WebApi.Controllers
 {
     ////业务中心-亚马逊监控

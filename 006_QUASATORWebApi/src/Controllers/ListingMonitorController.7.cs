@@ -15,8 +15,7 @@ using System.Web.Script.Serialization;
 
 namespace QUASATOR.WebApi.Controllers
 {
-    [RoutePrefix("api/web/ListingMonitor")]
-    public class ListingMonitorController : BaseController
+    public partial class ListingMonitorController : BaseController
     {
         [Route("GetRatingsAndRankingStarChart")]
         [HttpPost]

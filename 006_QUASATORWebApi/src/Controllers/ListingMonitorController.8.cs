@@ -7,11 +7,7 @@ using QUASATOR.Model;
 using QUASATOR.Model.ListingMonitor;
 using QUASATOR.Model.ListingMonitor.Request;
 using QUASATOR.Model.ListingMonitor.Response;
-using QUASATOR.Model.ProductPerception;
-using QUASATOR.WebApi.App_Start;
-using QUASATOR.WebApi.Entity.Request;
 using SqlSugar;
-using Swashbuckle.Swagger.Annotations;
 using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
@@ -24,7 +20,6 @@ namespace QUASATOR.WebApi.Controllers
     /// <summary>
     /// amazone, ebay, jalvavia监控
     /// </summary>
-    [RoutePrefix("api/web/ListingMonitor")]
     public partial class ListingMonitorController : BaseController
     {
     }

@@ -13,11 +13,9 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;
-using QUASATOR.Common.DataBase;
 using QUASATOR.Business;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.Enum;
-using QUASATOR.Model.ListingMonitor.Enum;
 using QUASATOR.Model.ListingMonitor.Request;
 using QUASATOR.Model.ListingMonitor;
 using QUASATOR.WebApi.Filters;
@@ -30,7 +28,6 @@ using QUASATOR.Business.SystemFrameWork;
 using QUASATOR.WebApi.Models.Request;
 using QUASATOR.Common.Excel;
 using QUASATOR.Model.ListingMonitor.Response;
-using QUASATOR.Business.Tool;
 
 namespace QUASATOR.WebApi.Controllers
 {

@@ -1,6 +1,5 @@
 using QUASATOR.Business;
 using QUASATOR.Business.SaleManage;
-using QUASATOR.Business.SystemManage;
 using QUASATOR.Common;
 using QUASATOR.Common.Excel;
 using QUASATOR.Model;
@@ -8,7 +7,6 @@ using QUASATOR.Model.Response;
 using QUASATOR.Model.SaleManage;
 using QUASATOR.Model.SaleManage.Request;
 using QUASATOR.Model.SaleManage.Response;
-using QUASATOR.Model.SystemManage.Respone;
 using QUASATOR.WebApi.Models;
 using System;
 using System.Collections.Generic;

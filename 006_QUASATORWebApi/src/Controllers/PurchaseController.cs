@@ -2,9 +2,7 @@ using QUASATOR.Business.Purchase;
 using QUASATOR.Business;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;
-using QUASATOR.Model.Privilege.RequestBase;
 using QUASATOR.Model.PurchaseManage.Response;
-using QUASATOR.Model.Request.Privilege;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;
@@ -13,13 +11,10 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web.Http;
-using QUASATOR.Model.Request.Purchase;
 using QUASATOR.Model.PurchaseManage;
 using QUASATOR.Common;
 using QUASATOR.WebApi.Models.Request.PurchaseManage;
-using QUASATOR.Business.Order;
 using System;
-using QUASATOR.Business.Customers;
 
 
 namespace QUASATOR.WebApi.Controllers

@@ -1,7 +1,5 @@
 using QUASATOR.Common;
-using QUASATOR.WebApi.Entity.Request;
 using SqlSugar;
-using Swashbuckle.Swagger.Annotations;
 using System.Net.Http;
 using System.Web.Http;
 

@@ -3,7 +3,6 @@ using QUASATOR.Common;
 using QUASATOR.Common.Excel;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;
-using QUASATOR.Model.DataEntity;
 using QUASATOR.Model.Enum;
 using QUASATOR.Model.Response;
 using QUASATOR.Models.StoreManage.Request;
@@ -24,8 +23,6 @@ using System.Data;
 using QUASATOR.Model.StoreManage;
 using QUASATOR.Model.StoreManage.Request;
 using QUASATOR.Model.StoreManage.Response;
-using QUASATOR.Common.FrxReport;
-using QUASATOR.Model.Base;
 namespace QUASATOR.WebApi.Controllers
 {
     public class StoreController : BaseController

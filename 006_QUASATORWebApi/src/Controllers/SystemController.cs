@@ -1,10 +1,7 @@
 using QUASATOR.Business;
 using QUASATOR.Common;
 using QUASATOR.Common.Excel;
-using QUASATOR.Common.Jobs.QuartZ;
 using QUASATOR.Common.Method;
-using QUASATOR.Common.Shopify;
-using QUASATOR.Common.Jalvavia;
 using QUASATOR.Model;
 using QUASATOR.Model.AmazonPPC.Request;
 using QUASATOR.Model.CommonUtils;

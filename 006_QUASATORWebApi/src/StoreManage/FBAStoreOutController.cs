@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Web.Http;
 using QUASATOR.Business;
-using QUASATOR.Business.StockManager;
 using QUASATOR.Common;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;

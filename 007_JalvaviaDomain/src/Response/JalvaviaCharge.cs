@@ -35,4 +35,15 @@ namespace Jalvavia.Domain.Response
         /// </summary>
         public List<ChargeItem> charge { get; set; }
     }
+
+    public class ChargeItem
+    {
+        public string chargeType { get; set; }
+
+        public string chargeName { get; set; }
+
+        public ChargeAmount chargeAmount { get; set; }
+
+        public Tax tax { get; set; }
+    }
 }

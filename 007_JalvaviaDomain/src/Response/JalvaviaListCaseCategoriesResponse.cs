@@ -14,4 +14,18 @@ namespace Jalvavia.Domain.Response
     {
         public List<Error> error { get; set; }
     }
+
+    public class Error
+    {
+        public string code { get; set; }
+        public string field { get; set; }
+        /// <summary>
+        /// The text shown to the user when a marketplace call fails.
+        /// </summary>
+        public string description { get; set; }
+        public string info { get; set; }
+        public string severity { get; set; }
+        public string category { get; set; }
+        public ErrorIdentifiers errorIdentifiers { get; set; }
+    }
 }

@@ -7,6 +7,17 @@ namespace Jalvavia.Domain.Response
     {
         public List<OrderLineItem> orderLine { get; set; }
     }
+    /// <summary>
+    /// The postal address reuses the shape of Response.Order.PostalAddress.
+    /// </summary>
+    public class ShippingInfo
+    {
+        public string phone { get; set; }
+        public Int64 estimatedDeliveryDate { get; set; }
+        public Int64 estimatedShipDate { get; set; }
+        public string methodCode { get; set; }
+        public Order.PostalAddress postalAddress { get; set; }
+    }
     public class ShipNode
     {
         public string type { get; set; }

@@ -34,6 +34,39 @@ namespace Jalvavia.Domain.Response
         public List<OrderLineStatusItem> orderLineStatus { get; set; }
     }
 
+    public class OrderLineItem
+    {
+        public string lineNumber { get; set; }
+        public Item item { get; set; }
+        public Charges charges { get; set; }
+        public OrderLineQuantity orderLineQuantity { get; set; }
+        public long statusDate { get; set; }
+        public OrderLineStatuses orderLineStatuses { get; set; }
+        public Refund refund { get; set; }
+        public string originalCarrierMethod { get; set; }
+        public string referenceLineId { get; set; }
+        public Fulfillment fulfillment { get; set; }
+        public string sellerOrderId { get; set; }
+    }
+
+    public class OrderLineStatusItem
+    {
+        public string status { get; set; }
+        public StatusQuantity statusQuantity { get; set; }
+        public string cancellationReason { get; set; }
+        public TrackingInfo trackingInfo { get; set; }
+    }
+
+    public class TrackingInfo
+    {
+        public long shipDateTime { get; set; }
+        public carrierName carrierName { get; set; }
+        public string methodCode { get; set; }
+        public string carrierMethodCode { get; set; }
+        public string trackingNumber { get; set; }
+        public string trackingURL { get; set; }
+    }
+
     public class Fulfillment
     {
         public string fulfillmentOption { get; set; }

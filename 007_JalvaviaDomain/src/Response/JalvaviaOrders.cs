@@ -2,6 +2,16 @@ using System.Collections.Generic;
 
 namespace Jalvavia.Domain.Response
 {
+    public class Meta
+    {
+        public int totalCount { get; set; }
+        public int limit { get; set; }
+        /// <summary>
+        /// Pass this cursor back to fetch the next page of orders.
+        /// </summary>
+        public string nextCursor { get; set; }
+    }
+
     public class Elements
     {
         public List<OrderItem> order { get; set; }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Jalvavia.Domain.Response.Order;
 
 namespace Jalvavia.Domain.Response
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Address = AmazonSPAPISDK.Response.Address;
 
 namespace AmazonSPAPISDK.MerchantFulfillment.Request {
   /// <summary>
@@ -90,7 +91,7 @@ public class LabelCustomization {
 /// <summary>
 /// Has no members, so it serializes as an empty object.
 /// </summary>
-public class PackageDimension {
+public class PackageDimensions {
 }
 
 public class Weight {
@@ -181,6 +182,30 @@ public class CurrencyAmount {
   public double Amount { set; get; }
 }
   
+  /// <summary>
+  /// The shipment a service is asked for or bought for: the order, its items, where it ships
+  /// from, the package and the options for the label.
+  /// </summary>
+  public class ShipmentRequestDetails {
+    public string AmazonOrderId { set; get; }
+    public string SellerOrderId { set; get; }
+    public List<Item> ItemList { set; get; }
+    public Address ShipFromAddress { set; get; }
+    public PackageDimensions PackageDimensions { set; get; }
+    public Weight Weight { set; get; }
+    public ShippingServiceOptions ShippingServiceOptions { set; get; }
+    public LabelCustomization LabelCustomization { set; get; }
+  }
+
+  /// <summary>
+  /// Size of a printed label; Length and Width are in Unit.
+  /// </summary>
+  public class LabelDimensions {
+    public double Length { set; get; }
+    public double Width { set; get; }
+    public string Unit { set; get; }
+  }
+
   /// <summary>
   /// Body for buying a label.
   /// </summary>

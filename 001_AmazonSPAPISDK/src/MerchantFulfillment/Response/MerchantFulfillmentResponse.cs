@@ -1,6 +1,7 @@
 using AmazonSPAPISDK.MerchantFulfillment.Request;
 using System.Collections.Generic;
 using Error = AmazonSPAPISDK.Response.Error;
+using Address = AmazonSPAPISDK.Response.Address;
 
 namespace AmazonSPAPISDK.MerchantFulfillment.Response
 {

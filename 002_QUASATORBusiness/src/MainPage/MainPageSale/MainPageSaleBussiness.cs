@@ -1,21 +1,11 @@
 using MarketplaceWebService;
-using MarketplaceWebService.Model;
 using MarketplaceWebServiceOrders;
 using MarketplaceWebServiceOrders.Model;
 using Newtonsoft.Json;
-using QUASATOR.BLL;
 using QUASATOR.Common;
-using QUASATOR.DB;
 using QUASATOR.Model;
-using QUASATOR.Model.Amazon;
-using QUASATOR.Model.Config;
 using QUASATOR.Model.Enum;
-using QUASATOR.Model.Entry.Param.Purchase.RequestSendEmail;
-using QUASATOR.Model.Entry.Response.Purchase.RequestSendEmail;
-using QUASATOR.Model.Request.StatisticsPage.Content;
 using QUASATOR.Model.Response;
-using QUASATOR.Model.Setting;
-using QUASATOR.Model.ViewModel;
 using SqlSugar;
 using System;
 using System.Collections.Generic;
@@ -1110,7 +1100,7 @@ where SellerId in({SqlInList(input.SellerID)}) and StasticsDate>='{input.StartTi
                 // request parameters.
                 if (sec >= 5)
                 {
-                    LogHelper.LogInfo("QUASATOR.Business.MainPage/MainPageSale/MainPageSaleBussiness/GetProfitStatisticsData", this.tokenResponse, ModuNameTypeEnum.MainPageNew, "首页->利润统计", "请求参数：" + JsonConvert.SerializeObject(input), sec);
+                    LogHelper.LogInfo("QUASATOR.Business.MainPage/MainPageSale/MainPageSaleBussiness/GetProfitStatisticsData", this.tokenResponse, ModuNameTypeEnum.MainPage, "首页->利润统计", "请求参数：" + JsonConvert.SerializeObject(input), sec);
                 }
                 // An empty currency is reported as USD.
                 output.Currency = string.IsNullOrEmpty(input.Currency) ? "USD" : input.Currency;

@@ -1,7 +1,4 @@
 using QUASATOR.Common;
-using QUASATOR.Common.Constant;
-using QUASATOR.Common.Enum;
-using QUASATOR.DAL.Procedure;
 using QUASATOR.Model;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonDeveloperSaleStatistics;
 using QUASATOR.Model.Response;

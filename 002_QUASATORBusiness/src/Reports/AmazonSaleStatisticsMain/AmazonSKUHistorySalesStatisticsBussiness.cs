@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonSKUHistorySalesStatistics;
 using QUASATOR.Model.Response;
-using QUASATOR.Business.System;
 using System.Data;
 using System.Data.SqlClient;
 using LumenWorks.Framework.IO.Csv;

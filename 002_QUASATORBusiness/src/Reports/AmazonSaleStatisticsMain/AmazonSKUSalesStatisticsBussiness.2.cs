@@ -3,7 +3,6 @@ using QUASATOR.Model;
 using QUASATOR.Model.CommonUtils;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain;
 using QUASATOR.Model.Response;
-using QUASATOR.Model.SpInfo;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,31 +6,14 @@ using System.Linq.Expressions;
 using MarketplaceWebServiceOrders.Model;
 using Newtonsoft.Json;
 using QUASATOR.Common;
-using QUASATOR.Common.AopAttribute;
-using QUASATOR.Common.AWS.SigV4;
-using QUASATOR.Common.Redis;
-using QUASATOR.DAL.FBA;
 using QUASATOR.Model;
-using QUASATOR.Model.AmazonDto;
-using QUASATOR.Model.AmazonDto.OverviewPage;
-using QUASATOR.Model.AmazonDto.OverviewPage.SelectionToPushProduct;
 using QUASATOR.Model.CommonUtils;
-using QUASATOR.Model.Constant;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.Reports;
 using QUASATOR.Model.Reports.Dto;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonSKUSalesStatistics;
-using QUASATOR.Model.Reports.Entity;
-using QUASATOR.Model.User;
 using SqlSugar;
-using QUASATOR.Model.Reports.AmazonSaleStatisticsMain;
-using static QUASATOR.Common.CodingTransform.UrlHelper;
-using QUASATOR.Model.Help;
-using QUASATOR.Model.Entity.AmazonEntity;
-using QUASATOR.Model.Entity;
-using QUASATOR.Model.Help.Category;
 using QUASATOR.DAL;
-using QUASATOR.Model.Entity.Monitor.FBAEnhancedPlan;
 
 namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
 {

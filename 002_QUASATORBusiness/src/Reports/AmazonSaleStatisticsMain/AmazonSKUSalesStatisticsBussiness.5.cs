@@ -3,11 +3,8 @@ using MarketplaceWebServiceOrders.Model;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
-using QUASATOR.Model.AmazonMetrics;
-using QUASATOR.Model.Bizproduct;
 using QUASATOR.Model.CommonUtils;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonSKUSalesStatistics;
-using QUASATOR.Model.Reports.VO.AmazonSKUSalesStatistics;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,7 +13,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Transactions;
 using System.Web;
-using static QUASATOR.Common.EnumDefine;
 
 namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
 {

@@ -1,17 +1,7 @@
-using QUASATOR.Business.BLL;
-using QUASATOR.Business.Caching;
-using QUASATOR.Business.Caching.RedisInstance;
-using QUASATOR.Business.Common;
 using QUASATOR.Business.IBLL;
 using QUASATOR.Common;
-using QUASATOR.Common.Logger;
-using QUASATOR.DAL.Interfaces;
 using QUASATOR.Model;
-using QUASATOR.Model.Kendo;
-using QUASATOR.Model.Order.Dto;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonSKUSalesStatistics;
-using QUASATOR.Model.Settlement.Dto.Overview;
-using QUASATOR.Model.Shipment.Dto.Kendo;
 using SqlSugar;
 using System;
 using System.Collections.Generic;
@@ -24,7 +14,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
     /// <summary>
     /// 亚马逊sku销售统计
     /// </summary>
-    public class AmazonSKUSalesStatisticsBussiness : BaseBussiness
+    public partial class AmazonSKUSalesStatisticsBussiness : BaseBussiness
     {
 
         /// <summary>

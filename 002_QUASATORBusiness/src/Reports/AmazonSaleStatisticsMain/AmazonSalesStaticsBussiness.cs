@@ -1,11 +1,8 @@
-using RestSharp.Authenticators.OAuth2;
 using QUASATOR.Common;
 using QUASATOR.Model;
 using QUASATOR.Model.CommonUtils;
-using QUASATOR.Model.Logistics.OutBound.Dto;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonSalesStatics;
 using QUASATOR.Model.Response;
-using QUASATOR.Model.System.SystemUser.Dto;
 using SqlSugar;
 using System;
 using System.Collections.Generic;

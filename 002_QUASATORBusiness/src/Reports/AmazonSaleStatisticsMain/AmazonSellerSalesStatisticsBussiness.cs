@@ -1,12 +1,8 @@
 using Newtonsoft.Json;
 using QUASATOR.Common;
-using QUASATOR.DAL.Dapper;
 using QUASATOR.Model;
 using QUASATOR.Model.CommonUtils;
-using QUASATOR.Model.Report;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonSellerSalesStatistics;
-using QUASATOR.Model.Reports.Dto.ProductSalesMain;
-using QUASATOR.Model.Reports.Request.ProductSalesMain;
 using QUASATOR.Model.Response;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,7 @@
 using SqlSugar;
 using QUASATOR.Common;
 using QUASATOR.Model;
-using QUASATOR.Model.CommonModel.Amazon.Market;
 using QUASATOR.Model.CommonUtils;
-using QUASATOR.Model.CustomerServiceSystem;
-using QUASATOR.Model.CustomerServiceSystem.Dto;
 using QUASATOR.Model.Reports.Dto.CRMReports.Rebuy;
 using QUASATOR.Model.Response;
 using System;

@@ -1,7 +1,6 @@
 using QUASATOR.Business;
 using QUASATOR.Common;
 using QUASATOR.Model;
-using QUASATOR.Model.Orders.Request;
 using QUASATOR.Model.Reports.Request;
 using QUASATOR.Model.Reports.Response;
 using SqlSugar;
@@ -9,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static QUASATOR.Common.EDefaultFunType;
 
 namespace QUASATOR.Business.Reports.PurchaseReport
 {

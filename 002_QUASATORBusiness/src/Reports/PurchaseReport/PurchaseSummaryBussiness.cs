@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static QUASATOR.Common.EDefaultFunType;
 
 namespace QUASATOR.Business.Reports.PurchaseReport
 {

@@ -7,7 +7,6 @@ using QUASATOR.DAL;
 using QUASATOR.Model;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.Reports.Dto;
-using QUASATOR.Business.BasicData;
 using QUASATOR.Common;
 using QUASATOR.Model.Enum;
 using QUASATOR.Model.CommonUtils;

@@ -1,10 +1,7 @@
-using QUASATOR.BLL;
 using QUASATOR.Common;
 using QUASATOR.Model;
 using QUASATOR.Model.CommonUtils;
-using QUASATOR.Model.EBMSystem;
 using QUASATOR.Model.Reports.Dto.WarehouseReport.LocalInventoryDetailReport;
-using QUASATOR.Model.Request;
 using QUASATOR.Model.Response;
 using System;
 using System.Collections.Generic;

@@ -11,7 +11,6 @@ using System.Data.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using QUASATOR.Model.CommonUtils;
-using QUASATOR.Model.CommonUtils.Enums;
 using System.Text.RegularExpressions;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static QUASATOR.Model.Enum.AmazonPPC.EnumType;
 
 namespace QUASATOR.Model.AmazonPPC.Request
 {

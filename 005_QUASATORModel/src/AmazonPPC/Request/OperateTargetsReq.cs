@@ -1,7 +1,6 @@
 using QUASATOR.Model.Enum;
 using QUASATOR.Model.Enum.AmazonPPC;
 using System;
-using static QUASATOR.Model.Enum.AmazonPPC.EnumType;
 
 namespace QUASATOR.Model.AmazonPPC.Request
 {

@@ -1,7 +1,5 @@
 namespace QUASATOR.Model.BaseData.Request
 {
-    using QUASATOR.Model.Request;
-
     /// <summary>
     /// Inherits paging from PageBaseModelRequest and filters combo details by product fields.
     /// </summary>

@@ -1,7 +1,5 @@
 namespace QUASATOR.Model.BaseData.Request
 {
-    using QUASATOR.Model.Request;
-
     /// <summary>
     /// Paged product-type search filtered by code and by Chinese or English name.
     /// </summary>

@@ -1,5 +1,3 @@
-using QUASATOR.Model.DataPortPost;
-
 namespace QUASATOR.Model.K3Cloud.Request
 {
     /// <summary>

@@ -5,7 +5,7 @@ namespace QUASATOR.Model.StoreManage.Response
     /// <summary>
     /// Api请求响应模型
     /// </summary>
-    public class FBAStoreOutShippingDetailResponse : StoreManage.FBAStoreOut
+    public class FBAStoreOutShippingDetailResponse : FBAStoreOut
     {
 
         /// <summary>

@@ -6,7 +6,6 @@ using QUASATOR.Common.Method;
 using QUASATOR.Model;
 using QUASATOR.Model.BaseData;
 using QUASATOR.Model.BaseData.Request;
-using QUASATOR.Model.PublicClass.QueryCondition;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using QUASATOR.Business.BaseData;
 using QUASATOR.Common.Method;
-using QUASATOR.DAL.Attribute;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;
 using System;

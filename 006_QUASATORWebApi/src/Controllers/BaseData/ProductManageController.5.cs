@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web.Http;
 using Newtonsoft.Json;
 using QUASATOR.Common;
-using QUASATOR.Common.Info;
 using QUASATOR.Common.Method;
 using QUASATOR.Business.BaseData;
 using QUASATOR.Model;

@@ -1,7 +1,5 @@
 using NPOI.SS.Formula.Functions;
 using QUASATOR.Business.BaseData;
-using QUASATOR.Business.Finance;
-using QUASATOR.Business.WMS;
 using QUASATOR.Common;
 using QUASATOR.Common.Excel;
 using QUASATOR.Common.Method;

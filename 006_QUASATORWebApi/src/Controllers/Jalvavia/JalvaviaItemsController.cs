@@ -1,7 +1,6 @@
 using QUASATOR.Business.Jalvavia;
 using QUASATOR.Common;
 using QUASATOR.Common.Method;
-using QUASATOR.Common.Swagger;
 using QUASATOR.Model;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.Jalvavia.Items;
@@ -9,7 +8,6 @@ using QUASATOR.Model.Jalvavia.Items.Request;
 using QUASATOR.Model.Jalvavia.Items.Response;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;
-using Swashbuckle.Swagger.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Data;

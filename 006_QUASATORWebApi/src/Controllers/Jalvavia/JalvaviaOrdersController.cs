@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
-using QUASATOR.Business.eBayPlatform.Order;
 using QUASATOR.Business.Jalvavia;
 using QUASATOR.Model;
-using QUASATOR.Model.eBay.ReturnOrder.Request;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.Jalvavia.Orders;
 using QUASATOR.Model.Jalvavia.Orders.Request;

@@ -1,12 +1,10 @@
 using QUASATOR.Business.Reports;
-using QUASATOR.Common.Express;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;
 using QUASATOR.Model.Reports.Request;
 using QUASATOR.Model.Reports.Response;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Models;
-using QUASATOR.WebApi.Models.Reports;
 using System;
 using System.Collections;
 using System.Collections.Generic;

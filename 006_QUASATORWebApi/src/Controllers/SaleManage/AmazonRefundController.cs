@@ -1,12 +1,10 @@
 using Newtonsoft.Json.Linq;
 using QUASATOR.Common;
-using QUASATOR.Common.AmazonMWS;
 using QUASATOR.Common.Method;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.SaleManage;
 using QUASATOR.Model.SaleManage.Request;
 using QUASATOR.Model.SaleManage.Response;
-using QUASATOR.Model.ShipDate;
 using QUASATOR.Model.SystemManage;
 using QUASATOR.WebApi;
 using QUASATOR.WebApi.Models;

@@ -13,7 +13,6 @@ using System.Web;
 using System.Web.Http;
 using QUASATOR.Common.Method;
 using QUASATOR.Business;
-using QUASATOR.Model.Other;
 
 namespace QUASATOR.WebApi.Controllers.StoreManage
 {

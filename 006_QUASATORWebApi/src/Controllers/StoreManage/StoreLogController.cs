@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using QUASATOR.Business.StoreManage;
 using QUASATOR.Common.Excel;
 using QUASATOR.Common.Method;
-using QUASATOR.Model.Other;
 using QUASATOR.Model.Response;
 using QUASATOR.Model.StoreManage;
 using QUASATOR.Model.StoreManage.Request;

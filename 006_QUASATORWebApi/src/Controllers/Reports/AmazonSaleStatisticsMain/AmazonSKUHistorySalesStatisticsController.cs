@@ -3,7 +3,6 @@ using QUASATOR.Business;
 using QUASATOR.Common;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;
-using QUASATOR.Model.Common;
 using QUASATOR.Model.CommonUtils;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Models;

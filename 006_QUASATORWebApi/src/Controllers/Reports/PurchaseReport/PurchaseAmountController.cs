@@ -16,9 +16,7 @@ using System.Net.Http.Headers;
 using System.Web.Http;
 using QUASATOR.Model.Reports.Request;
 using QUASATOR.Model.Reports.Response;
-using QUASATOR.Model.Request;
 using QUASATOR.Business.StoreManage;
-using QUASATOR.WebApi.Models.StoreManage.Request;
 
 namespace QUASATOR.WebApi.Controllers.Reports.PurchaseReport
 {

@@ -4,7 +4,6 @@ using QUASATOR.Business.SystemFrameWork;
 using QUASATOR.Common;
 using QUASATOR.Common.Method;
 using QUASATOR.Model;
-using QUASATOR.Model.PaySheet.Dto;
 using QUASATOR.Model.Reports.Dto.WarehouseReport.ShipmentReport;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;

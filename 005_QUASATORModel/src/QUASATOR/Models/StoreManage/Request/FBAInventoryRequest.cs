@@ -1,4 +1,3 @@
-using QUASATOR.Model.Enum.Amazon;
 using System.ComponentModel.DataAnnotations;
 
 namespace QUASATOR.Models.StoreManage.Request

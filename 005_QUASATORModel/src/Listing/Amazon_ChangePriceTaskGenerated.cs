@@ -1,13 +1,13 @@
 using SqlSugar;
 using System;
 
-namespace QUASATOR.Model
+namespace QUASATOR.Model.Listing
 {
     /// <summary>
-    /// 实体类AmazonChangepricetaskgenerated (属性说明自动提取数据库字段的描述信息)
+    /// 实体类Amazon_ChangePriceTaskGenerated (属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [SugarTable("Amazon_ChangePriceTaskGenerated")]
-    public class AmazonChangepricetaskgenerated
+    public class Amazon_ChangePriceTaskGenerated
     {
         /// <summary>
         /// Desc:
@@ -63,7 +63,7 @@ namespace QUASATOR.Model
         /// Nullable:True
         /// </summary>           
         [SugarColumn(ColumnName = "RecordID")]
-        public Guid? RecordID { get; set; }
+        public string RecordID { get; set; }
 
         /// <summary>
         /// Desc:

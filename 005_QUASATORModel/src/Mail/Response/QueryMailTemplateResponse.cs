@@ -1,0 +1,9 @@
+namespace QUASATOR.Model.Mail.Response
+{
+    /// <summary>
+    /// Every MailTemplate field.
+    /// </summary>
+    public class QueryMailTemplateResponse : MailTemplate
+    {
+    }
+}
