@@ -18,7 +18,7 @@ trap stop EXIT INT TERM
 if ! redis-cli ping >/dev/null 2>&1; then
   redis-server --port 6379 --bind 127.0.0.1 --save "" --dir "$run" & pids+=($!)
 fi
-fastcgi-mono-server4 /applications=/:"$run/site" /socket=tcp:127.0.0.1:9000 /logfile="$run/logs/fastcgi.log" & pids+=($!)
+fastcgi-mono-server4 /applications=/:"$run/site/" /socket=tcp:127.0.0.1:9000 /logfile="$run/logs/fastcgi.log" & pids+=($!)
 nginx -p "$run/" -c nginx.conf
 echo "QUASATOR web API: http://127.0.0.1:8080/api/{controller}/{action}"
 wait "${pids[@]}"

@@ -188,6 +188,15 @@ namespace QUASATOR.Common
 
 
         /// <summary>
+        /// 根据属性名称映射一个实体: EntityMapper&lt;T, TSource&gt; with the source's own type as TSource.
+        /// </summary>
+        public static T EntityMapper<T>(this object source)
+        {
+            MethodInfo mapper = typeof(ExtendMethod).GetMethods().First(m => m.Name == "EntityMapper" && m.GetGenericArguments().Length == 2);
+            return (T)mapper.MakeGenericMethod(typeof(T), source.GetType()).Invoke(null, new[] { source });
+        }
+
+        /// <summary>
         /// 根据属性名称映射一个实体
         /// </summary>
         /// <typeparam name="T"></typeparam>

@@ -1,4 +1,6 @@
 using System.Collections.Specialized;
+using System.Net;
+using System.Text;
 using System.Web;
 
 namespace QUASATOR.Common
@@ -6,7 +8,7 @@ namespace QUASATOR.Common
     /// <summary>
     /// 请求帮助类
     /// </summary>
-    public static class HttpHelper
+    public class HttpHelper
     {
         /// <summary>
         /// The address of the client of the current request, or "" outside a request.
@@ -23,6 +25,18 @@ namespace QUASATOR.Common
         public static NameValueCollection GetQueryString(string query)
         {
             return HttpUtility.ParseQueryString(query);
+        }
+
+        /// <summary>
+        /// The body of a GET of the address, read as UTF-8.
+        /// </summary>
+        public string GetHtml(string url)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Encoding = Encoding.UTF8;
+                return client.DownloadString(url);
+            }
         }
     }
 }

@@ -8,12 +8,14 @@ namespace QUASATOR.Common
     public static class StringExtension
     {
         /// <summary>
-        /// The login token of a value: the value encrypted by AES256Cipher with the ScretKey setting
-        /// (32 characters), as upper-case hex. The same value always gives the same token.
+        /// The login token of a value: the value encrypted by AES256Cipher, as upper-case hex, with
+        /// the server's ScretKey setting padded with spaces, or cut, to 32 characters. The same
+        /// value always gives the same token.
         /// </summary>
         public static string ToAesEncryptCodeKey(this string value)
         {
-            byte[] cipher = Convert.FromBase64String(AES256Cipher.AES_encrypt(value, SettingConfigHelper.GetSettingConfig("ScretKey")));
+            string key = SettingConfigHelper.GetSettingConfig("ScretKey").PadRight(32).Substring(0, 32);
+            byte[] cipher = Convert.FromBase64String(AES256Cipher.AES_encrypt(value, key));
             return BitConverter.ToString(cipher).Replace("-", "");
         }
     }

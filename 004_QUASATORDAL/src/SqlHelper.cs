@@ -30,5 +30,29 @@ namespace QUASATOR.DAL
             }
             return;
         }
+        //执行查询，返回第一行第一列
+        public static object ExecuteScalar(string con, System.Data.CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            using (SqlConnection conn = new SqlConnection(con))
+            using (SqlCommand cmd = new SqlCommand(commandText, conn) { CommandType = commandType })
+            {
+                conn.Open();
+                ExcuteData.AddParameters(cmd, commandParameters);
+                return cmd.ExecuteScalar();
+            }
+        }
+        //执行查询，返回DataSet
+        public static System.Data.DataSet ExecuteDataset(string con, System.Data.CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            using (SqlConnection conn = new SqlConnection(con))
+            using (SqlCommand cmd = new SqlCommand(commandText, conn) { CommandType = commandType })
+            using (SqlDataAdapter da = new SqlDataAdapter(cmd))
+            {
+                ExcuteData.AddParameters(cmd, commandParameters);
+                System.Data.DataSet ds = new System.Data.DataSet();
+                da.Fill(ds);
+                return ds;
+            }
+        }
     }
 }

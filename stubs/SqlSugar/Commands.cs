@@ -47,14 +47,12 @@ namespace SqlSugar
             return _rows;
         }
 
-        internal int GetInt(string sql) => _db.Ado.GetInt(sql, _parameters.ToArray());
-
         internal string Where(LambdaExpression where) => new ExpressionToSql(where, v => Add(v)).Predicate(where.Body);
 
         /// <summary>"[pk1] = @p AND ..." for the entity's primary key values.</summary>
-        internal string KeyCondition(EntityInfo info, object entity)
+        internal string KeyCondition(EntityInfo info, string table, object entity)
         {
-            var keys = info.PrimaryKeys;
+            var keys = info.PrimaryKeys(_db.Ado, table);
             if (keys.Count == 0)
                 throw new InvalidOperationException("SqlSugar: " + info.TableName + " has no primary key");
             return string.Join(" AND ", keys.Select(k => k.Quoted + " = " + Add(k.Property.GetValue(entity), k.Property.PropertyType)));
@@ -85,22 +83,16 @@ namespace SqlSugar
         /// <summary>Inserts every row; identity and ignored columns are left out.</summary>
         public int ExecuteCommand()
         {
+            var identities = _info.Identities(_db.Ado, _table);
+            var columns = _info.Stored.Where(c => !identities.Contains(c)).ToList();
             var batch = new Batch(_db);
             foreach (var row in _rows)
-                batch.End(Statement(row, batch));
+                batch.End(Statement(row, batch, columns));
             return batch.Flush();
         }
 
-        /// <summary>Inserts the row and returns the identity value that it got.</summary>
-        public int ExecuteReturnIdentity()
+        private string Statement(T row, Batch batch, List<ColumnInfo> columns)
         {
-            var batch = new Batch(_db);
-            return batch.GetInt(Statement(_rows.Single(), batch) + ";SELECT SCOPE_IDENTITY();");
-        }
-
-        private string Statement(T row, Batch batch)
-        {
-            var columns = _info.Stored.Where(c => !c.IsIdentity).ToList();
             return "INSERT INTO " + EntityInfo.QuoteTable(_table) + " (" + string.Join(",", columns.Select(c => c.Quoted)) + ") VALUES ("
                 + string.Join(",", columns.Select(c => batch.Add(c.Property.GetValue(row), c.Property.PropertyType))) + ")";
         }
@@ -163,12 +155,13 @@ namespace SqlSugar
         /// from each entity; returns the count of rows changed.</summary>
         public int ExecuteCommand()
         {
-            var columns = _info.Stored.Where(c => !c.IsPrimaryKey && !c.IsIdentity && (_columns == null || _columns.Contains(c)) && !_ignoreColumns.Contains(c)).ToList();
+            var keys = _info.PrimaryKeys(_db.Ado, _table).Concat(_info.Identities(_db.Ado, _table)).ToList();
+            var columns = _info.Stored.Where(c => !keys.Contains(c) && (_columns == null || _columns.Contains(c)) && !_ignoreColumns.Contains(c)).ToList();
             var batch = new Batch(_db);
             foreach (var row in _rows)
             {
                 var set = string.Join(",", columns.Select(c => c.Quoted + " = " + batch.Add(c.Property.GetValue(row), c.Property.PropertyType)));
-                var where = _where != null ? batch.Where(_where) : batch.KeyCondition(_info, row);
+                var where = _where != null ? batch.Where(_where) : batch.KeyCondition(_info, _table, row);
                 batch.End("UPDATE " + EntityInfo.QuoteTable(_table) + " SET " + set + " WHERE " + where);
             }
             return batch.Flush();
@@ -220,14 +213,14 @@ namespace SqlSugar
                 batch.End(delete + batch.Where(_where));
             else if (_keys != null)
             {
-                var pk = _info.PrimaryKeys.FirstOrDefault() ?? throw new InvalidOperationException("SqlSugar: " + _info.TableName + " has no primary key");
+                var pk = _info.PrimaryKeys(_db.Ado, _table).FirstOrDefault() ?? throw new InvalidOperationException("SqlSugar: " + _info.TableName + " has no primary key");
                 for (int i = 0; i < _keys.Length; i += 1000)
                     batch.End(delete + pk.Quoted + " IN (" + string.Join(",", _keys.Skip(i).Take(1000).Select(k => batch.Add(k))) + ")");
             }
             else if (_rows != null)
             {
                 foreach (var row in _rows)
-                    batch.End(delete + batch.KeyCondition(_info, row));
+                    batch.End(delete + batch.KeyCondition(_info, _table, row));
             }
             else
                 throw new InvalidOperationException("SqlSugar: Deleteable needs Where, In or entities");

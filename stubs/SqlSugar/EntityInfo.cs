@@ -18,16 +18,60 @@ namespace SqlSugar
         internal string Quoted => "[" + Name + "]";
     }
 
+    /// <summary>A column of a table as SQL Server's metadata describes it.</summary>
+    internal class TableColumn
+    {
+        public string Name { get; set; }
+        public bool IsPrimaryKey { get; set; }
+        public bool IsIdentity { get; set; }
+    }
+
     internal class EntityInfo
     {
         private static readonly ConcurrentDictionary<Type, EntityInfo> Cache = new ConcurrentDictionary<Type, EntityInfo>();
+        /// <summary>The columns of each table, by connection string and table.</summary>
+        private static readonly ConcurrentDictionary<string, List<TableColumn>> TableColumns = new ConcurrentDictionary<string, List<TableColumn>>();
+
+        private const string TableColumnsSql = "SELECT c.name AS Name, CAST(CASE WHEN ic.column_id IS NULL THEN 0 ELSE 1 END AS bit) AS IsPrimaryKey, c.is_identity AS IsIdentity"
+            + " FROM sys.columns c LEFT JOIN sys.indexes i ON i.object_id = c.object_id AND i.is_primary_key = 1"
+            + " LEFT JOIN sys.index_columns ic ON ic.object_id = i.object_id AND ic.index_id = i.index_id AND ic.column_id = c.column_id"
+            + " WHERE c.object_id = OBJECT_ID(@table)";
 
         internal string TableName;
         /// <summary>Every public property of a scalar type, base class properties included.</summary>
         internal readonly List<ColumnInfo> Columns = new List<ColumnInfo>();
 
         internal IEnumerable<ColumnInfo> Stored => Columns.Where(c => !c.IsIgnore);
-        internal List<ColumnInfo> PrimaryKeys => Stored.Where(c => c.IsPrimaryKey).ToList();
+
+        /// <summary>The primary key columns in the table: those that the attributes declare or, where
+        /// they declare none, those of the table's metadata on the connection.</summary>
+        internal List<ColumnInfo> PrimaryKeys(AdoProvider ado, string table) => Declared(ado, table, c => c.IsPrimaryKey, t => t.IsPrimaryKey);
+
+        /// <summary>The identity columns in the table, found in the same way.</summary>
+        internal List<ColumnInfo> Identities(AdoProvider ado, string table) => Declared(ado, table, c => c.IsIdentity, t => t.IsIdentity);
+
+        private List<ColumnInfo> Declared(AdoProvider ado, string table, Func<ColumnInfo, bool> attribute, Func<TableColumn, bool> metadata)
+        {
+            var declared = Stored.Where(attribute).ToList();
+            if (declared.Count > 0)
+                return declared;
+            var names = ReadTableColumns(ado, table).Where(metadata).Select(t => t.Name).ToList();
+            return Stored.Where(c => names.Contains(c.Name, StringComparer.OrdinalIgnoreCase)).ToList();
+        }
+
+        /// <summary>Reads the table's columns from sys.columns and sys.indexes once per connection
+        /// string and table; a table that does not exist (yet) is read again next time.</summary>
+        private static List<TableColumn> ReadTableColumns(AdoProvider ado, string table)
+        {
+            table = QuoteTable(table);
+            var key = ado.ConnectionString + "|" + table;
+            if (TableColumns.TryGetValue(key, out var columns))
+                return columns;
+            columns = ado.SqlQuery<TableColumn>(TableColumnsSql, new SugarParameter("@table", table));
+            if (columns.Count > 0)
+                TableColumns[key] = columns;
+            return columns;
+        }
 
         internal static EntityInfo Get(Type type) => Cache.GetOrAdd(type, t => new EntityInfo(t));
 

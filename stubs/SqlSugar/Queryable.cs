@@ -84,7 +84,7 @@ namespace SqlSugar
         /// <summary>Rows whose primary key is one of the values.</summary>
         internal void In(object[] keys)
         {
-            var pk = EntityInfo.Get(EntityType).PrimaryKeys.FirstOrDefault()
+            var pk = EntityInfo.Get(EntityType).PrimaryKeys(Db.Ado, From).FirstOrDefault()
                 ?? throw new InvalidOperationException("SqlSugar: " + EntityType.Name + " has no primary key");
             Wheres.Add(keys.Length == 0 ? "1=0" : pk.Quoted + " IN (" + string.Join(",", keys.Select(AddParameter)) + ")");
         }

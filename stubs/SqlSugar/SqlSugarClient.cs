@@ -102,6 +102,8 @@ namespace SqlSugar
 
         public IDbConnection Connection => _connection;
 
+        internal string ConnectionString => _config.ConnectionString;
+
         /// <summary>When true, LogEventStarting is called with each statement before it runs.</summary>
         public bool IsEnableLogEvent { get; set; }
         public Action<string, SugarParameter[]> LogEventStarting { get; set; }

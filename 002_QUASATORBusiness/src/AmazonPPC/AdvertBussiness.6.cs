@@ -27,7 +27,7 @@ namespace QUASATOR.Business.AmazonPPC
          
             // The stored connection string is DES-encrypted and is decrypted here on every call.
             // The same decrypted string feeds both BLL instances below.
-            QUASATOR.BLL.BaseBLL<QUASATOR.Model.AmazonPPC.Amazon_AdCampaign> AdCampaignBLL = new BaseBLL<Amazon_AdCampaign>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(this.tokenResponse.DBconnstr));
+            QUASATOR.Business.BaseBLL<QUASATOR.Model.AmazonPPC.Amazon_AdCampaign> AdCampaignBLL = new BaseBLL<Amazon_AdCampaign>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(this.tokenResponse.DBconnstr));
 
             BaseBLL<Amazon_AdKeywords> adkeywordsBLL = new BaseBLL<Amazon_AdKeywords>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(this.tokenResponse.DBconnstr));
 

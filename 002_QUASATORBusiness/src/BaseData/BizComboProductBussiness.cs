@@ -281,7 +281,7 @@ namespace QUASATOR.Business.BaseData
             foreach (var item in ComboProductlist.List)
             {
                 item.CNameChilds = GetDetailProductCodeByRecordID(item.RecordID);
-                item.ImageData = StringHelper.GenerateProductImageUrl(tokenResponse.CompanyID.ToString(), item.ProductCode, ImageServer, 100, item.ImageUrl1);
+                item.ImageData = new BizProductItemBussiness(tokenResponse).GenerateProductImageUrl(tokenResponse.CompanyID.ToString(), item.ProductCode, ImageServer, 100, item.ImageUrl1);
             }
             return ComboProductlist;
         }
@@ -742,7 +742,7 @@ namespace QUASATOR.Business.BaseData
             string ImageServer = FindDisplayMemberByValueMember("ImageServer");
             foreach (var item in ComboProductlist.List)
             {
-                item.ImageData = StringHelper.GenerateProductImageUrl(tokenResponse.CompanyID.ToString(), item.ProductCode, ImageServer,100, item.ImageUrl1);
+                item.ImageData = new BizProductItemBussiness(tokenResponse).GenerateProductImageUrl(tokenResponse.CompanyID.ToString(), item.ProductCode, ImageServer,100, item.ImageUrl1);
             }
             return ComboProductlist;
         }

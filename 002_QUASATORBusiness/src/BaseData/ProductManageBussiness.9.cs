@@ -24,7 +24,7 @@ namespace QUASATOR.Business.BaseData
         /// <returns></returns>
         public DataTable ExportProductList(QueryProductListRequest req)
         {
-            QUASATOR.BLL.BaseBLL<ProductItem> bll = new QUASATOR.BLL.BaseBLL<ProductItem>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
+            QUASATOR.Business.BaseBLL<ProductItem> bll = new QUASATOR.Business.BaseBLL<ProductItem>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
             DataListResponse<ProductItem> response = new DataListResponse<ProductItem>();
 
             #region 判断是否设置了不同产品开发人权限
@@ -345,7 +345,7 @@ namespace QUASATOR.Business.BaseData
         /// <returns></returns>
         public DataListResponse<PrintType> GetProductPrintTypeList()
         {
-            QUASATOR.BLL.BaseBLL<PrintType> bll = new QUASATOR.BLL.BaseBLL<PrintType>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
+            QUASATOR.Business.BaseBLL<PrintType> bll = new QUASATOR.Business.BaseBLL<PrintType>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
             DataListResponse<PrintType> response = new DataListResponse<PrintType>();
             // Only labels of type 'Product' are listed, newest first.
             string sql = @" select RecordID,LableName,isDefault from LocalProductLabelSet where LabelType='Product' order by InputDate desc ";

@@ -1,4 +1,5 @@
 using QUASATOR.DAL;
+using AmazonRemarkStatusType = QUASATOR.Model.CRM.AmazonRemarkStatusType;
 using QUASATOR.Common;
 using QUASATOR.Model;
 using QUASATOR.Model.CRM;

@@ -1,8 +1,8 @@
 using System;
-using AnotherPayBill = QUASATOR.Model.AnotherPayBill;
-using AnotherPayBillDetail = QUASATOR.Model.AnotherPayBillDetail;
-using AnotherPayBillType = QUASATOR.Model.AnotherPayBillType;
-using AnotherPayBillAppendix = QUASATOR.Model.AnotherPayBillAppendix;
+using AnotherPayBill = QUASATOR.Model.FinancialManage.Response.AnotherPayBill;
+using AnotherPayBillDetail = QUASATOR.Model.FinancialManage.Response.AnotherPayBillDetail;
+using AnotherPayBillType = QUASATOR.Model.FinancialManage.Response.AnotherPayBillType;
+using AnotherPayBillAppendix = QUASATOR.Model.FinancialManage.Response.AnotherPayBillAppendix;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;

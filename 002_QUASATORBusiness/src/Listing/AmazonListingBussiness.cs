@@ -1417,9 +1417,9 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                             Identifier = accountNew.MerchantId,
                             MarketplaceId = accountNew.MarketplaceId,
                             IsAmazonFulfilled = isFBA,
-                            PriceToEstimateFees = new AmazonSPAPISDK.Request.PriceToEstimateFees()
+                            PriceToEstimateFees = new AmazonSPAPISDK.Response.PriceToEstimateFees()
                             {
-                                ListingPrice = new AmazonSPAPISDK.Request.MoneyType()
+                                ListingPrice = new AmazonSPAPISDK.Response.MoneyType()
                                 {
                                     Amount = k.Price,
                                     CurrencyCode = k.Currency,
@@ -1431,7 +1431,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                         IdValue = k.Asin
                     });
                 });
-                param.Add(new AmazonSPAPISDK.BaseEntity.RequestParameter("body", feesEstimateByIdRequestList, AmazonSPAPISDK.BaseEntity.EnumParametersType.ContentEntity));
+                param.Add(new AmazonSPAPISDK.BaseEntity.RequestParameter("body", feesEstimateByIdRequestList, AmazonSPAPISDK.BaseEntity.EnumParametersType.Body));
                 var response = accountNew.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.GetMyFeesEstimates, typeof(List<AmazonSPAPISDK.Response.FeesEstimateResult>), param, null, null);
                 if (response == null)
                 {
@@ -1546,9 +1546,9 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                             Identifier = accountNew.MerchantId,
                             MarketplaceId = accountNew.MarketplaceId,
                             IsAmazonFulfilled = isFBA,
-                            PriceToEstimateFees = new AmazonSPAPISDK.Request.PriceToEstimateFees()
+                            PriceToEstimateFees = new AmazonSPAPISDK.Response.PriceToEstimateFees()
                             {
-                                ListingPrice = new AmazonSPAPISDK.Request.MoneyType()
+                                ListingPrice = new AmazonSPAPISDK.Response.MoneyType()
                                 {
                                     Amount = k.Price,
                                     CurrencyCode = k.Currency,
@@ -1560,7 +1560,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                         IdValue = k.Asin
                     });
                 });
-                param.Add(new AmazonSPAPISDK.BaseEntity.RequestParameter("body", feesEstimateByIdRequestList, AmazonSPAPISDK.BaseEntity.EnumParametersType.ContentEntity));
+                param.Add(new AmazonSPAPISDK.BaseEntity.RequestParameter("body", feesEstimateByIdRequestList, AmazonSPAPISDK.BaseEntity.EnumParametersType.Body));
                 var response = accountNew.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.GetMyFeesEstimates, typeof(List<AmazonSPAPISDK.Response.FeesEstimateResult>), param, null, null);
                 if (response == null)
                 {
@@ -1659,7 +1659,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                     new AmazonSPAPISDK.BaseEntity.RequestParameter("Asins",itemID),
                     new AmazonSPAPISDK.BaseEntity.RequestParameter("ItemType","Asin"),
                 };
-                var response = accountNew.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.GetItemOffers, typeof(AmazonSPAPISDK.Response.PricingResponse), param, null, null);
+                var response = accountNew.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.Pricing, typeof(AmazonSPAPISDK.Response.PricingResponse), param, null, null);
                 int sayUpAmazonSPAPISleepTime = 10;
                 if (response.HttpHeader != null && response.HttpHeader.Count > 0)
                 {
@@ -1770,7 +1770,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                     new AmazonSPAPISDK.BaseEntity.RequestParameter("Asins",itemID),
                     new AmazonSPAPISDK.BaseEntity.RequestParameter("ItemType","Asin"),
                 };
-                var response = accountNew.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.GetItemOffers, typeof(AmazonSPAPISDK.Response.PricingResponse), param, null, null);
+                var response = accountNew.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.Pricing, typeof(AmazonSPAPISDK.Response.PricingResponse), param, null, null);
                 int sayUpAmazonSPAPISleepTime = 10;
                 if (response.HttpHeader != null && response.HttpHeader.Count > 0)
                 {
@@ -2235,9 +2235,9 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                 request.contentType = "text/xml";
                 List<AmazonSPAPISDK.BaseEntity.RequestParameter> param = new List<AmazonSPAPISDK.BaseEntity.RequestParameter>()
                 {
-                    new AmazonSPAPISDK.BaseEntity.RequestParameter(null, request, AmazonSPAPISDK.BaseEntity.EnumParametersType.ContentEntity),
+                    new AmazonSPAPISDK.BaseEntity.RequestParameter(null, request, AmazonSPAPISDK.BaseEntity.EnumParametersType.Body),
                 };
-                var response = bsmaccount.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.createFeedDocument, typeof(AmazonSPAPISDK.Response.CreateFeedDocumentResponse), param, null, null);
+                var response = bsmaccount.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.CreateFeedDocument, typeof(AmazonSPAPISDK.Response.CreateFeedDocumentResponse), param, null, null);
                 if (response.IsSuccess)
                 {
                     AmazonSPAPISDK.Response.CreateFeedDocumentResponse createFeedDocumentResponse = (AmazonSPAPISDK.Response.CreateFeedDocumentResponse)response.DataInfo;
@@ -2248,9 +2248,9 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                     createFeedRequest.marketplaceIds = new List<string> { bsmaccount.MarketplaceId };
                     param = new List<AmazonSPAPISDK.BaseEntity.RequestParameter>()
                     {
-                        new AmazonSPAPISDK.BaseEntity.RequestParameter(null, createFeedRequest, AmazonSPAPISDK.BaseEntity.EnumParametersType.ContentEntity),
+                        new AmazonSPAPISDK.BaseEntity.RequestParameter(null, createFeedRequest, AmazonSPAPISDK.BaseEntity.EnumParametersType.Body),
                     };
-                    response = bsmaccount.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.createFeed, typeof(AmazonSPAPISDK.Response.CreateFeedResponse), param, null, null);
+                    response = bsmaccount.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.CreateFeed, typeof(AmazonSPAPISDK.Response.CreateFeedResponse), param, null, null);
                     if (response.IsSuccess)
                     {
                         AmazonSPAPISDK.Response.CreateFeedResponse createFeedResponse = (AmazonSPAPISDK.Response.CreateFeedResponse)response.DataInfo;

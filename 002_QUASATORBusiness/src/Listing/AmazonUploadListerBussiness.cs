@@ -26,6 +26,34 @@ public class AmazonUploadListerBussiness : BaseBussiness
         return false;
     }
     /// <summary>
+    /// Whether any listing has this ASIN.
+    /// </summary>
+    public bool IsListingASINExist(string ASIN)
+    {
+        return UserDbHelperSQL.Exists(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), "select count(1) from Amazon_Listing where ASIN=@ASIN", new SqlParameter("@ASIN", ASIN));
+    }
+
+    /// <summary>
+    /// Builds, but does not run, an update of the lister and date of every listing with this ASIN.
+    /// The lister list is wrapped in commas and an unset date is stored as NULL, as in
+    /// UpdateLister; the caller logs the change.
+    /// </summary>
+    public ExcuteData UpdateASINLister(string ASIN, string lister, DateTime listDate)
+    {
+        if (!string.IsNullOrEmpty(lister))
+        {
+            lister = (lister.StartsWith(",") ? "" : ",") + lister + (lister.EndsWith(",") ? "" : ",");
+        }
+        SqlParameter[] dataParam =
+        {
+            new SqlParameter("@Lister", lister),
+            new SqlParameter("@ListDate", listDate == default(DateTime) ? (object)DBNull.Value : listDate),
+            new SqlParameter("@ASIN", ASIN)
+        };
+        return new ExcuteData("update Amazon_Listing set Lister=@Lister,ListDate=@ListDate where ASIN=@ASIN", dataParam);
+    }
+
+    /// <summary>
     /// Builds, but does not run, an update of the listing's lister and date plus a SystemLog row,
     /// so the caller can batch it in its own transaction.
     /// </summary>

@@ -380,7 +380,7 @@ namespace QUASATOR.Business.Listing
             new SqlSugar.SugarParameter("@feedSubmissionId",request.FeedSubmissionId),
             new SqlSugar.SugarParameter("@errorMessage",request.ErrorMessage),
             new SqlSugar.SugarParameter("@handling_time",request.HandlingTime),
-            new SqlSugar.SugarParameter("@batteries_required", request.batteries_required),
+            new SqlSugar.SugarParameter("@batteries_required", request.BatteriesRequired),
             new SqlSugar.SugarParameter("@supplier_declared_dg_hz_regulation1", request.supplier_declared_dg_hz_regulation1)
             };
             return dal.ExecuteNonQuery(srtSql.ToString(), parameters);

@@ -47,6 +47,14 @@ public class FlagBussiness : BaseBussiness
     }
 
     /// <summary>
+    /// The FlagCode of the flag with this name, or 0 when no flag has it.
+    /// </summary>
+    public int getFlagsID(string flagName)
+    {
+        return GetAllFlag().Where(f => f.FlagName == flagName).Select(f => f.FlagCode).FirstOrDefault();
+    }
+
+    /// <summary>
     /// Pages flags using DataSort, PageSize and PageIndex from transferParams; missing keys throw
     /// before the try block or are logged inside it, returning an empty response.
     /// </summary>
@@ -133,6 +141,94 @@ public class FlagBussiness : BaseBussiness
                 new SqlParameter("@Updater", userId)
             };
             UserDbHelperSQL.ExecuteSql(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), sbSql.ToString(), dataParam);
+            result.Msg = "保存成功";
+            result.Status = true;
+        }
+        catch (Exception ex)
+        {
+            result.Msg = ex.ToString();
+            result.Status = false;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Adds a user flag (FlagType "1") under the next FlagCode, 5 for the first one, with the first
+    /// palette colour no flag uses yet. A name already in use is refused.
+    /// </summary>
+    public AjaxResult AddFlag(string flagName, string userId)
+    {
+        AjaxResult result = new AjaxResult();
+        try
+        {
+            List<FlagResponse> flags = GetAllFlag();
+            if (flags.Any(t => t.FlagName == flagName.Trim()))
+            {
+                result.Msg = "已存在标记,请更换";
+                return result;
+            }
+            string[] colors = { "#609022", "#aa41cd", "#35909e", "#3d6aaa", "#4d53a5", "#b48e43", "#c26502", "#b3341a", "#c24d96", "#b20e0e", "#e59c00", "#ec6928", "#9d569d", "#955959", "#ae7841", "#abab4e", "#ec5105", "#ab4646" };
+            string bgColor = colors.FirstOrDefault(c => !flags.Any(t => t.bgColor == c)) ?? colors[new Random().Next(colors.Length)];
+            int flagCode = flags.Count == 0 ? 5 : flags.Max(t => t.FlagCode) + 1;
+            SqlParameter[] dataParam =
+            {
+                new SqlParameter("@FlagName",flagName.Trim()),
+                new SqlParameter("@FlagCode",flagCode),
+                new SqlParameter("@bgColor",bgColor),
+                new SqlParameter("@Updater", userId)
+            };
+            UserDbHelperSQL.ExecuteSql(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), "insert into Flag(FlagName,FlagCode,bgColor,FlagType,Updater,UpdateTime) values(@FlagName,@FlagCode,@bgColor,'1',@Updater,getdate())", dataParam);
+            result.Msg = "新增成功";
+            result.Status = true;
+        }
+        catch (Exception ex)
+        {
+            result.Msg = ex.ToString();
+            result.Status = false;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Saves the names and colours of existing flags. Every flag is checked first: name, colour
+    /// and code are required, the code must exist, the name must not be another flag's, and the
+    /// type cannot change; on the first failure nothing is saved.
+    /// </summary>
+    public AjaxResult UpdateFlags(List<Flag> flags, string userId)
+    {
+        AjaxResult result = new AjaxResult();
+        try
+        {
+            List<FlagResponse> dbFlags = GetAllFlag();
+            foreach (var item in flags)
+            {
+                var dbFlag = dbFlags.FirstOrDefault(t => t.FlagCode == item.FlagCode);
+                if (string.IsNullOrEmpty(item.FlagName) || string.IsNullOrEmpty(item.bgColor) || item.FlagCode == 0)
+                    result.Msg = "标记名称、背景颜色、标记编号不可为空";
+                else if (dbFlag == null)
+                    result.Msg = "数据库中未检测到标记编号:" + item.FlagCode;
+                else if (dbFlags.Any(t => t.FlagName == item.FlagName && t.FlagCode != item.FlagCode))
+                    result.Msg = "修改的标记名称已存在" + item.FlagName;
+                else if (dbFlag.FlagType != item.FlagType)
+                    result.Msg = "标记类型不可修改:" + dbFlag.FlagCode;
+                if (!string.IsNullOrEmpty(result.Msg))
+                {
+                    result.Msg = "数据校验失败," + result.Msg;
+                    return result;
+                }
+            }
+            List<TrackInfo> trackInfos = flags.Select(item => new TrackInfo
+            {
+                ExcuteSql = "update Flag set FlagName=@FlagName,bgColor=@bgColor,Updater=@Updater,UpdateTime=getdate() where FlagCode=@FlagCode",
+                Paramters = new SqlParameter[]
+                {
+                    new SqlParameter("@FlagName",item.FlagName),
+                    new SqlParameter("@bgColor",item.bgColor),
+                    new SqlParameter("@FlagCode",item.FlagCode),
+                    new SqlParameter("@Updater", userId)
+                }
+            }).ToList();
+            UserDbHelperSQL.ExecuteSqlTran(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), trackInfos);
             result.Msg = "保存成功";
             result.Status = true;
         }

@@ -1,4 +1,5 @@
 using QUASATOR.Common;
+using ListingSkuRelational = QUASATOR.Model.Listing.ListingSkuRelational;
 using QUASATOR.DAL;
 using QUASATOR.DAL.Listing;
 using QUASATOR.Model;
@@ -90,6 +91,52 @@ public class ListingSkuRelationalBussiness : BaseBussiness
     /// Builds an upsert of one attribute keyed by SellerID, SKU and Attr_Name; PRecordID is written
     /// only when a new row is inserted.
     /// </summary>
+    /// <summary>
+    /// Whether the store's SKU has any product links.
+    /// </summary>
+    public bool ExistSkuRelational(string SellerID, string SKU)
+    {
+        SqlParameter[] dataParam =
+        {
+            new SqlParameter("@SellerID",SellerID),
+            new SqlParameter("@SKU",SKU)
+        };
+        return UserDbHelperSQL.Exists(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), "select count(1) from ListingSkuRelational where SellerID=@SellerID and SKU=@SKU", dataParam);
+    }
+
+    /// <summary>
+    /// Deletes the store's SKU links and its extra link attributes, and logs the deletion in
+    /// SystemLog, in one transaction.
+    /// </summary>
+    public AjaxResult DeleteSkuRelational(string SellerID, string SKU, string userId, string ip)
+    {
+        AjaxResult result = new AjaxResult();
+        try
+        {
+            string delSql = "delete from ListingSkuRelational where SellerID=@SellerID and SKU=@SKU \n" +
+                "delete from ListingSkuRelational_Extend where SellerID=@SellerID and SKU=@SKU \n" +
+                "insert into SystemLog(RecordID,OperDate,UserID,IP,MAC,Description) select @recordId,GETDATE(),@userID,@ip,'',@desc";
+            SqlParameter[] dataParam =
+            {
+                new SqlParameter("@SellerID",SellerID),
+                new SqlParameter("@SKU",SKU),
+                new SqlParameter("@recordId",DefaultFunction.GetGuid()),
+                new SqlParameter("@userID",userId),
+                new SqlParameter("@ip",ip ?? ""),
+                new SqlParameter("@desc","删除了SKU对应关系,SellerID:" + SellerID + ",SKU:" + SKU)
+            };
+            UserDbHelperSQL.ExecuteSqlTran(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), new List<TrackInfo> { new TrackInfo { ExcuteSql = delSql, Paramters = dataParam } });
+            result.Msg = "删除成功";
+            result.Status = true;
+        }
+        catch (Exception ex)
+        {
+            result.Msg = ex.ToString();
+            result.Status = false;
+        }
+        return result;
+    }
+
     public ExcuteData addListingSkuRelational_Extend(string PRecordID, string SellerID, string SKU, string Attr_Name, string Attr_Value, string Attr_Unit)
     {
         StringBuilder sbSql = new StringBuilder();

@@ -17,6 +17,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using EntitySaveHelper = QUASATOR.DAL.EntitySaveHelper;
+using SystemManage = QUASATOR.Business;
 
 #endregion Using
 
@@ -314,7 +316,7 @@ namespace QUASATOR.Business.ListingMonitor
             {
                 sql = string.Format(" update Amazon_Review_ASIN set  CategoryName=@Name where CompanyID=@CompanyID and ID in({0})", string.Join(",", request.list_ID.ToArray()));
             }
-            else if (request.DataType == ListingMonitorType.KeyWordsMonitor)
+            else if (request.DataType == ListingMonitorType.KeywordsMonitor)
             {
                 sql = string.Format(" update Amazon_KeywordsMonitoring set  CategoryName=@Name where CompanyID=@CompanyID and ID in({0})", string.Join(",", request.list_ID.ToArray()));
             }
@@ -2043,7 +2045,7 @@ delete from Amazon_KeywordsListing where ID=@productID and CompanyID=@CompanyID
             {
                 sql = string.Format(" update Amazon_Review_ASIN set  lister=@lister where CompanyID=@CompanyID and ID in({0})", string.Join(",", request.list_ID.ToArray()));
             }
-            else if (request.DataType == ListingMonitorType.KeyWordsMonitor)
+            else if (request.DataType == ListingMonitorType.KeywordsMonitor)
             {
                 sql = string.Format(" update Amazon_KeywordsMonitoring set  lister=@lister where CompanyID=@CompanyID and ID in({0})", string.Join(",", request.list_ID.ToArray()));
             }

@@ -102,7 +102,7 @@ namespace QUASATOR.Business.Mail
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("QueryMailAccount", this.tokenResponse, req.platformType == OperPlatformTypeEnum.PlatformInside ? ModuNameTypeEnum.APPMail : ModuNameTypeEnum.Mail, "查询邮箱账户", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("QueryMailAccount", this.tokenResponse, req.platformType == OperPlatformTypeEnum.APP ? ModuNameTypeEnum.AppMail : ModuNameTypeEnum.CRM, "查询邮箱账户", JsonHelper.ToSerializeObject(req), ex, req.platformType);
             }
             return result;
         }
@@ -142,7 +142,7 @@ namespace QUASATOR.Business.Mail
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("QueryFolder", this.tokenResponse, req.platformType == OperPlatformTypeEnum.PlatformInside ? ModuNameTypeEnum.APPMail : ModuNameTypeEnum.Mail, "查询文件夹", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("QueryFolder", this.tokenResponse, req.platformType == OperPlatformTypeEnum.APP ? ModuNameTypeEnum.AppMail : ModuNameTypeEnum.CRM, "查询文件夹", JsonHelper.ToSerializeObject(req), ex, req.platformType);
             }
             return result;
         }
@@ -189,7 +189,7 @@ namespace QUASATOR.Business.Mail
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("QueryAppMailBox", this.tokenResponse, req.platformType == OperPlatformTypeEnum.PlatformInside ? ModuNameTypeEnum.APPMail : ModuNameTypeEnum.Mail, "查询邮件目录", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("QueryAppMailBox", this.tokenResponse, req.platformType == OperPlatformTypeEnum.APP ? ModuNameTypeEnum.AppMail : ModuNameTypeEnum.CRM, "查询邮件目录", JsonHelper.ToSerializeObject(req), ex, req.platformType);
             }
             return result;
         }
@@ -273,7 +273,7 @@ namespace QUASATOR.Business.Mail
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("QueryWebMailBox", this.tokenResponse, req.platformType == OperPlatformTypeEnum.PlatformInside ? ModuNameTypeEnum.APPMail : ModuNameTypeEnum.Mail, "查询邮件目录", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("QueryWebMailBox", this.tokenResponse, req.platformType == OperPlatformTypeEnum.APP ? ModuNameTypeEnum.AppMail : ModuNameTypeEnum.CRM, "查询邮件目录", JsonHelper.ToSerializeObject(req), ex, req.platformType);
             }
             return result;
         }
@@ -292,7 +292,7 @@ namespace QUASATOR.Business.Mail
 
                 int Total = 0;
 
-                if (req.platformType == OperPlatformTypeEnum.PlatformInside)
+                if (req.platformType == OperPlatformTypeEnum.APP)
                 {
                     templatelist = bll_MailTemplate.GetObjectList(w => true);
                 }
@@ -328,7 +328,7 @@ namespace QUASATOR.Business.Mail
             catch (Exception ex)
             {
                 result.List = new List<QueryMailTemplateResponse>();
-                LogHelper.LogError("QueryMailTemplate", this.tokenResponse, req.platformType == OperPlatformTypeEnum.PlatformInside ? ModuNameTypeEnum.APPMail : ModuNameTypeEnum.Mail, "查询邮件模板", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("QueryMailTemplate", this.tokenResponse, req.platformType == OperPlatformTypeEnum.APP ? ModuNameTypeEnum.AppMail : ModuNameTypeEnum.CRM, "查询邮件模板", JsonHelper.ToSerializeObject(req), ex, req.platformType);
             }
             return result;
         }
@@ -347,7 +347,7 @@ namespace QUASATOR.Business.Mail
                 {
                     return bll_MailTemplate.InsertModel(req.mailTemplate) > 0;
                 }
-                else if (req.operateType == OperateTypeEnum.Edit)
+                else if (req.operateType == OperateTypeEnum.Update)
                 {
                     return bll_MailTemplate.UpdateQzObjectColumns(req.mailTemplate, u => u.TemplateID == req.mailTemplate.TemplateID, f => new { f.TemplateName, f.BoxID, f.TemplateContent }) > 0;
                 }
@@ -358,7 +358,7 @@ namespace QUASATOR.Business.Mail
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("OperateMailTemplate", this.tokenResponse, req.platformType == OperPlatformTypeEnum.PlatformInside ? ModuNameTypeEnum.APPMail : ModuNameTypeEnum.Mail, "操作邮件模板", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("OperateMailTemplate", this.tokenResponse, req.platformType == OperPlatformTypeEnum.APP ? ModuNameTypeEnum.AppMail : ModuNameTypeEnum.CRM, "操作邮件模板", JsonHelper.ToSerializeObject(req), ex, req.platformType);
             }
             return false;
         }
@@ -446,7 +446,7 @@ namespace QUASATOR.Business.Mail
                     return true;
 
                 }
-                else if (req.operateType == OperateTypeEnum.Edit)
+                else if (req.operateType == OperateTypeEnum.Update)
                 {
                     return bll.UpdateBulk(req.emailBlackLists) > 0;
                 }
@@ -458,7 +458,7 @@ namespace QUASATOR.Business.Mail
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("OperateAmazonEmailBlackList", this.tokenResponse, req.platformType == OperPlatformTypeEnum.PlatformInside ? ModuNameTypeEnum.APPMail : ModuNameTypeEnum.Mail, "操作邮件黑名单", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("OperateAmazonEmailBlackList", this.tokenResponse, req.platformType == OperPlatformTypeEnum.APP ? ModuNameTypeEnum.AppMail : ModuNameTypeEnum.CRM, "操作邮件黑名单", JsonHelper.ToSerializeObject(req), ex, req.platformType);
             }
             return false;
         }
@@ -473,7 +473,7 @@ namespace QUASATOR.Business.Mail
             try
             {
                 BaseBLL<object> bll = new BaseBLL<object>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype());
-                if (req.mailScreenEnum == MailScreenEnum.Send)//已发送
+                if (req.mailScreenEnum == MailScreenEnum.HasBeenSent)//已发送
                 {
                     return GetSendedMailList(req);
                 }
@@ -510,11 +510,11 @@ namespace QUASATOR.Business.Mail
                         sb.Append("set @SqlCondition = @SqlCondition + ' and " + req.mailSearchType.ToString() + " like ''%" + EscapeSqlValue(EscapeSqlValue(req.SearchText)) + "%'' '\n");
                     }
 
-                    if (req.platformType == OperPlatformTypeEnum.PlatformInside)
+                    if (req.platformType == OperPlatformTypeEnum.APP)
                     {
                         if (req.IsAmazonMail)
                         {
-                            if (req.mailScreenEnum == MailScreenEnum.All && req.BoxID == 0)
+                            if (req.mailScreenEnum == MailScreenEnum.None && req.BoxID == 0)
                             {
                                 sb.Append("set @SqlCondition = @SqlCondition + ' and boxid<0 '\n");
                             }
@@ -557,11 +557,11 @@ namespace QUASATOR.Business.Mail
 
 
                     //所有、未读、已回归的邮件处理
-                    if (req.mailScreenEnum == MailScreenEnum.Unread)//未读
+                    if (req.mailScreenEnum == MailScreenEnum.UnRead)//未读
                     {
                         sb.Append("set @SqlCondition = @SqlCondition + ' and isread =0 '\n");
                     }
-                    else if (req.mailScreenEnum == MailScreenEnum.Readed)//已阅读
+                    else if (req.mailScreenEnum == MailScreenEnum.Read)//已阅读
                     {
                         sb.Append("set @SqlCondition = @SqlCondition + ' and isread =1 '\n");
                     }
@@ -643,7 +643,7 @@ namespace QUASATOR.Business.Mail
             {
                 BaseBLL<Mails> bll = new BaseBLL<Mails>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype());
                 List<Mails> data = new List<Mails>();
-                if (req.mailScreenEnum == MailScreenEnum.Send)//已发送
+                if (req.mailScreenEnum == MailScreenEnum.HasBeenSent)//已发送
                 {
                     return GetSendedMailList(req);
                 }
@@ -684,7 +684,7 @@ namespace QUASATOR.Business.Mail
 
                     if (req.IsAmazonMail)
                     {
-                        if (req.mailScreenEnum == MailScreenEnum.All && req.BoxID == 0)
+                        if (req.mailScreenEnum == MailScreenEnum.None && req.BoxID == 0)
                         {
                             sb.Append("set @SqlCondition = @SqlCondition + ' and boxid<0 '\n");
                         }
@@ -709,11 +709,11 @@ namespace QUASATOR.Business.Mail
 
 
                     //所有、未读、已回归的邮件处理
-                    if (req.mailScreenEnum == MailScreenEnum.Unread)//未读
+                    if (req.mailScreenEnum == MailScreenEnum.UnRead)//未读
                     {
                         sb.Append("set @SqlCondition = @SqlCondition + ' and isread =0 '\n");
                     }
-                    else if (req.mailScreenEnum == MailScreenEnum.Readed)//已阅读
+                    else if (req.mailScreenEnum == MailScreenEnum.Read)//已阅读
                     {
                         sb.Append("set @SqlCondition = @SqlCondition + ' and isread =1 '\n");
                     }
@@ -842,7 +842,7 @@ namespace QUASATOR.Business.Mail
                 BaseBLL<Amazon_OrderItems> bll_orderItems = new BaseBLL<Amazon_OrderItems>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype());
                 BaseBLL<Amazon_Orders> bll_orders = new BaseBLL<Amazon_Orders>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype());
                 BaseBLL<AmazonOrderDetailsResponse> bll = new BaseBLL<AmazonOrderDetailsResponse>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype());
-                if (req.platformType == OperPlatformTypeEnum.PlatformInside)
+                if (req.platformType == OperPlatformTypeEnum.APP)
                 {
                     SugarParameter[] parm = {
                      new SugarParameter("@SellerID", data.SellerID),
@@ -993,7 +993,7 @@ namespace QUASATOR.Business.Mail
                                         if (item.NodeName != "#text" && item.NodeName != "blockquote" && item.NodeName != "img" && !item.Attributes.ToString().Contains("moz-cite-prefix") && item.OuterHtml().Trim() != "<p></p>")
                                         {
                                             replaystr += Regex.Replace(Regex.Replace(item.OuterHtml(), @"<img[^>]*?/>", "", RegexOptions.IgnoreCase), @"<pre[^>]*?>", "", RegexOptions.IgnoreCase).Replace("</pre>", "");
-                                            if (req.platformType == OperPlatformTypeEnum.PlatformOutside)
+                                            if (req.platformType == OperPlatformTypeEnum.WEB)
                                             {
                                                 replaystr = replaystr.Replace("\n", "<br/>");
                                             }
@@ -1008,7 +1008,7 @@ namespace QUASATOR.Business.Mail
                                         if (item.NodeName != "#text" && item.NodeName != "blockquote" && item.NodeName != "img" && !item.Attributes.ToString().Contains("moz-cite-prefix") && item.OuterHtml().Trim() != "<p></p>")
                                         {
                                             replaystr += Regex.Replace(Regex.Replace(item.OuterHtml(), @"<img[^>]*?/>", "", RegexOptions.IgnoreCase), @"<pre[^>]*?>", "", RegexOptions.IgnoreCase).Replace("</pre>", "");
-                                            if (req.platformType == OperPlatformTypeEnum.PlatformOutside)
+                                            if (req.platformType == OperPlatformTypeEnum.WEB)
                                             {
                                                 replaystr = replaystr.Replace("\n", "<br/>");
                                             }
@@ -1042,7 +1042,7 @@ namespace QUASATOR.Business.Mail
                                     }
                                     f.IsHasMore = false;
                                     replaystr = Regex.Replace(Regex.Replace(replaystr, @"<img[^>]*?/>", "", RegexOptions.IgnoreCase), @"<pre[^>]*?>", "", RegexOptions.IgnoreCase).Replace("</pre>", "");
-                                    if (req.platformType == OperPlatformTypeEnum.PlatformOutside)
+                                    if (req.platformType == OperPlatformTypeEnum.WEB)
                                     {
                                         replaystr = replaystr.Replace("\n", "<br/>");
                                     }
@@ -1130,7 +1130,7 @@ namespace QUASATOR.Business.Mail
                     }
 
                     string strerror = mailcontent.ContentText;
-                    if (StringHelper.IsNotNull(strerror) && req.platformType == OperPlatformTypeEnum.PlatformInside)
+                    if (StringHelper.IsNotNull(strerror) && req.platformType == OperPlatformTypeEnum.APP)
                     {
                         foreach (Match item in Regex.Matches(strerror, "\\<a([^\\>]+|\\s+)href\\s*=\\s*((\"[^\"]*\")|(\\'[^\\']*\\')|[^>^\\s]+)"))
                         {
@@ -1345,7 +1345,7 @@ namespace QUASATOR.Business.Mail
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.LogError("OperateSendMailTask", this.tokenResponse, ModuNameTypeEnum.APPMail, "发送邮件", JsonHelper.ToSerializeObject(req), ex, req.platformType);
+                    LogHelper.LogError("OperateSendMailTask", this.tokenResponse, ModuNameTypeEnum.AppMail, "发送邮件", JsonHelper.ToSerializeObject(req), ex, req.platformType);
                     return "发送失败";
                 }
             }
@@ -1585,7 +1585,7 @@ namespace QUASATOR.Business.Mail
                     sb.Append("set @SqlCondition = @SqlCondition + ' and " + req.mailSearchType.ToString() + " like ''%" + EscapeSqlValue(EscapeSqlValue(req.SearchText)) + "%'' '\n");
                 }
 
-                if (req.platformType == OperPlatformTypeEnum.PlatformInside)
+                if (req.platformType == OperPlatformTypeEnum.APP)
                 {
                     if (req.IsAmazonMail)
                     {
@@ -1713,28 +1713,28 @@ namespace QUASATOR.Business.Mail
             string setStr = string.Empty;
             switch (req.OperateMailsAttribute)
             {
-                case OperateMailsAttributeEnum.MoveToMailBox:
+                case OperateMailsAttributeEnum.MoveBox:
                     setStr = string.Format("a.BoxID={0}", req.BoxID);
                     break;
-                case OperateMailsAttributeEnum.AddStarMark:
+                case OperateMailsAttributeEnum.SetupStarMark:
                     setStr = "a.IsStarMark=1";
                     break;
-                case OperateMailsAttributeEnum.ReduceStarMark:
+                case OperateMailsAttributeEnum.CancelStarMark:
                     setStr = "a.IsStarMark=0";
                     break;
-                case OperateMailsAttributeEnum.MoveToTrash:
+                case OperateMailsAttributeEnum.DeleteMail:
                     setStr = "a.BoxID=5";
                     break;
-                case OperateMailsAttributeEnum.MarkAshRead:
+                case OperateMailsAttributeEnum.UnRead:
                     setStr = "a.isRead=0";
                     break;
-                case OperateMailsAttributeEnum.MarkAsReaded:
+                case OperateMailsAttributeEnum.Read:
                     setStr = "a.isRead=1";
                     break;
-                case OperateMailsAttributeEnum.IsMarkNoReplyRequired:
+                case OperateMailsAttributeEnum.MarkNoReplyRequired:
                     setStr = "a.IsMarkNoReplyRequired=1";
                     break;
-                case OperateMailsAttributeEnum.ReplyMan:
+                case OperateMailsAttributeEnum.Reply:
                     setStr = "a.ReplyMan='" + this.tokenResponse.UserID + "',a.ReplyTime=getdate()";
                     break;
             }

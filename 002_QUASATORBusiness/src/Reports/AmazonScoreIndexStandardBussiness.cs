@@ -103,7 +103,7 @@ namespace QUASATOR.Business.Reports
                 // products are scored for.
                 string sql = "Exec [pro_Amazon_ScoreIndexForAd] @SellerID,@OrderStartDate,@OrderEndDate";
                 // An empty result gives an empty list rather than a failure.
-                dataResult.List = bll.QueryDataTable(sql, parameters).ToDataList();
+                dataResult.List = bll.QueryDataTable(sql, parameters).ToDataList<GetAmazon_ScoreIndexImportProductListResponse>();
                 return dataResult;
             }
             catch (Exception ex)
@@ -133,7 +133,7 @@ namespace QUASATOR.Business.Reports
                 sqlList.Append(" select * from  Amazon_ScoreIndxTopLevelStandard  where 1=1 ");
                 // Rows come back sorted by Levels so the thresholds appear in level order.
                 sqlList.Append(" order by Levels");
-                dataResult.List = bll.QueryDataTable(sqlList.ToString()).ToDataList();
+                dataResult.List = bll.QueryDataTable(sqlList.ToString()).ToDataList<GetAmazon_ScoreIndxTopLevelStandardResponse>();
                 return dataResult;
             }
             catch (Exception ex)

@@ -17,6 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using EntitySaveHelper = QUASATOR.DAL.EntitySaveHelper;
 
 namespace QUASATOR.Business.Reports
 {

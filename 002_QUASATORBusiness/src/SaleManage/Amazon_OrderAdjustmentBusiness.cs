@@ -10,6 +10,7 @@ using QUASATOR.Model.SaleManage;
 using System.Web;
 using System.Linq;
 using System.Text.RegularExpressions;
+using EntitySaveHelper = QUASATOR.DAL.EntitySaveHelper;
 
 namespace QUASATOR.Business.SaleManage
 {

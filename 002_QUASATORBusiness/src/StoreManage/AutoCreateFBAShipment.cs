@@ -302,7 +302,7 @@ namespace QUASATOR.Business.StoreManage
             // Tasks in the 删除 state do not count. The current ID is excluded so a task can keep
             // its own name when edited, and ID 0 checks against all tasks when creating one. A
             // null name is searched as empty.
-            string strSql = " SELECT 1 FROM FBAShipmentTask WHERE TaskName = @TaskName AND RunState <> " + ((int)RunState.删除).ToString() + " AND ID <> " + ID.ToString();
+            string strSql = " SELECT 1 FROM FBAShipmentTask WHERE TaskName = @TaskName AND RunState <> " + ((int)RunState.Delete).ToString() + " AND ID <> " + ID.ToString();
             SugarParameter[] parameters = new SugarParameter[] {
                     new SugarParameter("@TaskName", TaskName ?? string.Empty)
                 };

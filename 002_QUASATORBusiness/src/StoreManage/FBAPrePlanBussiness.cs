@@ -1,4 +1,6 @@
 using QUASATOR.Common;
+using FBAPrePlan = QUASATOR.Model.StoreManage.FBAPrePlan;
+using FBAPrePlanDetail = QUASATOR.Model.StoreManage.FBAPrePlanDetail;
 using QUASATOR.DAL;
 using QUASATOR.Model;
 using QUASATOR.Model.Response;

@@ -35,7 +35,7 @@ namespace QUASATOR.Business.StoreManage
         public DataListResponse<FBAShipmentResponse> QueryFBAShipmentList(FBAShipmentRequest req)
         {
             // The stored connection string is decrypted before the data layer gets it.
-            var dal = new QUASATOR.DAL.BaseBLL<DataListResponse<FBAShipmentResponse>>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
+            var dal = new QUASATOR.Business.BaseBLL<DataListResponse<FBAShipmentResponse>>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
             DataListResponse<FBAShipmentResponse> result = new DataListResponse<FBAShipmentResponse>();
 
             // {0} takes the TOP clause and {1} the column list. This text is later placed inside a

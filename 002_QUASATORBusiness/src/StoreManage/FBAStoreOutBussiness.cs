@@ -36,7 +36,7 @@ namespace QUASATOR.Business.StoreManage
         /// <returns></returns>
         public DataListResponse<FBAStoreOutShippingDetailResponse> GetFBAStoreOutShippingDetailList(FBAStoreOutShippingDetailRequest request)
         {
-            var dal = new QUASATOR.DAL.BaseBLL<DataListResponse<FBAStoreOutShippingDetailResponse>>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
+            var dal = new QUASATOR.Business.BaseBLL<DataListResponse<FBAStoreOutShippingDetailResponse>>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
             DataListResponse<FBAStoreOutShippingDetailResponse> result = new DataListResponse<FBAStoreOutShippingDetailResponse>();
 
             //表

@@ -6,12 +6,12 @@ namespace QUASATOR.Model.Enum
     public enum MarketplaceTypeEnum
     {
         Other = 0,
-        NorthAmericaStation = 1,
-        EuropeStation = 2,
-        JapanStation = 3,
-        AustraliaStation = 4,
-        SingaporeStation = 5,
-        MiddleEastStation = 6,
+        北美站 = 1,
+        欧洲站 = 2,
+        日本站 = 3,
+        澳大利亚站 = 4,
+        新加坡站 = 5,
+        中东站 = 6,
         IndiaStation = 7,
     }
 }

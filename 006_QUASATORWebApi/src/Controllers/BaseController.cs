@@ -27,37 +27,37 @@ namespace QUASATOR.WebApi.Controllers
         protected List<DateTime> GetReportDateType(DateTypeEnum dateTypeEnum)
         {
             List<DateTime> result = new List<DateTime>();
-            if (dateTypeEnum == DateTypeEnum.Today)
+            if (dateTypeEnum == DateTypeEnum.Tooday)
             {
                 //今天
                 result.Add(DateTime.Now.Date);
                 result.Add(DateTime.Now.Date);
             }
-            else if (dateTypeEnum == DateTypeEnum.Yesterday)
+            else if (dateTypeEnum == DateTypeEnum.YesterDay)
             {
                 //前一天
                 result.Add(DateTime.Now.Date.AddDays(-1));
                 result.Add(DateTime.Now.Date.AddDays(-1));
             }
-            else if (dateTypeEnum == DateTypeEnum.Beforeyesterday)
+            else if (dateTypeEnum == DateTypeEnum.Last3Days)
             {
                 //前两天
                 result.Add(DateTime.Now.Date.AddDays(-2));
                 result.Add(DateTime.Now.Date);
             }
-            else if (dateTypeEnum == DateTypeEnum.RecentWeek)
+            else if (dateTypeEnum == DateTypeEnum.Last7Days)
             {
                 //最近一周
                 result.Add(DateTime.Now.Date.AddDays(-6));
                 result.Add(DateTime.Now.Date);
             }
-            else if (dateTypeEnum == DateTypeEnum.RecentTwoWeeks)
+            else if (dateTypeEnum == DateTypeEnum.Last14Days)
             {
                 //最近两周
                 result.Add(DateTime.Now.Date.AddDays(-13));
                 result.Add(DateTime.Now.Date);
             }
-            else if (dateTypeEnum == DateTypeEnum.RecentOnemonth)
+            else if (dateTypeEnum == DateTypeEnum.Last30Days)
             {
                 //最近一个月
                 result.Add(DateTime.Now.Date.AddDays(-29));
@@ -70,7 +70,7 @@ namespace QUASATOR.WebApi.Controllers
                 result.Add(curweek.AddDays(1 - Convert.ToInt32(curweek.DayOfWeek.ToString("d"))));
                 result.Add(result[0].AddDays(6));
             }
-            else if (dateTypeEnum == DateTypeEnum.CurrentMonth)
+            else if (dateTypeEnum == DateTypeEnum.ThisMonth)
             {
                 //本月
                 result.Add(DateTime.Parse(DateTime.Now.ToString("yyyy-MM") + "-1"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Controllers;
@@ -43,7 +44,7 @@ namespace QUASATOR.WebApi.Filters
             var signField = "sign";
             TokenResponse tokenResponse = null;
             string controllerName = actionContext.ControllerContext.ControllerDescriptor.ControllerName;
-            ModuNameTypeEnum moduName = ModuNameTypeEnum.设置;
+            ModuNameTypeEnum moduName = ModuNameTypeEnum.System;
             try { moduName = (ModuNameTypeEnum)Enum.Parse(typeof(ModuNameTypeEnum), controllerName); }
             catch (Exception ex) { }
             //取得由API服务给的值
@@ -160,7 +161,7 @@ namespace QUASATOR.WebApi.Filters
                 myReq.Position = 0;
                 using (StreamReader rd = new StreamReader(myReq, encode))
                 {
-                    QUASATOR.Business.LogHelper.LogAppInfo(actionContext.Request.RequestUri.AbsoluteUri, tokenResponse, moduName, actionContext.ActionDescriptor.ActionName, rd.ReadToEnd());
+                    QUASATOR.Business.LogHelper.LogAppInfo(actionContext.Request.RequestUri.AbsoluteUri, tokenResponse, moduName, actionContext.ActionDescriptor.ActionName, rd.ReadToEnd(), 0);
                 }
 
             }

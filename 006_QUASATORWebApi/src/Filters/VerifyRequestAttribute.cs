@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using System.Web.Http.Controllers;
@@ -51,7 +52,7 @@ namespace QUASATOR.WebApi.Filters
             var timestampField = "_t";
             var signField = "sign";
             string controllerName = actionContext.ControllerContext.ControllerDescriptor.ControllerName;
-            ModuNameTypeEnum moduName = ModuNameTypeEnum.设置;
+            ModuNameTypeEnum moduName = ModuNameTypeEnum.System;
             try { moduName = (ModuNameTypeEnum)Enum.Parse(typeof(ModuNameTypeEnum), controllerName); }
             catch (Exception ex) { }
 
@@ -178,7 +179,7 @@ namespace QUASATOR.WebApi.Filters
                 myReq.Position =0;
                 using (StreamReader rd = new StreamReader(myReq, encode))
                 {
-                    QUASATOR.Business.LogHelper.LogWebInfo(actionContext.Request.RequestUri.AbsoluteUri, tokenResponse, moduName, actionContext.ActionDescriptor.ActionName, rd.ReadToEnd());
+                    QUASATOR.Business.LogHelper.LogWebInfo(actionContext.Request.RequestUri.AbsoluteUri, tokenResponse, moduName, actionContext.ActionDescriptor.ActionName, rd.ReadToEnd(), 0);
                 }
             }
 
@@ -195,9 +196,9 @@ namespace QUASATOR.WebApi.Filters
             try
             {
                 string controllerName = filterContext.ActionContext.ControllerContext.ControllerDescriptor.ControllerName;
-                OperPlatformTypeEnum operPlatform = OperPlatformTypeEnum.web平台;
+                OperPlatformTypeEnum operPlatform = OperPlatformTypeEnum.WEB;
                 TokenResponse tokenResponse = new TokenResponse();
-                ModuNameTypeEnum moduName = ModuNameTypeEnum.设置;
+                ModuNameTypeEnum moduName = ModuNameTypeEnum.System;
                 try
                 {
                     switch (controllerName.ToLower())
@@ -207,7 +208,7 @@ namespace QUASATOR.WebApi.Filters
                         case "appsystem":
                         case "salestatisticsforphone":
                         case "appmail":
-                            operPlatform = OperPlatformTypeEnum.移动端;
+                            operPlatform = OperPlatformTypeEnum.APP;
                             break;
                     }
                     moduName = (ModuNameTypeEnum)Enum.Parse(typeof(ModuNameTypeEnum), controllerName);
@@ -219,7 +220,7 @@ namespace QUASATOR.WebApi.Filters
                     token = filterContext.Request.Headers.GetValues("Token").FirstOrDefault();
                     try
                     {
-                        if (operPlatform == OperPlatformTypeEnum.移动端)
+                        if (operPlatform == OperPlatformTypeEnum.APP)
                         {
                             tokenResponse = authBussiness.GetAppTokenResponse(token);
                         }
@@ -260,9 +261,9 @@ namespace QUASATOR.WebApi.Filters
         public override void OnException(HttpActionExecutedContext actionExecutedContext)
         {
             string controllerName = actionExecutedContext.ActionContext.ControllerContext.ControllerDescriptor.ControllerName;
-            OperPlatformTypeEnum operPlatform = OperPlatformTypeEnum.web平台;
+            OperPlatformTypeEnum operPlatform = OperPlatformTypeEnum.WEB;
             TokenResponse tokenResponse = new TokenResponse();
-            ModuNameTypeEnum moduName = ModuNameTypeEnum.设置;
+            ModuNameTypeEnum moduName = ModuNameTypeEnum.System;
             try
             {
                 switch (controllerName.ToLower())
@@ -272,7 +273,7 @@ namespace QUASATOR.WebApi.Filters
                     case "appsystem":
                     case "salestatisticsforphone":
                     case "appmail":
-                        operPlatform = OperPlatformTypeEnum.移动端;
+                        operPlatform = OperPlatformTypeEnum.APP;
                         break;
                 }
                 moduName = (ModuNameTypeEnum)Enum.Parse(typeof(ModuNameTypeEnum), controllerName);
@@ -284,7 +285,7 @@ namespace QUASATOR.WebApi.Filters
                 token = actionExecutedContext.Request.Headers.GetValues("Token").FirstOrDefault();
                 try
                 {
-                    if (operPlatform == OperPlatformTypeEnum.移动端)
+                    if (operPlatform == OperPlatformTypeEnum.APP)
                     {
                         tokenResponse = authBussiness.GetAppTokenResponse(token);
                     }

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
+using SqlSugar;
 
 namespace QUASATOR.Business.Reports.AdReports
 {
@@ -77,7 +78,7 @@ namespace QUASATOR.Business.Reports.AdReports
 
 
                 }
-                List<SqlParameter> parameterList = new List<SqlParameter>();
+                List<SugarParameter> parameterList = new List<SugarParameter>();
                 string sellerIdList = BuildInParameters(input.SellerID, "@SellerID", parameterList);
                 StringBuilder sbSql = new StringBuilder();
                 sbSql.Append(@" if exists(select * from tempdb..sysobjects where id=object_id('tempdb..#Amazon_AdAccount'))");
@@ -232,8 +233,8 @@ namespace QUASATOR.Business.Reports.AdReports
                 sbSql.Append(sql);
                 // @Currency is always supplied; a null currency becomes an empty string and takes
                 // the non-RMB path.
-                parameterList.Add(new SqlParameter("@Currency", input.Currency ?? ""));
-                SqlParameter[] parameters = parameterList.ToArray();
+                parameterList.Add(new SugarParameter("@Currency", input.Currency ?? ""));
+                SugarParameter[] parameters = parameterList.ToArray();
                 DataSet ds = _dal.GetDataSetAll(sbSql.ToString(), parameters);
                 result.TableData = ds.Tables[0];
                 result.OtherData = otherData;
@@ -253,7 +254,7 @@ namespace QUASATOR.Business.Reports.AdReports
             BaseBLL<object> _dal = new BaseBLL<object>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr));
             try
             {
-                List<SqlParameter> parameterList = new List<SqlParameter>();
+                List<SugarParameter> parameterList = new List<SugarParameter>();
                 string sellerIdList = BuildInParameters(input.SellerID, "@SellerID", parameterList);
                 StringBuilder sbSql = new StringBuilder();
                 sbSql.Append(" if exists(select * from tempdb..sysobjects where id=object_id('tempdb..#Amazon_AdAccount')) drop table #Amazon_AdAccount \n");
@@ -299,7 +300,7 @@ namespace QUASATOR.Business.Reports.AdReports
             }
         }
 
-        private static string BuildInParameters(string values, string prefix, List<SqlParameter> parameters)
+        private static string BuildInParameters(string values, string prefix, List<SugarParameter> parameters)
         {
             List<string> names = new List<string>();
             foreach (string item in (values ?? "").Split(','))
@@ -316,7 +317,7 @@ namespace QUASATOR.Business.Reports.AdReports
                 // The suffix is the count of names already added, so skipped empty items leave no
                 // gaps and names stay unique within one call.
                 string name = prefix + names.Count;
-                parameters.Add(new SqlParameter(name, value));
+                parameters.Add(new SugarParameter(name, value));
                 names.Add(name);
             }
             return names.Count == 0 ? "NULL" : string.Join(",", names);

@@ -167,7 +167,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 // copied.
                 if (allData.List != null && allData.List.Count > 0)
                 {
-                    allData.List.ForEach(x =>
+                    allData.List.ForEach((dynamic x) =>
                     {
                         x.Currency = CommonMethed.GetSymbolOfCurrency(x.Currency);
                     });

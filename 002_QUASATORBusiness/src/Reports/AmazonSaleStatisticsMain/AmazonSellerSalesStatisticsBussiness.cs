@@ -12,6 +12,7 @@ using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Remoting.Contexts;
+using SqlSugar;
 
 namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
 {
@@ -75,7 +76,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
             BaseBLL<dynamic> dal = new BaseBLL<dynamic>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(),false);
             try
             {
-                List<SqlParameter> parameters = new List<SqlParameter>();
+                List<SugarParameter> parameters = new List<SugarParameter>();
                 List<string> sellerParamNames = new List<string>();
                 if (input.SellerIDList != null)
                 {
@@ -83,7 +84,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                     {
                         string paramName = "@SellerID" + sellerParamNames.Count;
                         sellerParamNames.Add(paramName);
-                        parameters.Add(new SqlParameter(paramName, id ?? ""));
+                        parameters.Add(new SugarParameter(paramName, id ?? ""));
                     }
                 }
                 // With no seller IDs the IN list becomes NULL, which matches no rows, so every
@@ -91,7 +92,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 string sellerIn = sellerParamNames.Count > 0 ? string.Join(",", sellerParamNames) : "NULL";
                 if (!string.IsNullOrEmpty(input.Fulfillment))
                 {
-                    parameters.Add(new SqlParameter("@Fulfillment", input.Fulfillment));
+                    parameters.Add(new SugarParameter("@Fulfillment", input.Fulfillment));
                 }
 
                 #region sql

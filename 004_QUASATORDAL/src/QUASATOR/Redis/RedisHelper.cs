@@ -1,8 +1,8 @@
 using Newtonsoft.Json;
+using QUASATOR.Common;
 using StackExchange.Redis;
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
 
 namespace QUASATOR.Redis
@@ -15,7 +15,7 @@ namespace QUASATOR.Redis
     public class RedisHelper
     {
         private static readonly Lazy<ConnectionMultiplexer> _connection = new Lazy<ConnectionMultiplexer>(
-            () => ConnectionMultiplexer.Connect(ConfigurationManager.AppSettings["RedisConnection"]));
+            () => ConnectionMultiplexer.Connect(SettingConfigHelper.GetSettingConfig("RedisConnection")));
 
         private readonly int _dbNum;
 

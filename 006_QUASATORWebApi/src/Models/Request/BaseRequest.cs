@@ -11,7 +11,7 @@ namespace QUASATOR.WebApi.Models.Request
         /// <summary>
         /// 平台类型
         /// </summary>
-        public OperPlatformTypeEnum platformType { get; set; } = OperPlatformTypeEnum.TM;
+        public OperPlatformTypeEnum platformType { get; set; } = OperPlatformTypeEnum.APP;
     }
 
     /// <summary>

@@ -1,0 +1,71 @@
+using Newtonsoft.Json.Linq;
+using QUASATOR.Model.Response;
+using Xunit;
+
+namespace QUASATOR.WebApi.Tests
+{
+    /// <summary>
+    /// AuthController's input check, and VerifyRequestAttribute's sign, time and token rules in
+    /// front of an action that needs a login (Auth/LogOut).
+    /// </summary>
+    public class AuthControllerTests
+    {
+        [Fact]
+        public void Login_without_user_or_password_answers_4002_with_its_message()
+        {
+            JObject result = Api.Post("Auth/Login", "{}");
+
+            Assert.Equal(4002, (int)result["MessageCode"]);
+            Assert.Equal("参数错误", (string)result["MessageContent"]);
+        }
+
+        [Fact]
+        public void The_message_follows_the_lang_header()
+        {
+            JObject result = Api.Post("Auth/Login", "{\"UserID\":\"u\"}", lang: "en-US");
+
+            Assert.Equal("Wrong parameters", (string)result["MessageContent"]);
+        }
+
+        private static JObject LogOut(string time, string sign, string token)
+        {
+            return Api.Send("Auth/LogOut", "{}", time, sign, token);
+        }
+
+        [Fact]
+        public void The_filter_checks_sign_then_time_then_token()
+        {
+            string time = Api.Now();
+            Assert.Equal(101, (int)LogOut(time, null, "t")["MessageCode"]);
+            Assert.Equal(102, (int)LogOut(null, Api.Sign(time), "t")["MessageCode"]);
+            Assert.Equal(100, (int)LogOut(time, Api.Sign(time), null)["MessageCode"]);
+        }
+
+        [Fact]
+        public void A_sign_of_another_time_answers_102_and_one_that_is_no_cipher_101()
+        {
+            string time = Api.Now();
+            Assert.Equal(102, (int)LogOut(time, Api.Sign("1"), "t")["MessageCode"]);
+            Assert.Equal(101, (int)LogOut(time, "not-a-sign", "t")["MessageCode"]);
+        }
+
+        [Fact]
+        public void An_unknown_token_answers_the_code_for_an_expired_login()
+        {
+            string time = Api.Now();
+            JObject result = LogOut(time, Api.Sign(time), "no-such-token");
+
+            Assert.Equal(4005, (int)result["MessageCode"]);
+        }
+
+        [Fact]
+        public void A_stored_token_with_a_valid_sign_reaches_the_action()
+        {
+            string token = Api.StoreToken(new TokenResponse { UserID = "u1", CompanyID = 1 });
+
+            Assert.Equal(2000, (int)Api.Post("Auth/LogOut", "{}", token)["MessageCode"]);
+            // LogOut removed the login, so the same token is refused now.
+            Assert.Equal(4005, (int)Api.Post("Auth/LogOut", "{}", token)["MessageCode"]);
+        }
+    }
+}
