@@ -93,6 +93,9 @@ namespace QUASATOR.Model
            [SugarColumn(ColumnName="batteries_required")]
            public bool? BatteriesRequired {get;set;}
 
+           [SugarColumn(ColumnName="supplier_declared_dg_hz_regulation1")]
+           public string supplier_declared_dg_hz_regulation1 {get;set;}
+
            /// <summary>
            /// IsDel is a nullable bool, so rows with NULL are neither marked deleted nor explicitly
            /// kept.

@@ -194,7 +194,7 @@ public class FlagBussiness : BaseBussiness
     /// and code are required, the code must exist, the name must not be another flag's, and the
     /// type cannot change; on the first failure nothing is saved.
     /// </summary>
-    public AjaxResult UpdateFlags(List<Flag> flags, string userId)
+    public AjaxResult UpdateFlags(List<QUASATOR.Model.Listing.Flag> flags, string userId)
     {
         AjaxResult result = new AjaxResult();
         try

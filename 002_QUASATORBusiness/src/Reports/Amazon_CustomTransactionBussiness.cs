@@ -1,3 +1,4 @@
+using AmazonSPAPISDK.Common;
 using LumenWorks.Framework.IO.Csv;
 using NSoup.Nodes;
 using NSoup.Select;

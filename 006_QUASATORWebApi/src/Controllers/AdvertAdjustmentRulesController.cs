@@ -161,7 +161,7 @@ namespace QUASATOR.WebApi.Controllers
             }
             bool result = false;
             OperateAdAdjustmentRulesDetailAttributeReq operateReq = request.EntityMapper<OperateAdAdjustmentRulesDetailAttributeReq, OperateAdAdjustmentRulesDetailAttributeRequest>();
-            if (request.OperateType == BaseOperateTypeEnum.BaseOperateType_Delete)
+            if (request.OperateType == BaseOperateTypeEnum.Del)
             {
                 AdvertAdjustmentRulesBussiness bussiness = new AdvertAdjustmentRulesBussiness(token);
                 result = bussiness.OperateAdAdjustmentRulesDetailAttribute(operateReq);

@@ -455,7 +455,7 @@ namespace QUASATOR.WebApi.Controllers
             string excelName = string.Empty;
             excelName = request.BussinessExportType.ToString() + "/" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
             DataTable dtexcel = null;
-            if (request.BussinessExportType == QUASATOR.Model.Enum.BussinessExportTypeEnum.AdvertLog)
+            if (request.BussinessExportType == QUASATOR.Model.Enum.BussinessExportTypeEnum.AdvertOperateLog)
             {
                 var req = Newtonsoft.Json.JsonConvert.DeserializeObject<QUASATOR.WebApi.Models.Request.AmazonPPC.QueryAdvertLogRequest>(request.BussinessExportReq.ToString()).EntityMapper<QUASATOR.Model.AmazonPPC.Request.QueryAdvertLogReq>();
 

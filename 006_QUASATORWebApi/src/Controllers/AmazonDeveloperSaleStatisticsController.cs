@@ -6,6 +6,7 @@ using QUASATOR.Model;
 using QUASATOR.Model.CommonUtils;
 using QUASATOR.Model.Enum;
 using QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain;
+using AmazonDeveloperSaleStatistics = QUASATOR.Model.Reports.Dto.AmazonSaleStatisticsMain.AmazonDeveloperSaleStatistics;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Models;
 using System;

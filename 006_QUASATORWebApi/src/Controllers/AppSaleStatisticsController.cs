@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using QUASATOR.Business;
 using QUASATOR.Common.Method;
 using QUASATOR.Model.ModelForPhone.SaleStatisticsForPhone;
+using ForSaleQtyStatistics = QUASATOR.Model.ModelForPhone.SaleStatisticsForPhone.ForSaleQtyStatistics;
 using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;

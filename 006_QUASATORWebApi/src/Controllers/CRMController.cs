@@ -148,7 +148,7 @@ namespace QUASATOR.WebApi.Controllers
             var req = new OperateMailTemplateReq()
             {
                 operateType = request.operateType,
-                platformType = OperPlatformTypeEnum.WebApi,
+                platformType = OperPlatformTypeEnum.WEB,
                 mailTemplate = new MailTemplate()
                 {
                     TemplateID = request.TemplateID,
@@ -264,7 +264,7 @@ namespace QUASATOR.WebApi.Controllers
             var req = new OperateAmazonEmailBlackListReq()
             {
                 operateType = request.operateType,
-                platformType = OperPlatformTypeEnum.WebApi,
+                platformType = OperPlatformTypeEnum.WEB,
                 emailBlackLists = new List<AmazonEmailBlackList>()
             };
             List<string> erroremails = new List<string>();
@@ -532,7 +532,7 @@ namespace QUASATOR.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                QUASATOR.Business.LogHelper.LogError("Translation", reqToken, ModuNameTypeEnum.Other, "邮件翻译", JsonHelper.ToSerializeObject(request), ex, OperPlatformTypeEnum.Web);
+                QUASATOR.Business.LogHelper.LogError("Translation", reqToken, ModuNameTypeEnum.None, "邮件翻译", JsonHelper.ToSerializeObject(request), ex, OperPlatformTypeEnum.WEB);
                 result.MessageCode = (int)MessageCodeEnum.ParameterError;
                 result.MessageContent = "翻译内容有误,请换一篇再试";
             }

@@ -6,7 +6,6 @@ using QUASATOR.Model.Response;
 using QUASATOR.WebApi.Filters;
 using QUASATOR.WebApi.Models;
 using System.Web.Http;
-using static QUASATOR.Model.FinanceReport.Response.AmazonFinanceReportResponse;
 
 namespace QUASATOR.WebApi.Controllers
 {

@@ -485,7 +485,7 @@ namespace QUASATOR.WebApi.Controllers
 
 
                 //IsAmzProductLister
-                string isAmzProductLister = new QUASATOR.Business.SystemFrameWork.ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(QUASATOR.Business.SystemFrameWork.CodeTableName.BasedataCategory, "IsAmzProductLister");
+                string isAmzProductLister = new QUASATOR.Business.SystemFrameWork.ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(QUASATOR.Business.SystemFrameWork.CodeTableName.SystemParameter, "IsAmzProductLister");
 
                 var filters = new Dictionary<string, object>();
                 filters.Add("PageSize", request.PageSize);
@@ -542,7 +542,7 @@ namespace QUASATOR.WebApi.Controllers
                 Dictionary<string, string> userNameDict = GetUserDict(tokenResponse);
 
                 //增加list图片产品编码
-                string ImageServer = new QUASATOR.Business.SystemFrameWork.ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(QUASATOR.Business.SystemFrameWork.CodeTableName.BasedataCategory, "ImageServer");
+                string ImageServer = new QUASATOR.Business.SystemFrameWork.ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(QUASATOR.Business.SystemFrameWork.CodeTableName.SystemParameter, "ImageServer");
                 if (list != null && list.Count > 0)
                 {
                     //SELLERSKU在本地关系表匹配，列表的URL从关系表取。

@@ -424,6 +424,40 @@ DEALLOCATE C1
         }
 
         /// <summary>
+        /// 促销价导入：与 ImportInfo 一样先按店铺写生成记录，再批量插入任务，然后每行写一条系统日志
+        /// </summary>
+        private static void ImportSalePrice(TokenResponse tokenResponse, string UserID, string PRecordID, DataTable dtData)
+        {
+            if (dtData.Rows.Count > 0)
+            {
+                foreach (var item in dtData.AsEnumerable().GroupBy(p => p.Field<string>("SellerID")))
+                {
+                    Amazon_ChangePriceTaskGenerated task = new Amazon_ChangePriceTaskGenerated();
+                    task.SellerID = item.Key;
+                    task.GenerateUserID = UserID;
+                    task.GenerateTime = DateTime.Now;
+                    task.TotalCount = item.Count();
+                    task.RecordID = PRecordID;
+                    task.Status = AmazonListingChangePriceEnum.Unsubmit.ToString();
+                    new ListingBussiness(tokenResponse).AddAmazonChangePriceTaskGenerated(task);
+                }
+                string connection = DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr);
+                if (UserDbHelperSQL.ExecuteTransactionScopeInsert(connection, dtData, "Amazon_ChangePriceTask", 500))
+                {
+                    foreach (DataRow row in dtData.Rows)
+                    {
+                        string description = "SellerID:" + row["SellerID"] + ",sku:" + row["Sku"] + ",ListingPrice:" + row["ListingPrice"]
+                            + (row["SalePrice"] == DBNull.Value ? "" : ",SalePrice:" + row["SalePrice"] + ",SaleStartDate:" + ((DateTime)row["SaleStartDate"]).ToString("yyyy-MM-dd") + ",SaleEndDate:" + ((DateTime)row["SaleEndDate"]).ToString("yyyy-MM-dd"));
+                        UserDbHelperSQL.ExecuteSql(connection, "insert into SystemLog(RecordID, OperDate, UserID, IP, MouduleID, Description) values(lower(REPLACE(NEWID(), '-', '')), GETDATE(), @UserID, @IP, '3015', @Description)",
+                            new SqlParameter("@UserID", UserID),
+                            new SqlParameter("@IP", (object)HttpContext.Current.Request.UserHostAddress ?? ""),
+                            new SqlParameter("@Description", "用户 " + UserID + "在amazon批量更新下批量导入促销价 " + description));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Doubles every single quote so the value can sit inside a T-SQL '...' literal; for
         /// example, O'Brien becomes O''Brien. A null value becomes an empty string.
         /// </summary>

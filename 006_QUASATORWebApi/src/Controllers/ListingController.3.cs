@@ -134,13 +134,13 @@ DEALLOCATE C1
 
             //创建参考数据表
             var result = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
-            var allSellerID = ListToDataTable.ToDataTable(result);
+            var allSellerID = ExtendMethod.ToDataTable(result);
             wk = Common.Excel.NPOIHelper.DataTableToSheet(wk, "SellerID", allSellerID);
             wk = Common.Excel.NPOIHelper.AddFormula(wk, "Sheet1", "店铺", "SellerID!$A:$A", "SellerID");
             string excelName = "BusinessPriceUpload_" + tokenResponse.CompanyID + ".xls";
 
             //文件路径
-            string path = $@"log\{System.DateTime.Now.ToString("yyyy-MM-dd")}\{ModuNameTypeEnum.UploadTemplate}\{tokenResponse.CompanyID}\";
+            string path = $@"log\{System.DateTime.Now.ToString("yyyy-MM-dd")}\{ModuNameTypeEnum.Listing}\{tokenResponse.CompanyID}\";
             string fileFullPath = System.Web.HttpContext.Current.Server.MapPath("~/") + path + excelName;//完整路径
             if (!Directory.Exists(System.Web.HttpContext.Current.Server.MapPath("~/") + path))
             {
@@ -427,13 +427,13 @@ DEALLOCATE C1
 
             //创建参考数据表
             var result = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
-            var allSellerID = ListToDataTable.ToDataTable(result);
+            var allSellerID = ExtendMethod.ToDataTable(result);
             wk = Common.Excel.NPOIHelper.DataTableToSheet(wk, "SellerID", allSellerID);
             wk = Common.Excel.NPOIHelper.AddFormula(wk, "Sheet1", "店铺", "SellerID!$A:$A", "SellerID");
             string excelName = "MinPriceMaxPriceUpload_" + tokenResponse.CompanyID + ".xls";
 
             //文件路径
-            string path = $@"log\{System.DateTime.Now.ToString("yyyy-MM-dd")}\{ModuNameTypeEnum.UploadTemplate}\{tokenResponse.CompanyID}\";
+            string path = $@"log\{System.DateTime.Now.ToString("yyyy-MM-dd")}\{ModuNameTypeEnum.Listing}\{tokenResponse.CompanyID}\";
             string fileFullPath = System.Web.HttpContext.Current.Server.MapPath("~/") + path + excelName;//完整路径
             if (!Directory.Exists(System.Web.HttpContext.Current.Server.MapPath("~/") + path))
             {

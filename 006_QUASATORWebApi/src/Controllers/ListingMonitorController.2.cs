@@ -330,7 +330,7 @@ namespace QUASATOR.WebApi.Controllers
         [ModulePrivilegeAuthorize(ModulesID = "81001")]
         [Route("AmazonReviewMonitorReportDetails")]
         [HttpPost]
-        public IHttpActionResult AmazonReviewMonitorReportDetails(ShowAmazonReviewMonitorReport request)
+        public IHttpActionResult AmazonReviewMonitorReportDetails(Model.ListingMonitor.Request.ShowAmazonReviewMonitorReport request)
         {
             ReturnResponse<Hashtable> resp = new ReturnResponse<Hashtable>();
             TokenResponse currentUser = authBussiness.GetTokenResponse(Token());
@@ -433,7 +433,7 @@ namespace QUASATOR.WebApi.Controllers
         [ModulePrivilegeAuthorize(ModulesID = "81001")]
         [Route("AmazonReviewMonitorReportDetailsChart")]
         [HttpPost]
-        public IHttpActionResult AmazonReviewMonitorReportDetailsChart(ShowAmazonReviewMonitorReport request)
+        public IHttpActionResult AmazonReviewMonitorReportDetailsChart(Model.ListingMonitor.Request.ShowAmazonReviewMonitorReport request)
         {
             ReturnResponse<Hashtable> resp = new ReturnResponse<Hashtable>();
             TokenResponse currentUser = authBussiness.GetTokenResponse(Token());

@@ -552,7 +552,7 @@ namespace QUASATOR.WebApi.Controllers
             }
             ControlsHelper ControlsBll = new ControlsHelper(token);
 
-            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.ListingMonitor, "IsAmzListingLister");
+            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             if (Lister == "1")
             {
                 if (token.IsRegister || (token.authPrivilege.Contains("801806")?true:false))
@@ -590,7 +590,7 @@ namespace QUASATOR.WebApi.Controllers
             }
             ControlsHelper ControlsBll = new ControlsHelper(token);
 
-            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.ListingMonitor, "IsAmzListingLister");
+            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             if (Lister == "1")
             {
                 if (token.IsRegister || (token.authPrivilege.Contains("801906") ? true : false))
@@ -628,7 +628,7 @@ namespace QUASATOR.WebApi.Controllers
             }
             ControlsHelper ControlsBll = new ControlsHelper(token);
 
-            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.ListingMonitor, "IsAmzListingLister");
+            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             if (Lister == "1")
             {
                 if (token.IsRegister || (token.authPrivilege.Contains("810206") ? true : false))
@@ -719,7 +719,7 @@ namespace QUASATOR.WebApi.Controllers
             request.CompanyID = token.CompanyID;
             ControlsHelper ControlsBll = new ControlsHelper(token);
 
-            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.ListingMonitor, "IsAmzListingLister");
+            var Lister = ControlsBll.FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             if (Lister == "1" && !token.IsRegister)
             {
                 request.Lister = token.UserID;

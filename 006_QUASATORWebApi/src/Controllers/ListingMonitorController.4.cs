@@ -50,11 +50,11 @@ namespace QUASATOR.WebApi.Controllers
             Stream file = null;
             var date = DateTime.Now;
             string fileName = "KeywordRank_" + token.UserID + date.ToString("yyyyMMddHHmmss") + DateTime.Now.Second + ".xls";
-            string virtualpath = GenerationPath(Model.Enum.ExportOrImportEunm.OutExcel, Model.Enum.ModuNameTypeEnum.ListingMonitoring, "");
+            string virtualpath = GenerationPath(Model.Enum.ExportOrImportEunm.Export, Model.Enum.ModuNameTypeEnum.ListingMonitor, "");
             string filepath = HttpContext.Current.Server.MapPath(virtualpath) + fileName;
 
             request.CompanyID = token.CompanyID;
-            var isCooperation = new ControlsHelper(token).FindDisplayMemberByValueMember(CodeTableName.System_Users, "IsAmzListingLister");
+            var isCooperation = new ControlsHelper(token).FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             if (isCooperation == "1" && !token.IsRegister)
             {
                 request.Lister = token.UserID;

@@ -250,7 +250,7 @@ namespace QUASATOR.WebApi.Controllers
 
             //获取公司设置-防跟卖listing列表的负责人是否只显示本人
             var apiBusiness = new QUASATOR.Business.SystemFrameWork.ControlsHelper(tokenResponse);
-            string isAmzListingLister = apiBusiness.FindDisplayMemberByValueMember(CodeTableName.CompanySetting, "IsAmzListingLister");
+            string isAmzListingLister = apiBusiness.FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             // When the company setting is "1", a non-registering user sees only rows where they
             // are a lister. A registering account still sees all rows.
             if (isAmzListingLister == "1" && !tokenResponse.IsRegister)
@@ -708,7 +708,7 @@ namespace QUASATOR.WebApi.Controllers
             DateTime dataTime = DateTime.Now;
             request.CompanyID = tokenResponse.CompanyID;
             var apiBusiness = new QUASATOR.Business.SystemFrameWork.ControlsHelper(tokenResponse);
-            string isAmzListingLister = apiBusiness.FindDisplayMemberByValueMember(CodeTableName.CompanySetting, "IsAmzListingLister");
+            string isAmzListingLister = apiBusiness.FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             // The export applies the same lister restriction as the list query, so both return the
             // same rows.
             if (isAmzListingLister == "1" && !tokenResponse.IsRegister)

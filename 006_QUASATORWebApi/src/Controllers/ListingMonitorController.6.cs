@@ -49,7 +49,7 @@ namespace QUASATOR.WebApi.Controllers
             request.CompanyID = tokenResponse.CompanyID;
             // Returns "1" when the code table marks the current user as a sales lister. Every
             // other value, including null, leaves the list unfiltered.
-            var codeback = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.USERISPRIVILEGE, "IsAmzListingLister");//是否销售岗
+            var codeback = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");//是否销售岗
             // A registered account sees all listings even when it is flagged as a lister. Only
             // non-registered listers are limited to the rows where they are the Lister.
             if(codeback == "1"&&!tokenResponse.IsRegister)

@@ -59,7 +59,7 @@ namespace QUASATOR.WebApi.Controllers
             // either.
             if (list1.Count > 0)
             {
-                string ckUseSalesMan = controlsHelper.FindDisplayMemberByValueMember(CodeTableName.tb_CompanySetting, "IsAmzListingLister");
+                string ckUseSalesMan = controlsHelper.FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
                 SystemBussiness systemBussiness = new SystemBussiness();
                 Dictionary<string, string> userEntity = systemBussiness.GetUserListByCompanyID(userModel.CompanyID);
 
@@ -297,7 +297,7 @@ namespace QUASATOR.WebApi.Controllers
                 throw new TokenException("");
             }
             request.CompanyID = userModel.CompanyID;
-            string ckUseSalesMan = new ControlsHelper(userModel).FindDisplayMemberByValueMember(CodeTableName.tb_CompanySetting, "IsAmzListingLister");
+            string ckUseSalesMan = new ControlsHelper(userModel).FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             // When the company setting is "1", a non-registering user sees only listings where
             // they are the lister. Any Lister value sent by the client is overwritten here.
             if (ckUseSalesMan == "1" && !userModel.IsRegister)
@@ -341,7 +341,7 @@ namespace QUASATOR.WebApi.Controllers
                 throw new TokenException("");
             }
             request.CompanyID = userModel.CompanyID;
-            string ckUseSalesMan = new ControlsHelper(userModel).FindDisplayMemberByValueMember(CodeTableName.tb_CompanySetting, "IsAmzListingLister");
+            string ckUseSalesMan = new ControlsHelper(userModel).FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzListingLister");
             // Same lister restriction as the review search: setting "1" plus a non-registering
             // user forces Lister to the caller's own ID.
             if (ckUseSalesMan == "1" && !userModel.IsRegister)
@@ -630,7 +630,7 @@ namespace QUASATOR.WebApi.Controllers
             // The old .xls sheet holds at most 65536 rows. The GUID keeps concurrent exports from
             // writing the same file.
             string downloadName = "AmazonReview_" + Guid.NewGuid().ToString("N") + "." + (dt.Rows.Count > 60000 ? "xlsx" : "xls");
-            string uploadPath = GenerationPath(ExportOrImportEunm.Export, ModuNameTypeEnum.AmazonReview, "");
+            string uploadPath = GenerationPath(ExportOrImportEunm.Export, ModuNameTypeEnum.ListingMonitor, "");
             string filePath = HttpContext.Current.Server.MapPath(uploadPath) + downloadName;
 
             Dictionary<string, string> keyValue = new Dictionary<string, string>();
@@ -733,6 +733,14 @@ namespace QUASATOR.WebApi.Controllers
             jsonResult.Data.List = list.List;
             jsonResult.Data.Total = list.Total;
             return jsonResult.GetResponse();
+        }
+
+        /// <summary>
+        /// 逗号分隔的用户ID换成用户名，未知的ID原样保留
+        /// </summary>
+        private static string GetUserNicksName(string userIds, Dictionary<string, string> userNames)
+        {
+            return string.Join(",", userIds.Split(',').Where(id => !string.IsNullOrEmpty(id)).Select(id => userNames.ContainsKey(id) ? userNames[id] : id));
         }
     }
 }

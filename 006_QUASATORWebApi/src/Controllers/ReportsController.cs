@@ -55,7 +55,7 @@ namespace QUASATOR.WebApi.Controllers
             if (tokenResponse == null)
                 throw new TokenException("");
 
-            if (!string.IsNullOrEmpty(Token()) && (request.CustomTimeType != DateTypeEnum.ToDay && request.CustomTimeType != DateTypeEnum.YesterDay))
+            if (!string.IsNullOrEmpty(Token()) && (request.CustomTimeType != DateTypeEnum.Tooday && request.CustomTimeType != DateTypeEnum.YesterDay))
             {
                 request.CustomTimeValue = GetReportDateType(request.CustomTimeType);
             }

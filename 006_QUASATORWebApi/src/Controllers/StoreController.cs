@@ -156,18 +156,18 @@ namespace QUASATOR.WebApi.Controllers
             switch (request.CommandName.ToUpper())
             {
                 case "START":
-                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.待执行;
-                    request.TargetState = TargetState.启动任务;
+                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.Run;
+                    request.TargetState = TargetState.Run;
                     request.Content = request.UserID + " 启动任务成功";
                     break;
                 case "STOP":
-                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.暂停;
-                    request.TargetState = TargetState.暂停任务;
+                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.Stop;
+                    request.TargetState = TargetState.Stop;
                     request.Content = request.UserID + " 暂停任务成功";
                     break;
                 case "DELETE":
-                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.已删除;
-                    request.TargetState = TargetState.删除任务;
+                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.Delete;
+                    request.TargetState = TargetState.Delete;
                     request.Content = request.UserID + " 删除任务成功";
                     break;                
             }
@@ -206,18 +206,18 @@ namespace QUASATOR.WebApi.Controllers
             switch (request.CommandName.ToUpper())
             {
                 case "START":
-                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.待执行;
-                    request.TargetState = TargetState.启动任务;
+                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.Run;
+                    request.TargetState = TargetState.Run;
                     request.Content = request.UserID + " 启动任务成功";
                     break;
                 case "STOP":
-                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.暂停;
-                    request.TargetState = TargetState.暂停任务;
+                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.Stop;
+                    request.TargetState = TargetState.Stop;
                     request.Content = request.UserID + " 暂停任务成功";
                     break;
                 case "DELETE":
-                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.已删除;
-                    request.TargetState = TargetState.删除任务;
+                    request.RunState = QUASATOR.Models.StoreManage.Request.RunState.Delete;
+                    request.TargetState = TargetState.Delete;
                     request.Content = request.UserID + " 删除任务成功";
                     break;
             }
@@ -716,7 +716,7 @@ namespace QUASATOR.WebApi.Controllers
 
                     var qty = 1;
 
-                    if (request.PrintType == QUASATOR.Models.StoreManage.Request.PrintType.FBA备货量)
+                    if (request.PrintType == QUASATOR.Models.StoreManage.Request.PrintType.FBAPrePlan)
                     {
                         qty = request.list_FBAPrintLabelCount.Where(o => o.ID == _ID).FirstOrDefault().PrintCount;
                     }
@@ -797,7 +797,7 @@ namespace QUASATOR.WebApi.Controllers
                     if (new List<int> { 1, 14064 }.Contains(token.CompanyID) && request.PageType.ToUpper() == "100X50")
                     {
                         var sourceData = new List<string> { _Specs, _ProductUse, _CustomsTitleEN };
-                        var translateResult = TranslationHelper.LanguageTranslationList(sourceData, FromType.英译汉);
+                        var translateResult = TranslationHelper.LanguageTranslationList(sourceData, FromType.en);
                         if (translateResult != null)
                         {
                             if (StringHelper.IsNotNull(_Specs))
@@ -817,7 +817,7 @@ namespace QUASATOR.WebApi.Controllers
                             translateResult.Clear();
 
                             sourceData = new List<string> { _Specs2, _ProductUse2, _CustomsTitleEN2 };
-                            translateResult = TranslationHelper.LanguageTranslationList(sourceData, FromType.汉译英);
+                            translateResult = TranslationHelper.LanguageTranslationList(sourceData, FromType.zh);
                             if (StringHelper.IsNotNull(_Specs2))
                             {
                                 _Specs2 = translateResult.First(o => o.src == _Specs2).dst;
@@ -839,7 +839,7 @@ namespace QUASATOR.WebApi.Controllers
 
                 FastReport.Report report = new FastReport.Report();
 
-                if (request.TemplateType == QUASATOR.Models.StoreManage.Request.TemplateType.自定义模板)
+                if (request.TemplateType == QUASATOR.Models.StoreManage.Request.TemplateType.Custom)
                 {
                     var template = new Business.StoreManage.FBAInventory(token).GetFBAFNSKULabelTemplateByRecordID(request.PageType);
                     var stream = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(template.ContentData));
@@ -889,34 +889,34 @@ namespace QUASATOR.WebApi.Controllers
             if (token == null)
                 throw new TokenException("");
             List<FBAInventoryPrintButton> listFBAInventoryPrintButton = new List<FBAInventoryPrintButton>();
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签40X30", PageType = "40X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签50X30", PageType = "50X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签60X20", PageType = "60X20", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签60X30", PageType = "60X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签60X40", PageType = "60X40", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签70X30", PageType = "70X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签80X20", PageType = "80X20", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签100X25", PageType = "100X25", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签100X30", PageType = "100X30", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签120X40", PageType = "120X40", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页21个标签(A4纸)", PageType = "21", PrintCount = "21", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页24个标签(A4纸)", PageType = "24", PrintCount = "24", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页24个标签(A4纸 64.6 x 38.8毫米)", PageType = "24(64.6-33.8)", PrintCount = "24", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页24个标签(A4纸 66 x 35毫米)", PageType = "24(66-35)", PrintCount = "24", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页27个标签(A4纸)", PageType = "27", PrintCount = "27", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页40个标签(A4纸)", PageType = "40", PrintCount = "40", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页44个标签(A4纸)", PageType = "44", PrintCount = "44", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
-            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "US信纸最多30个标签", PageType = "Letter_30", PrintCount = "30", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签40X30", PageType = "40X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签50X30", PageType = "50X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签60X20", PageType = "60X20", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签60X30", PageType = "60X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签60X40", PageType = "60X40", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签70X30", PageType = "70X30", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签80X20", PageType = "80X20", PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签100X25", PageType = "100X25", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签100X30", PageType = "100X30", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "打印标签120X40", PageType = "120X40", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页21个标签(A4纸)", PageType = "21", PrintCount = "21", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页24个标签(A4纸)", PageType = "24", PrintCount = "24", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页24个标签(A4纸 64.6 x 38.8毫米)", PageType = "24(64.6-33.8)", PrintCount = "24", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页24个标签(A4纸 66 x 35毫米)", PageType = "24(66-35)", PrintCount = "24", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页27个标签(A4纸)", PageType = "27", PrintCount = "27", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页40个标签(A4纸)", PageType = "40", PrintCount = "40", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "每页44个标签(A4纸)", PageType = "44", PrintCount = "44", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
+            listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "US信纸最多30个标签", PageType = "Letter_30", PrintCount = "30", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
 
             if (new List<int> { 1, 14064 }.Contains(token.CompanyID))
             {
-                listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "日月泽专用(100X50)", PageType = "100X50", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.默认模板 });
+                listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = "日月泽专用(100X50)", PageType = "100X50", PrintCount = "2", PrintType = request.PrintType, TemplateType = TemplateType.Fixed });
             }
 
             var templateList = new Business.StoreManage.FBAInventory(token).GetFBAFNSKULabelTemplateList(true);
             foreach (var item in templateList)
             {
-                listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = item.Name, PageType = item.RecordID, PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.自定义模板 });
+                listFBAInventoryPrintButton.Add(new FBAInventoryPrintButton() { Name = item.Name, PageType = item.RecordID, PrintCount = "1", PrintType = request.PrintType, TemplateType = TemplateType.Custom });
             }
             data.Data = new DataListResponse<FBAInventoryPrintButton>();
 
@@ -933,7 +933,7 @@ namespace QUASATOR.WebApi.Controllers
         [HttpPost]
         public IHttpActionResult QueryFBALabelPrintSettingInfo(QUASATOR.WebApi.Models.Request.BaseRequest request)
         {
-            var data = new ReturnResponse<FBALabelPrintSetting>();
+            var data = new ReturnResponse<Model.StoreManage.FBALabelPrintSetting>();
             var token = authBussiness.GetTokenResponse(Token());
 
             if (token == null)
@@ -952,7 +952,7 @@ namespace QUASATOR.WebApi.Controllers
         /// <returns></returns>
         [ModulePrivilegeAuthorize(ModulesID = "501301")]
         [HttpPost]
-        public IHttpActionResult UpdateFBALabelPrintSettingInfo(FBALabelPrintSetting request)
+        public IHttpActionResult UpdateFBALabelPrintSettingInfo(Model.StoreManage.FBALabelPrintSetting request)
         {
             var data = new ReturnResponse<BaseResponse>();
             data.MessageCode = 10001;
@@ -1543,7 +1543,7 @@ namespace QUASATOR.WebApi.Controllers
                 return data.GetResponse();
             }
 
-            var data1 = new ReturnResponse<FBAPrePlan>();
+            var data1 = new ReturnResponse<Model.StoreManage.FBAPrePlan>();
 
             var rs = new Business.StoreManage.FBAPrePlanBussiness(token).GetModel(recordID);
 

@@ -167,10 +167,10 @@ namespace QUASATOR.WebApi.Controllers
                 case BaseOperateTypeEnum.Add: //2023-9-20  新增操作也更新设置 2023-9-21 注 因为可能列出现变更  所以添加操作还是保存后端
                     new SystemBussiness(tokenResponse).SetPageCustomColumnConfig(request.PageID, request.ColumnJson);
                     break;
-                case BaseOperateTypeEnum.Update:
+                case BaseOperateTypeEnum.Edit:
                     new SystemBussiness(tokenResponse).SetPageCustomColumnConfig(request.PageID, request.ColumnJson);
                     break;
-                case BaseOperateTypeEnum.Delete:
+                case BaseOperateTypeEnum.Del:
                     new SystemBussiness(tokenResponse).DeletePageCustomColumnConfig(request.PageID);
                     break;
                 // Any other operation type does nothing but still returns 2000.
@@ -766,7 +766,7 @@ namespace QUASATOR.WebApi.Controllers
             int total = 0;
             // total is filled by the paged query and holds the full count, not the size of this
             // page.
-            List<SystemRole> responses = new SystemBussiness().GetRoleList(tokenResponse.CompanyID, request.PageNum, request.PageSize, out total);
+            List<SystemRole> responses = new SystemBussiness().GetRoleList(tokenResponse.CompanyID, request.PageNum, request.PageSize, ref total);
             ret.Data.Total = total;
             ret.Data.List = responses;
 
@@ -788,7 +788,7 @@ namespace QUASATOR.WebApi.Controllers
             ret.Data = new DataListResponse<SystemRole>();
             int total = 0;
             // This returns the same paged role list as GetRoleList.
-            List<SystemRole> responses = new SystemBussiness().GetRoleList(tokenResponse.CompanyID, request.PageNum, request.PageSize, out total);
+            List<SystemRole> responses = new SystemBussiness().GetRoleList(tokenResponse.CompanyID, request.PageNum, request.PageSize, ref total);
             ret.Data.Total = total;
             ret.Data.List = responses;
 
@@ -845,7 +845,7 @@ namespace QUASATOR.WebApi.Controllers
             // added below.
             sheetName = DateTime.Now.ToString("yyyyMMddHHmmssfff");
             DataTable dt = null;
-            if (request.BussinessExportType == BussinessExportTypeEnum.PPC)
+            if (request.BussinessExportType == BussinessExportTypeEnum.AdvertOperateLog)
             {
                 var queryAdvertLogReq = Newtonsoft.Json.JsonConvert.DeserializeObject<QueryAdvertLogRequest>(request.BussinessExportReq.ToString()).EntityMapper<QueryAdvertLogReq, QueryAdvertLogRequest>();
                 dt = new Business.AmazonPPC.AdvertBussiness(tokenResponse).ExcelQueryAmazonAdLog(queryAdvertLogReq);

@@ -1,5 +1,4 @@
 using FastReport;
-using FastReport.Utils;
 using Newtonsoft.Json;
 using QUASATOR.Business;
 using QUASATOR.Business.Reports.AdReports;

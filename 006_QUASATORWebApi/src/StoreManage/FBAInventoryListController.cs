@@ -57,7 +57,7 @@ namespace QUASATOR.WebApi.StoreManage
             List<string> listSellerSKU = new List<string>();
             listSellerSKU.Add(request.SellerSKU);
 
-            FBAStoreOutShippingDetailRequest fBAStoreOutShippingDetailRequest = new FBAStoreOutShippingDetailRequest();
+            Model.StoreManage.Request.FBAStoreOutShippingDetailRequest fBAStoreOutShippingDetailRequest = new Model.StoreManage.Request.FBAStoreOutShippingDetailRequest();
             fBAStoreOutShippingDetailRequest.PageNum = request.PageNum;
             fBAStoreOutShippingDetailRequest.PageSize = request.PageSize;
             fBAStoreOutShippingDetailRequest.SellerIDList = listSellerID;

@@ -19,7 +19,6 @@ using QUASATOR.Business.StoreManage;
 using Newtonsoft.Json;
 using System.Net.Http;
 using FastReport;
-using FastReport.Utils;
 using QUASATOR.WebApi.Filters;
 using System.Web;
 

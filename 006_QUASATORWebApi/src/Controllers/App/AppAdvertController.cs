@@ -112,7 +112,7 @@ namespace QUASATOR.WebApi.Controllers.App
                             switch (request.StatisticsTimeType)
                             {
                                 //近7天
-                                case StatisticsTimeTypeEnum.QTL:
+                                case StatisticsTimeTypeEnum.Last7Days:
                                     if (DateTime.Parse(dtFind.Rows[i]["ReportDate"].ToString()) <= DateTime.Parse(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"))
                                         && DateTime.Parse(dtFind.Rows[i]["ReportDate"].ToString()) > DateTime.Parse(DateTime.Now.AddDays(-8).ToString("yyyy-MM-dd")))
                                     {
@@ -135,7 +135,7 @@ namespace QUASATOR.WebApi.Controllers.App
                                     }
                                     break;
                                 //30天
-                                case StatisticsTimeTypeEnum.THLV:
+                                case StatisticsTimeTypeEnum.Last30Days:
                                     if (DateTime.Parse(dtFind.Rows[i]["ReportDate"].ToString()) <= DateTime.Parse(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"))
                                         && DateTime.Parse(dtFind.Rows[i]["ReportDate"].ToString()) > DateTime.Parse(DateTime.Now.AddDays(-31).ToString("yyyy-MM-dd")))
                                     {
@@ -158,7 +158,7 @@ namespace QUASATOR.WebApi.Controllers.App
                                     }
                                     break;
                                 //本月
-                                case StatisticsTimeTypeEnum.BY:
+                                case StatisticsTimeTypeEnum.ThisMonth:
                                     DateTime BaseDate = DateTime.Now.AddDays(1 - DateTime.Now.Day);
                                     if (DateTime.Parse(dtFind.Rows[i]["ReportDate"].ToString()) <= DateTime.Parse(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd")) && DateTime.Parse(dtFind.Rows[i]["ReportDate"].ToString()) >= DateTime.Parse(BaseDate.ToString("yyyy-MM-dd")))
                                     {
@@ -509,7 +509,7 @@ namespace QUASATOR.WebApi.Controllers.App
             if (tokenResponse == null) { throw new TokenException(""); }
             #endregion
             OperateCampaignReq req = request.EntityMapper<OperateCampaignReq, AppOperateCampaignRequest>();
-            req.platformType = OperPlatformTypeEnum.app;
+            req.platformType = OperPlatformTypeEnum.APP;
             AdvertBaseBussinessResponse result = new AdvertBussiness(tokenResponse).OperateCampaign(req);
             if (!result.IsSuccess)
             {
@@ -542,7 +542,7 @@ namespace QUASATOR.WebApi.Controllers.App
                 return response.GetResponse();
             }
             OperateGroupReq req = request.EntityMapper<OperateGroupReq, AppOperateGroupRequest>();
-            req.platformType = OperPlatformTypeEnum.app;
+            req.platformType = OperPlatformTypeEnum.APP;
             AdvertBaseBussinessResponse result = new AdvertBussiness(tokenResponse).OperateGroup(req);
             if (!result.IsSuccess)
             {
@@ -570,7 +570,7 @@ namespace QUASATOR.WebApi.Controllers.App
             if (tokenResponse == null) { throw new TokenException(""); }
             #endregion
             OperatePlacementsReq req = request.EntityMapper<OperatePlacementsReq, AppOperatePlacementsRequest>();
-            req.platformType = OperPlatformTypeEnum.app;
+            req.platformType = OperPlatformTypeEnum.APP;
             AdvertBaseBussinessResponse result = new AdvertBussiness(tokenResponse).OperatePlacements(req);
             if (!result.IsSuccess)
             {
@@ -594,7 +594,7 @@ namespace QUASATOR.WebApi.Controllers.App
             if (tokenResponse == null) { throw new TokenException(""); }
             #endregion
             OperateTargetsReq req = request.EntityMapper<OperateTargetsReq, AppOperateTargetsRequest>();
-            req.platformType = OperPlatformTypeEnum.app;
+            req.platformType = OperPlatformTypeEnum.APP;
             AdvertBaseBussinessResponse result = new AdvertBussiness(tokenResponse).OperateTargets(req);
             if (!result.IsSuccess)
             {
@@ -627,7 +627,7 @@ namespace QUASATOR.WebApi.Controllers.App
                 }
             }
             BatchAddKeywordsReq req = request.EntityMapper<BatchAddKeywordsReq, AppBatchAddKeywordsRequest>();
-            req.platformType = OperPlatformTypeEnum.app;
+            req.platformType = OperPlatformTypeEnum.APP;
             AdvertBaseBussinessResponse result = new AdvertBussiness(tokenResponse).BatchAddKeywords(req);
             if (!result.IsSuccess)
             {
@@ -660,7 +660,7 @@ namespace QUASATOR.WebApi.Controllers.App
                 }
             }
             BatchAddNegativeKeywordsReq req = request.EntityMapper<BatchAddNegativeKeywordsReq, AppBatchAddNegativeKeywordsRequest>();
-            req.platformType = OperPlatformTypeEnum.app;
+            req.platformType = OperPlatformTypeEnum.APP;
             AdvertBaseBussinessResponse result = new AdvertBussiness(tokenResponse).BatchAddNegativeKeywords(req);
             if (!result.IsSuccess)
             {
@@ -693,7 +693,7 @@ namespace QUASATOR.WebApi.Controllers.App
                 }
             }
             BatchAddNegativeProductReq req = request.EntityMapper<BatchAddNegativeProductReq, AppBatchAddNegativeProductRequest>();
-            req.platformType = OperPlatformTypeEnum.app;
+            req.platformType = OperPlatformTypeEnum.APP;
             AdvertBaseBussinessResponse result = new AdvertBussiness(tokenResponse).BatchAddNegativeProduct(req);
             if (!result.IsSuccess)
             {

@@ -13,7 +13,6 @@ using QUASATOR.WebApi.Models.Response;
 using System;
 using System.Web;
 using System.Web.Http;
-using static QUASATOR.Model.ETModelAPI;
 
 namespace QUASATOR.WebApi.Controllers.App
 {
@@ -64,7 +63,7 @@ namespace QUASATOR.WebApi.Controllers.App
 
                 // The password is masked before the request is serialized into the log.
                 req.PassWord = "******";
-                LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, token, ModuNameTypeEnum.SystemUserAPP, "login", JsonConvert.SerializeObject(req));
+                LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, token, ModuNameTypeEnum.AppAuth, "login", JsonConvert.SerializeObject(req), 0);
 
                 ret.MessageCode = 2000;
                 ret.Data = result;
@@ -77,7 +76,7 @@ namespace QUASATOR.WebApi.Controllers.App
                 redisHelper.KeyExpire("App:LoginError:" + HttpHelper.GetHostAddress(), new TimeSpan(0, 30, 0));
 
                 req.PassWord = "******";
-                LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, new TokenResponse { UserID = req.UserID }, ModuNameTypeEnum.SystemUserAPP, "用户名或密码错误", JsonConvert.SerializeObject(req));
+                LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, new TokenResponse { UserID = req.UserID }, ModuNameTypeEnum.AppAuth, "用户名或密码错误", JsonConvert.SerializeObject(req), 0);
                 ret.MessageCode = 2101;
             }
 
@@ -137,7 +136,7 @@ namespace QUASATOR.WebApi.Controllers.App
                         TokenResponse token = authBussiness.GetAppTokenResponse(result.Token);
 
                         req.PassWord = "******";
-                        LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, token, ModuNameTypeEnum.SystemUserAPP, "NoSecretLogin", JsonConvert.SerializeObject(req));
+                        LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, token, ModuNameTypeEnum.AppAuth, "NoSecretLogin", JsonConvert.SerializeObject(req), 0);
 
                         ret.MessageCode = 2000;
                         ret.Data = result;
@@ -147,7 +146,7 @@ namespace QUASATOR.WebApi.Controllers.App
                         redisHelper.ListLeftPush("App:LoginError:" + HttpHelper.GetHostAddress(), req.UserID);
                         redisHelper.KeyExpire("App:LoginError:" + HttpHelper.GetHostAddress(), new TimeSpan(0, 30, 0));
 
-                        LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, new TokenResponse { UserID = req.UserID }, ModuNameTypeEnum.SystemUserAPP, "账户不存在", JsonConvert.SerializeObject(req));
+                        LogHelper.LogAppInfo(base.Request.RequestUri.AbsoluteUri, new TokenResponse { UserID = req.UserID }, ModuNameTypeEnum.AppAuth, "账户不存在", JsonConvert.SerializeObject(req), 0);
                         ret.MessageCode = 2104;
                     }
                 }

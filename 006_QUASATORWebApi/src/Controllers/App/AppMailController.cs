@@ -385,7 +385,7 @@ namespace QUASATOR.WebApi.Controllers.App
             }
             catch (Exception ex)
             {
-                LogHelper.LogError("Translation", token, ModuNameTypeEnum.MailMan, "邮件翻译", request.ToSerializeObject(), ex, OperPlatformTypeEnum.Android);
+                LogHelper.LogError("Translation", token, ModuNameTypeEnum.AppMail, "邮件翻译", request.ToSerializeObject(), ex, OperPlatformTypeEnum.APP);
                 ret.MessageCode = 2001;
                 ret.MessageContent = "翻译内容有误,请换一篇再试";
             }

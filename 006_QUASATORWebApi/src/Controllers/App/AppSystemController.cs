@@ -12,7 +12,6 @@ using QUASATOR.WebApi.Models.Request;
 using System;
 using System.Collections.Generic;
 using System.Web.Http;
-using static QUASATOR.Model.ETModelAPI;
 
 namespace QUASATOR.WebApi.Controllers.App
 {

@@ -481,7 +481,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData {
             }
 
             string outComboRecordID = string.Empty;
-            if (new BizComboProductBussiness(userModel).IsProductCodeIsCombo(SubSKU, out outComboRecordID)){
+            if (new BizComboProductBussiness(userModel).IsProductCodeIsCombo(SubSKU, ref outComboRecordID)){
                 errorMessage.Add(String.Format("子产品编号: {0} 不能为组合品", SubSKU));
             }
 
@@ -493,7 +493,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData {
             if (string.IsNullOrEmpty(productId)) {
                 errorMessage.Add(String.Format("主产品编号: {0} 不存在！", comboID));
             }
-            if (!new BizComboProductBussiness(userModel).IsProductCodeIsCombo(comboID, out outComboRecordID)) {
+            if (!new BizComboProductBussiness(userModel).IsProductCodeIsCombo(comboID, ref outComboRecordID)) {
                 errorMessage.Add(String.Format("主产品编号: {0} 必须为组合品", comboID));
                 return;
             }

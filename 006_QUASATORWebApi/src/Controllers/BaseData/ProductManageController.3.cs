@@ -515,6 +515,117 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             #endregion
         }
 
+        /// <summary>
+        /// 检查导入更新的数据：表头换成字段名，下拉列的显示值换成编码，有错的行全部返回，全部正确才更新
+        /// </summary>
+        private ImportUpdateResult checkImportUpdateData(DataTable dt, TokenResponse token)
+        {
+            // The headers are the Text of the check items, as DownloadImportUpdateTemplate writes
+            // them; 产品编号 keys every row.
+            List<ImportUpdateCheckItem> checkItemList = new ProductManageBussiness().GetImportUpdateCheckItemList();
+            if (!dt.Columns.Contains("产品编号") || dt.Columns.Cast<DataColumn>().Any(c => !checkItemList.Exists(p => p.Text.Trim() == c.ColumnName.Trim())))
+            {
+                throw new CustomException("模板错误，请下载新模板！");
+            }
+
+            ImportUpdateResult importResult = new ImportUpdateResult { FailureTable = new DataTable(), FailureInfoList = new List<ImportUpdateFailureInfo>() };
+            DataTable failureList = dt.Clone();
+            failureList.Columns.Add("Errorinfo");
+            DataTable successList = dt.Clone();
+
+            ProductManageBussiness business = new ProductManageBussiness(token);
+            // The lookup sheets of the template offer display texts; each maps to the code stored.
+            Dictionary<string, DataTable> lookups = new Dictionary<string, DataTable>();
+            if (dt.Columns.Contains("重量单位")) lookups.Add("重量单位", business.GetImportWeightUnit());
+            if (dt.Columns.Contains("长度单位")) lookups.Add("长度单位", business.GetImportLengthUnit());
+            if (dt.Columns.Contains("单位")) lookups.Add("单位", business.GetImportProductUnit());
+            string[] statusNames = { "正式(Normal)", "非正式(InActive)", "停产(Discontinued)", "缺货(StockOut)", "清库(CleanInventory)" };
+            string[] numberColumns = { "净重", "毛重", "体积重", "长度", "宽度", "高度", "包装长度", "包装宽度", "包装高度", "装箱数量", "包装箱重(kg)", "采购价RMB", "产品成本RMB", "采购价USD", "产品成本USD", "包装成本", "其他成本", "退税率", "建议销售价(USD)", "最小起订量", "报关重量(g)", "申报价值", "清关价值", "采购周期(天)" };
+
+            foreach (DataRow reader in dt.Rows)
+            {
+                string productCode = reader["产品编号"].ToString().Trim();
+                // Rows without a product code are skipped, as in the declared-charge import.
+                if (string.IsNullOrEmpty(productCode))
+                {
+                    continue;
+                }
+                DataRow row = successList.NewRow();
+                row.ItemArray = reader.ItemArray.Select(v => (object)v.ToString().Trim()).ToArray();
+                List<string> errorInfo = new List<string>();
+                if (!business.ProductExists(productCode))
+                {
+                    errorInfo.Add("产品编号 在系统中不存在");
+                }
+                foreach (DataColumn column in dt.Columns)
+                {
+                    string name = column.ColumnName.Trim();
+                    string value = row[column.ColumnName].ToString();
+                    if (string.IsNullOrEmpty(value))
+                    {
+                        continue;
+                    }
+                    decimal number;
+                    if (numberColumns.Contains(name) && !decimal.TryParse(value, out number))
+                    {
+                        errorInfo.Add(name + " 必须为数字");
+                    }
+                    else if (lookups.ContainsKey(name))
+                    {
+                        row[column.ColumnName] = FindKeyValueMember(lookups[name], "DisplayMember", value, "ValueMember");
+                    }
+                    else if (name == "产品状态")
+                    {
+                        row[column.ColumnName] = Array.IndexOf(statusNames, value) < 0 ? "" : Array.IndexOf(statusNames, value).ToString();
+                    }
+                    else if (name == "采购员" || name == "开发员")
+                    {
+                        DataTable users = new ProductManageBussiness().GetUserByPrivilegeID(token.CompanyID.ToString(), name == "采购员" ? "201001" : "101002");
+                        row[column.ColumnName] = FindKeyValueMember(users, "UserName", value, "UserID");
+                    }
+                    else if (name == "父产品编号")
+                    {
+                        row[column.ColumnName] = new BizComboProductBussiness(token).GetProductRecordIDByProductCode(value);
+                    }
+                    if (string.IsNullOrEmpty(row[column.ColumnName].ToString()))
+                    {
+                        errorInfo.Add(name + " 在系统中不存在");
+                    }
+                }
+                if (errorInfo.Count > 0)
+                {
+                    DataRow failure = failureList.NewRow();
+                    failure.ItemArray = reader.ItemArray.Concat(new object[] { string.Join(";", errorInfo) }).ToArray();
+                    failureList.Rows.Add(failure);
+                }
+                else
+                {
+                    successList.Rows.Add(row);
+                }
+            }
+
+            // All or nothing: one failed row keeps every product unchanged.
+            if (failureList.Rows.Count > 0)
+            {
+                importResult.FailureTable = failureList;
+                foreach (DataRow dr in failureList.Rows)
+                {
+                    importResult.FailureInfoList.Add(new ImportUpdateFailureInfo { ProductCode = dr["产品编号"].ToString(), ErrorInfo = dr["Errorinfo"].ToString() });
+                }
+                return importResult;
+            }
+
+            foreach (DataColumn column in successList.Columns)
+            {
+                column.ColumnName = checkItemList.Find(p => p.Text.Trim() == column.ColumnName.Trim()).Value;
+            }
+            Model.BaseData.ReturnResponse updateResult = business.ImportUpdateProduct(successList);
+            if (!updateResult.IsSuccess)
+            {
+                throw new CustomException(updateResult.MessageData.ToString());
+            }
+            return importResult;
+        }
 
         #endregion
     }

@@ -1008,5 +1008,25 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             }
             return true;
         }
+
+        /// <summary>
+        /// 产品查询条件检查：添加日期须为有效日期
+        /// </summary>
+        private Model.BaseData.ReturnResponse QueryParameterValid(Model.BaseData.Request.QueryProductListRequest request)
+        {
+            Model.BaseData.ReturnResponse result = new Model.BaseData.ReturnResponse { IsSuccess = true };
+            DateTime date;
+            if (!string.IsNullOrWhiteSpace(request.InputDateFrom) && !DateTime.TryParse(request.InputDateFrom, out date))
+            {
+                result.IsSuccess = false;
+                result.MessageData = "添加日期开始时间无效";
+            }
+            else if (!string.IsNullOrWhiteSpace(request.InputDateTo) && !DateTime.TryParse(request.InputDateTo, out date))
+            {
+                result.IsSuccess = false;
+                result.MessageData = "添加日期结束时间无效";
+            }
+            return result;
+        }
     }
 }

@@ -108,7 +108,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             // The product code is normalized once here. Later uses read row["ProductCode"], not
             // the request, so image names and declared charges all carry the same form of the
             // code.
-            row["ProductCode"] = MergeSpace(ToBanJiao(request.ProductCode.Trim()));
+            row["ProductCode"] = InputCheck.RemoveBlankBetweenInput(ToBanJiao(request.ProductCode.Trim()));
             if (StringHelper.IsNotNull(request.ProductTypeCode))
             {
                 row["ProductTypeCode"] = request.ProductTypeCode;
@@ -711,7 +711,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
 
 
             // 数据保存
-            ReturnResponse<DataSet> resource = business.ProductItemAdd(modelDataSet);
+            Model.BaseData.ReturnResponse resource = business.ProductItemAdd(modelDataSet);
 
             if (!resource.IsSuccess)
             {

@@ -250,7 +250,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             productItemRow["RecordID"] = DefaultFunction.GetGuid();
             productItemRow["IsValid"] = "1";
 
-            productItemRow["ProductCode"] = MergeSpace(ToBanJiao(request.ProductCode.Trim()));
+            productItemRow["ProductCode"] = InputCheck.RemoveBlankBetweenInput(ToBanJiao(request.ProductCode.Trim()));
             if (StringHelper.IsNotNull(request.ProductTypeCode))
             {
                 productItemRow["ProductTypeCode"] = request.ProductTypeCode;

@@ -831,5 +831,44 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             return ret.GetResponse();
         }
 
+        /// <summary>
+        /// 无供应商信息权限时代替供应商编号返回的值；保存时带回此值则不改供应商
+        /// </summary>
+        private const string NO_OPERATION_VENDORID = "******";
+
+        /// <summary>
+        /// 全角字符转半角
+        /// </summary>
+        private static string ToBanJiao(string input)
+        {
+            char[] chars = input.ToCharArray();
+            for (int i = 0; i < chars.Length; i++)
+            {
+                if (chars[i] == '\u3000')
+                {
+                    chars[i] = ' ';
+                }
+                else if (chars[i] > '\uFF00' && chars[i] < '\uFF5F')
+                {
+                    chars[i] = (char)(chars[i] - 0xFEE0);
+                }
+            }
+            return new string(chars);
+        }
+
+        /// <summary>
+        /// 按一列的值找到行，返回另一列的值；找不到时返回空
+        /// </summary>
+        private static string FindKeyValueMember(DataTable table, string keyColumn, string keyValue, string valueColumn)
+        {
+            foreach (DataRow row in table.Rows)
+            {
+                if (row[keyColumn].ToString().Trim() == keyValue.Trim())
+                {
+                    return row[valueColumn].ToString().Trim();
+                }
+            }
+            return string.Empty;
+        }
     }
 }

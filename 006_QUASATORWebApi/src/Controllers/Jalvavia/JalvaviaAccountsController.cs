@@ -65,7 +65,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
             JsonResult<bool> result = await new JalvaviaAccountsBussiness(tokenResponse).AddAccount(model);
             // Only an explicit failure status is reported, as code 2001 with the business message;
             // any other status counts as success with no Data.
-            if (result.Status == EnumStatus.失败)
+            if (result.Status == EnumStatus.Fail)
             {
                 response.MessageContent = result.Msg;
                 response.MessageCode = 2001;
@@ -209,7 +209,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
             // type and validity are sent on.
             JsonResult<bool> result = await new JalvaviaAccountsBussiness(tokenResponse).Edit(request.Id, request.ClientId, request.IsValid
             , request.ClientSecret, request.ConsumerID, request.ChannelType, request.PrivateKey);
-            if (result.Status == EnumStatus.失败)
+            if (result.Status == EnumStatus.Fail)
             {
                 response.MessageContent = result.Msg;
                 response.MessageCode = 2001;

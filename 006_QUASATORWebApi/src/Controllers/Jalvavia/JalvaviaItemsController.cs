@@ -54,7 +54,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
             JalvaviaItemsBussiness bussiness = new JalvaviaItemsBussiness(user);
             // The total count comes back through the out parameter and covers the whole filtered
             // set, not just this page, so the client can page through the results.
-            List<JalvaviaItemsQueryResponse> data = bussiness.QueryJalvaviaItemsListByPage(request.SellerIDList, request.MarketplaceName, request.ItemId, request.Sku, request.ProductType, request.Brand, request.ShipNodeType, request.PublishedStatus, out total, request.PageNum, request.PageSize);
+            List<JalvaviaItemsQueryResponse> data = bussiness.QueryJalvaviaItemsListByPage(request.SellerIDList, request.MarketplaceName, request.ItemId, request.Sku, request.ProductType, request.Brand, request.ShipNodeType, request.PublishedStatus, ref total, request.PageNum, request.PageSize);
             response.Data = new DataListResponse<JalvaviaItemsQueryResponse>();
             response.Data.Total = total;
             response.Data.List = data;
@@ -85,7 +85,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
             var response = new ReturnResponse<DataListResponse<ItemsSkuRelationResponse>>();
             int total = 0;
             JalvaviaItemsBussiness bussiness = new JalvaviaItemsBussiness(user);
-            List<ItemsSkuRelationResponse> data = bussiness.GetListingSkuRelationalList(request.Sku, request.Site, request.VendorID, request.ProductName, request.ProductCode, out total, request.PageNum, request.PageSize);
+            List<ItemsSkuRelationResponse> data = bussiness.GetListingSkuRelationalList(request.Sku, request.Site, request.VendorID, request.ProductName, request.ProductCode, ref total, request.PageNum, request.PageSize);
             response.Data = new DataListResponse<ItemsSkuRelationResponse>();
             response.Data.Total = total;
             response.Data.List = data;
@@ -169,7 +169,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
             request.PageSize = request.PageSize <= 0 ? 20 : request.PageSize;
             int total = 0;
             JalvaviaItemsBussiness bussiness = new JalvaviaItemsBussiness(user);
-            List<JalvaviaItemsQueryResponse> data = bussiness.QueryJalvaviaItemsListByPage(request.SellerIDList, request.MarketplaceName, request.ItemId, request.Sku, request.ProductType, request.Brand, request.ShipNodeType, request.PublishedStatus, out total, request.PageNum, request.PageSize);
+            List<JalvaviaItemsQueryResponse> data = bussiness.QueryJalvaviaItemsListByPage(request.SellerIDList, request.MarketplaceName, request.ItemId, request.Sku, request.ProductType, request.Brand, request.ShipNodeType, request.PublishedStatus, ref total, request.PageNum, request.PageSize);
             if (data == null || data.Count == 0)
             {
                 return null;
@@ -317,7 +317,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
                             dt = dt.DefaultView.ToTable(true, new string[] { "SellerID", "SKU", "Salesman", "SalesmanUpdateDate" });
                             JsonResult<List<ExcelVerifyErrorInfo>> result = jalvaviaItemsBussiness.ImportSalesman(dt);
                             // An error status without detail data does not stop the import.
-                            if (result.Status == EnumStatus.Error && result.Data != null)
+                            if (result.Status == EnumStatus.Fail && result.Data != null)
                             {
                                 // Each row error message is joined with "、" into one message,
                                 // which then ends up in the catch below.
@@ -362,7 +362,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
                 // Only the item Id and the new amount are passed; success or failure is decided by
                 // the business layer's result status.
                 var result = await new JalvaviaItemsBussiness(user).UpdateJalvaviaItemsPrice(request.Id, request.Amount);
-                if (result.Status == EnumStatus.Error)
+                if (result.Status == EnumStatus.Fail)
                 {
                     response.MessageContent = result.Msg;
                     // An error status is returned as code 2001 with the business message; on
@@ -393,7 +393,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
             // The company comes from the token, not from the request, so the assignment is limited
             // to the caller's company.
             var result = new JalvaviaItemsBussiness(user).UpdateJalvaviaSalesman(request.Id, user.CompanyID, request.UserIds);
-            if (result.Status == EnumStatus.Error)
+            if (result.Status == EnumStatus.Fail)
             {
                 response.MessageContent = result.Msg;
                 response.MessageCode = 2001;
@@ -423,7 +423,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
                 // This follows the same pattern as the price update: a failed result turns into
                 // code 2001 with its message.
                 var result = await new JalvaviaItemsBussiness(user).UpdateJalvaviaItemsInventory(request.Id, request.InventoryCount);
-                if (result.Status == EnumStatus.Error)
+                if (result.Status == EnumStatus.Fail)
                 {
                     response.MessageContent = result.Msg;
                     response.MessageCode = 2001;

@@ -339,7 +339,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
 
 
             var result = await new JalvaviaOrdersBussiness(user).UpdateOrderStatus(request);
-            if (result.Status == EnumStatus.Failure)
+            if (result.Status == EnumStatus.Fail)
             {
                 response.MessageCode = 2001;
                 response.MessageContent = result.Msg;
@@ -372,7 +372,7 @@ namespace QUASATOR.WebApi.Controllers.Jalvavia
 
             // A business failure comes back as code 2001 with its message; success answers "ok".
             var result = await new JalvaviaOrdersBussiness(user).UpdateOrderStatusAcknowledge(purchaseOrderId);
-            if (result.Status == EnumStatus.Failure)
+            if (result.Status == EnumStatus.Fail)
             {
                 response.MessageCode = 2001;
                 response.MessageContent = result.Msg;

@@ -131,7 +131,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                 {
                     Flagged = request.Flagged;
                 }
-                string isLister = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.DevControls, "IsAmzProductLister");
+                string isLister = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzProductLister");
                 IDictionary<string, object> valuePairs = new Dictionary<string, object>();
                 valuePairs.Add("PageSize", request.PageSize);
                 valuePairs.Add("PageIndex", request.PageNum);
@@ -187,7 +187,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                 List<FlagResponse> flagResponv = new FlagBussiness(tokenResponse).GetAllFlag();
                 List<Amazon_Account> accountList = new SystemBussiness(tokenResponse).GetAccountInfoList();
                 Dictionary<string, string> userDict = GetUserDict(tokenResponse);
-                string imageServer = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.DevControls, "ImageServer");
+                string imageServer = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "ImageServer");
                 if (dataList.List != null && dataList.List.Count > 0)
                 {
                     DataTable dt1 = new AmazonListingBussiness(tokenResponse).GetListRelationalByTableSKUAndSite(dataList.List, "amazon");
@@ -755,7 +755,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                         Flagged.Add(item.FlagCode.ToString());
                     }
                 }
-                string isLister = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.DevControls, "IsAmzProductLister");
+                string isLister = new ControlsHelper(tokenResponse).FindDisplayMemberByValueMember(CodeTableName.SystemParameter, "IsAmzProductLister");
                 IDictionary<string, object> valuePairs = new Dictionary<string, object>();
                 valuePairs.Add("SellerID", string.Join("'',''", sellerIDList.ToArray()));
                 valuePairs.Add("SearchMode", StringHelper.NullToString(request.SearchMode));

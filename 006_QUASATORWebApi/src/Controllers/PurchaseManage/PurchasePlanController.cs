@@ -12,13 +12,11 @@ namespace QUASATOR.WebApi.Controllers.PurchaseManage
     using QUASATOR.Model.PurchaseManage.Request;
     using QUASATOR.Model.PurchaseManage.Response;
     using QUASATOR.Model.Response;
-    using QUASATOR.Model.StatementManage.Response;
     using QUASATOR.WebApi.Filters;
     using QUASATOR.WebApi.Models;
     using QUASATOR.WebApi.Models.Request;
     using QUASATOR.WebApi.Models.Request.BaseData;
     using QUASATOR.WebApi.Models.Request.PurchaseManage;
-    using QUASATOR.WebApi.Models.Request.Statement;
     using QUASATOR.WebApi.Models.Response;
     using NPOI.HSSF.UserModel;
     using NPOI.SS.UserModel;

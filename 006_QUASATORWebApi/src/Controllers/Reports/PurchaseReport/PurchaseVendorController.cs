@@ -1,4 +1,5 @@
 using QUASATOR.Business.Reports.PurchaseReport;
+using QUASATOR.Common;
 using QUASATOR.Common.Method;
 using QUASATOR.Model.Reports.Request;
 using QUASATOR.Model.Response;

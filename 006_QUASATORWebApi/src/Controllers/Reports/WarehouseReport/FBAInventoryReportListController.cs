@@ -117,8 +117,8 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
                     input.FNSKU = input.SearchContent.Trim();
                 }
             }
-            var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.codeDepartment,
-                    CodeTableColumn.codeDepartmentDic.IsAmzProductLister.ToString());
+            var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.SystemParameter,
+                    "IsAmzProductLister");
 
             // For sub-accounts of a department flagged as a product lister, holding 301002 but not
             // 301007 limits the rows to products listed by this user.

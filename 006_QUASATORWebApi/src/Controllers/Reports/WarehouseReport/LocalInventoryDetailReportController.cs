@@ -1,6 +1,5 @@
 using NPOI.OpenXmlFormats.Vml;
 using NPOI.OpenXmlFormats.Vml.Office;
-using NPOI.OpenXmlFormats.Vml.WordProcessing;
 using QUASATOR.Business.Reports.WarehouseReport;
 using QUASATOR.Common;
 using QUASATOR.Common.Method;

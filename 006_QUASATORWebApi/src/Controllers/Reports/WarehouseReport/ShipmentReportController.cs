@@ -231,7 +231,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
             {
                 throw new TokenException("");
             }
-            DataTable dt = new ControlsHelper(tokenResponse).GetDataByTableName(CodeTableName.CarrierInfo);
+            DataTable dt = new ControlsHelper(tokenResponse).GetDataByTableName(CodeTableName.ShippingMethod);
             List<MemberValueDto> dtos = dt.ToDataList<MemberValueDto>();
             response.Data = new DataListResponse<MemberValueDto>();
             response.Data.List = dtos;

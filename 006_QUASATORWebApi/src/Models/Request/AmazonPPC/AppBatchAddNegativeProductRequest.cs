@@ -37,6 +37,6 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 广告接口类型
         /// </summary>
-        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.Product;
+        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.negativeTargets;
     }
 }

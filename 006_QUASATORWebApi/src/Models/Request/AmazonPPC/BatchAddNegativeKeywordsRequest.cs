@@ -13,7 +13,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 广告类型
         /// </summary>
-        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.adjustmentRule;
+        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.negativeKeywords;
 
         /// <summary>
         /// 广告活动id（sd）
@@ -39,7 +39,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 广告类型
         /// </summary>
-        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.adjustmentRule;
+        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.negativeKeywords;
 
         /// <summary>
         /// 广告活动id（sd）

@@ -312,7 +312,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 广告类型
         /// </summary>
-        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.campaign;
+        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.campaigns;
         /// <summary>
         /// 报告ID
         /// </summary>
@@ -335,7 +335,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 广告类型
         /// </summary>
-        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.campaign;
+        public AdvertApiTypeEnum advertApiTypeEnum { get; set; } = AdvertApiTypeEnum.campaigns;
         /// <summary>
         /// 报告ID
         /// </summary>
@@ -387,7 +387,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.date;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.None;
         /// <summary>
         /// 广告类型ASIN搜索
         /// </summary>
@@ -423,7 +423,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.date;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.None;
         /// <summary>
         /// 广告类型ASIN搜索
         /// </summary>
@@ -459,7 +459,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.date;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.None;
 
         /// <summary>
         /// 开始统计时间
@@ -500,7 +500,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.date;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.None;
 
         /// <summary>
         /// 开始统计时间
@@ -541,7 +541,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.query;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.Last30Days;
   
         /// <summary>
         /// 开始统计时间
@@ -567,7 +567,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.query;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.Last30Days;
   
         /// <summary>
         /// 开始统计时间
@@ -633,7 +633,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.date;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.None;
 
         /// <summary>
         /// 搜索状态
@@ -667,7 +667,7 @@ namespace QUASATOR.WebApi.Models.Request.AmazonPPC
         /// <summary>
         /// 统计时间类型
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.date;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.None;
 
         /// <summary>
         /// 搜索状态

@@ -31,6 +31,6 @@ namespace QUASATOR.WebApi.Models.Request.App
         /// <summary>
         /// 统计时间类型 默认总计
         /// </summary>
-        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.total;
+        public StatisticsTimeTypeEnum StatisticsTimeType { get; set; } = StatisticsTimeTypeEnum.None;
     }
 }

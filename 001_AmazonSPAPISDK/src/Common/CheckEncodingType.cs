@@ -1,9 +1,8 @@
-using LumenWorks.Framework.IO.Csv;
 using System;
 using System.IO;
 using System.Text;
 
-namespace QUASATOR.Business.Reports
+namespace AmazonSPAPISDK.Common
 {
     /// <summary>
     /// Guesses a file's text encoding from its bytes. Any file not recognised falls back to the
