@@ -130,6 +130,9 @@ namespace AmazonSPAPISDK
                     // path parameter.
                     reqUrlbase = new RequestUrlMethodBase(EnumRequestMethod.Post, apiUrl + "/products/fees/v0/items/{asin}/feesEstimate");
                     break;
+                case EnumRequestType.GetMyFeesEstimates:
+                    reqUrlbase = new RequestUrlMethodBase(EnumRequestMethod.Post, apiUrl + "/products/fees/v0/feesEstimate");
+                    break;
                 case EnumRequestType.putTransportDetails:
                     reqUrlbase = new RequestUrlMethodBase(EnumRequestMethod.Put, apiUrl + "/fba/inbound/v0/shipments/{shipmentid}/transport");
                     break;

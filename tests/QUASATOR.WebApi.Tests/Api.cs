@@ -36,9 +36,27 @@ namespace QUASATOR.WebApi.Tests
         }
 
         /// <summary>A login stored in Redis the way AuthBussiness reads it; returns its token.</summary>
-        public static string StoreToken(TokenResponse tokenResponse)
+        public static string StoreToken(TokenResponse tokenResponse, string prefix = "Web:Token:")
         {
-            return host.StoreToken(JsonConvert.SerializeObject(tokenResponse));
+            return host.StoreToken(JsonConvert.SerializeObject(tokenResponse), prefix);
+        }
+
+        /// <summary>A web login of company 1 holding the given modules, its database the main one.</summary>
+        public static string Login(params string[] modules)
+        {
+            return StoreToken(User(modules));
+        }
+
+        public static TokenResponse User(params string[] modules)
+        {
+            return new TokenResponse
+            {
+                UserID = "u-" + Guid.NewGuid().ToString("N"),
+                CompanyID = 1,
+                DBconnstr = host.MainDatabase(),
+                authModules = new System.Collections.Generic.List<string>(modules),
+                authPrivilege = new System.Collections.Generic.List<string>(modules)
+            };
         }
 
         public static string Sign(string time)
@@ -83,11 +101,16 @@ namespace QUASATOR.WebApi.Tests
                 invoker = new HttpMessageInvoker(new HttpServer(config));
             }
 
-            public string StoreToken(string tokenJson)
+            public string StoreToken(string tokenJson, string prefix)
             {
                 string token = Guid.NewGuid().ToString("N");
-                new RedisHelper(0).StringSet("Web:Token:" + token, JsonConvert.DeserializeObject<TokenResponse>(tokenJson), new TimeSpan(0, 5, 0));
+                new RedisHelper(0).StringSet(prefix + token, JsonConvert.DeserializeObject<TokenResponse>(tokenJson), new TimeSpan(0, 5, 0));
                 return token;
+            }
+
+            public string MainDatabase()
+            {
+                return DefaultFunction.ToDBConneactionDESEncrypt(SettingConfigHelper.GetSettingConfig("MainDBConn"));
             }
 
             public string Sign(string time)

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using QUASATOR.Model.Response;
 using Xunit;
 
 namespace QUASATOR.WebApi.Tests
@@ -61,11 +60,29 @@ namespace QUASATOR.WebApi.Tests
         [Fact]
         public void A_stored_token_with_a_valid_sign_reaches_the_action()
         {
-            string token = Api.StoreToken(new TokenResponse { UserID = "u1", CompanyID = 1 });
+            string token = Api.Login();
 
             Assert.Equal(2000, (int)Api.Post("Auth/LogOut", "{}", token)["MessageCode"]);
             // LogOut removed the login, so the same token is refused now.
             Assert.Equal(4005, (int)Api.Post("Auth/LogOut", "{}", token)["MessageCode"]);
+        }
+
+        [Fact]
+        public void An_action_of_a_module_the_login_lacks_answers_4003()
+        {
+            // COMBO/DelComboProduct needs module 101103; with it the action's own check answers.
+            Assert.Equal(4003, (int)Api.Post("COMBO/DelComboProduct", "{}", Api.Login("1010"))["MessageCode"]);
+            Assert.Equal(4002, (int)Api.Post("COMBO/DelComboProduct", "{}", Api.Login("101103"))["MessageCode"]);
+        }
+
+        [Fact]
+        public void A_failure_at_the_database_answers_5000_through_the_exception_filter()
+        {
+            // GetProductInfo reads the product by its record ID: the connection to SQL Server fails.
+            JObject result = Api.Post("ProductManage/GetProductInfo", "{\"RecordID\":\"r1\"}", Api.Login("1010"));
+
+            Assert.Equal(5000, (int)result["MessageCode"]);
+            Assert.Equal("系统错误", (string)result["MessageContent"]);
         }
     }
 }

@@ -95,7 +95,8 @@ namespace AmazonSPAPISDK.BaseEntity
         estimateTransport,
         getTransportDetails,
         getLabels,
-        getBillOfLading
+        getBillOfLading,
+        GetMyFeesEstimates
     }
 
     /// <summary>

@@ -114,12 +114,12 @@ namespace QUASATOR.Business.AmazonPPC
                 }
                 if (req.Status != 0)
                 {
-                    // The 是 status filters rules with Status 1, and 否 filters Status 0.
-                    if (req.Status == QUASATOR.Model.Enum.AmazonPPC.StatusEnum.是)
+                    // The enabled status filters rules with Status 1, and paused filters Status 0.
+                    if (req.Status == QUASATOR.Model.Enum.AmazonPPC.StatusEnum.enabled)
                     {
                         sb.Append("set @SqlCondition = @SqlCondition + ' and a.Status=1' \n");
                     }
-                    else if (req.Status == QUASATOR.Model.Enum.AmazonPPC.StatusEnum.否)
+                    else if (req.Status == QUASATOR.Model.Enum.AmazonPPC.StatusEnum.paused)
                     {
                         sb.Append("set @SqlCondition = @SqlCondition + ' and a.Status=0'\n");
                     }
@@ -287,10 +287,10 @@ $"where  a.rownumber between {((req.PageNum - 1) * req.PageSize + 1)} and {req.P
             // filter out, so the row is kept in the table.
             switch (req.operateRulesAttribute)
             {
-                case Model.Enum.AmazonPPC.TimeRules.OperateRulesAttributeEnum.Enable:
+                case Model.Enum.AmazonPPC.TimeRules.OperateRulesAttributeEnum.Enabled:
                     operatecolumnStr = "Status=1";
                     break;
-                case Model.Enum.AmazonPPC.TimeRules.OperateRulesAttributeEnum.Disable:
+                case Model.Enum.AmazonPPC.TimeRules.OperateRulesAttributeEnum.Paused:
                     operatecolumnStr = "Status=0";
                     break;
                 case Model.Enum.AmazonPPC.TimeRules.OperateRulesAttributeEnum.Delete:
@@ -322,7 +322,7 @@ $"where  a.rownumber between {((req.PageNum - 1) * req.PageSize + 1)} and {req.P
             string operatecolumnStr = string.Empty;
             // Delete marks the object rows with isvalid 0, which hides them from the object
             // queries.
-            if (req.OperateType == QUASATOR.Model.Enum.BaseOperateTypeEnum.删除)
+            if (req.OperateType == QUASATOR.Model.Enum.BaseOperateTypeEnum.Del)
             {
                 operatecolumnStr = "isvalid='0'";
             }

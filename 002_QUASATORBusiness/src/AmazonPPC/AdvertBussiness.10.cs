@@ -34,24 +34,24 @@ namespace QUASATOR.Business.AmazonPPC
             // them.
             switch (req.AdvertType)
             {
-                case AdvertApiTypeEnum.Campaigns:
+                case AdvertApiTypeEnum.campaigns:
                     // This text is later placed inside the literal assigned to @ExecSql, so ''''
                     // becomes '' (an empty string) when exec runs. Do not shorten the quotes here.
                     strJoin = "select f.name as PortfolioName,c.name as CampaginName ,'''' as PredicateName,'''' GroupName ,'''' SKU ,'''' keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName, l.* from Amazon_AdLog l \ninner join Amazon_AdCampaign c on c.campaignId =l.SourceID and l.SourceType =''campaigns'' \nleft join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID \nleft join dbo.Amazon_AdTimeAdjustmentRules t on l.RuleID=t.RecordID \nleft join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID \nleft join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  \n";
                     break;
-                case AdvertApiTypeEnum.AdPosition:
+                case AdvertApiTypeEnum.placement:
                     // A placement log row points at an adjustment row, not at a campaign. The
                     // campaign and portfolio are reached through g.campaignId and are left joins,
                     // so a placement whose campaign is missing still appears with null names.
                     strJoin = "select f.name as PortfolioName, c.name as CampaginName ,(case g.predicate when ''placementTop'' then ''搜索结果顶部(首页) '' when ''placementProductPage'' then ''商品页面'' else ''搜索结果的其余位置'' end) PredicateName,'''' GroupName ,'''' SKU ,'''' keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName, l.* from Amazon_AdLog l \nleft join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID \nleft join dbo.Amazon_AdTimeAdjustmentRules t on l.RuleID=t.RecordID \nleft join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID \ninner join Amazon_AdAdjustments g on g.ID =l.SourceID and l.SourceType =''adposition'' \nleft join Amazon_AdCampaign c on c.campaignId =g.campaignId  \nleft join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  \n";
                     break;
-                case AdvertApiTypeEnum.AdGroups:
+                case AdvertApiTypeEnum.adGroups:
                     // OperateUser takes the user from the effect rule if that rule has a name,
                     // otherwise from the time rule, otherwise from the general rule. RulesName
                     // follows the same e, t, r order.
                     strJoin = "select f.name as PortfolioName,c.name as CampaginName,'''' as PredicateName,g.name as GroupName ,'''' SKU ,'''' keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l \ninner join Amazon_AdGroup g on g.adGroupId =l.SourceID and l.SourceType =''adGroups'' \ninner join Amazon_AdCampaign c on c.campaignId =g.campaignId \nleft join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID \nleft join dbo.Amazon_AdTimeAdjustmentRules t on l.RuleID=t.RecordID \nleft join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID \nleft join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  \n";
                     break;
-                case AdvertApiTypeEnum.Ads:
+                case AdvertApiTypeEnum.productAds:
                     // Inner joins to the product, ad group and campaign mean a log row is dropped
                     // once any of those rows no longer exists.
                     strJoin = "select f.name as PortfolioName,c.name as CampaginName,'''' as PredicateName,g.name as GroupName, p.sku,''''as  keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l \ninner join Amazon_AdProduct p on p.adId = l.SourceID and l.SourceType =''productAds'' \ninner join Amazon_AdGroup g on g.adGroupId =p.adGroupId and g.campaignId =p.campaignId \ninner join Amazon_AdCampaign c on c.campaignId =p.campaignId  \nleft join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID \nleft join dbo.Amazon_AdTimeAdjustmentRules t on l.RuleID=t.RecordID \nleft join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID \nleft join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  \n";
@@ -61,7 +61,7 @@ namespace QUASATOR.Business.AmazonPPC
                 // and date filters so that each half of the union is narrowed before the outer
                 // filter runs. Only the first part resolves rule names and users; the others
                 // return empty strings for those columns.
-                case AdvertApiTypeEnum.Keywords:
+                case AdvertApiTypeEnum.keywords:
                     //关键词
                     strJoin += "---关键词--- \n" +
                         "select f.name as PortfolioName,c.name as CampaginName,'''' as PredicateName,g.name as GroupName,'''' as SKU, k.keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l \n" +
@@ -103,7 +103,7 @@ namespace QUASATOR.Business.AmazonPPC
                         (StringHelper.IsNotNull(req.OperateDateTo) ? " and l.InputDate  <= ''" + EscapeDynamicSql(req.OperateDateTo) + " 23:59''\n" : "");
                     break;
                 // Portfolio logs join on SourceID alone, with no SourceType condition.
-                case AdvertApiTypeEnum.Portfolios:
+                case AdvertApiTypeEnum.portfolios:
                     strJoin += " select f.name as PortfolioName,'''' as CampaginName,'''' as PredicateName,'''' as GroupName, '''' as sku,''''as  keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l \ninner join Amazon_AdPortfolio f on f.portfolioId = l.SourceID  \nleft join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID \nleft join dbo.Amazon_AdTimeAdjustmentRules t on l.RuleID=t.RecordID \nleft join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID \n";
                     break;
                 default: break;
@@ -173,11 +173,11 @@ namespace QUASATOR.Business.AmazonPPC
                 sbSql.Append("set @SqlCondition = @SqlCondition + ' and InputDate  <= ''" + EscapeDynamicSql(req.OperateDateTo) + " 23:59'''\n");
             }
             //根据入口类型查询
-            if (req.advertModuleType != AdvertModuleTypeEnum.Unkonw)
+            if (req.advertModuleType != AdvertModuleTypeEnum.None)
             {
-                // With the RuleName entry point the id is matched against RuleId; with any other
+                // With the Rule entry point the id is matched against RuleId; with any other
                 // known entry point it is matched against SourceID.
-                sbSql.Append("set @SqlCondition = @SqlCondition + ' and " + (req.advertModuleType == AdvertModuleTypeEnum.RuleName ? "RuleId" : "SourceID") + "   = ''" + EscapeDynamicSql(req.AdvertModuleTypeID) + "'''\n");
+                sbSql.Append("set @SqlCondition = @SqlCondition + ' and " + (req.advertModuleType == AdvertModuleTypeEnum.Rule ? "RuleId" : "SourceID") + "   = ''" + EscapeDynamicSql(req.AdvertModuleTypeID) + "'''\n");
             }
             // The whole template sits between single quotes here. That is why every literal inside
             // strJoin is written with doubled quotes.
@@ -332,7 +332,7 @@ namespace QUASATOR.Business.AmazonPPC
             sbSql.Append(" declare @ProfileId varchar(30) ");
             sbSql.Append(" declare @CostType varchar(30) ");
             // SQL is built only for campaigns.
-            if (advertApiTypeEnum == AdvertApiTypeEnum.Campaigns)
+            if (advertApiTypeEnum == AdvertApiTypeEnum.campaigns)
             {
                 // Loads the campaign's id, profile and cost type. If no campaign matches
                 // @RecordID, the variables stay null and both halves return no rows.

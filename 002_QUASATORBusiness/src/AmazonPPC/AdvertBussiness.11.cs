@@ -234,10 +234,10 @@ namespace QUASATOR.Business.AmazonPPC
                 parameter.Add(new SugarParameter("@OldValue", myoldvalue));
                 parameter.Add(new SugarParameter("@NewValue", myNewvalue));
                 parameter.Add(new SugarParameter("@Description", Description));
-                parameter.Add(new SugarParameter("@SourceType", AdvertApiTypeEnum.Campaign.ToString()));
-                parameter.Add(new SugarParameter("@SourceTypeGroups", AdvertApiTypeEnum.Groups.ToString()));
-                parameter.Add(new SugarParameter("@SourceTypeKeywords", AdvertApiTypeEnum.Keywords.ToString()));
-                parameter.Add(new SugarParameter("@SourceTypeProduct", AdvertApiTypeEnum.Product.ToString()));
+                parameter.Add(new SugarParameter("@SourceType", AdvertApiTypeEnum.campaigns.ToString()));
+                parameter.Add(new SugarParameter("@SourceTypeGroups", AdvertApiTypeEnum.adGroups.ToString()));
+                parameter.Add(new SugarParameter("@SourceTypeKeywords", AdvertApiTypeEnum.keywords.ToString()));
+                parameter.Add(new SugarParameter("@SourceTypeProduct", AdvertApiTypeEnum.productAds.ToString()));
                 // PlatformType is stored as the enum's integer value.
                 parameter.Add(new SugarParameter("@PlatformType", (int)operPlatformTypeEnum));
                 baseBLL.ExecuteNonQuery(strSql.ToString(), parameter.ToArray());
@@ -451,9 +451,9 @@ namespace QUASATOR.Business.AmazonPPC
                 parameter.Add(new SugarParameter("@OldValue", myoldvalue));
                 parameter.Add(new SugarParameter("@NewValue", myNewvalue));
                 parameter.Add(new SugarParameter("@Description", Description));
-                parameter.Add(new SugarParameter("@SourceType", AdvertApiTypeEnum.Groups.ToString()));
-                parameter.Add(new SugarParameter("@SourceTypeKeywords", AdvertApiTypeEnum.Keywords.ToString()));
-                parameter.Add(new SugarParameter("@SourceTypeProduct", AdvertApiTypeEnum.Product.ToString()));
+                parameter.Add(new SugarParameter("@SourceType", AdvertApiTypeEnum.adGroups.ToString()));
+                parameter.Add(new SugarParameter("@SourceTypeKeywords", AdvertApiTypeEnum.keywords.ToString()));
+                parameter.Add(new SugarParameter("@SourceTypeProduct", AdvertApiTypeEnum.productAds.ToString()));
                 parameter.Add(new SugarParameter("@PlatformType", (int)operPlatformTypeEnum));
                 baseBLL.ExecuteNonQuery(strSql.ToString(), parameter.ToArray());
             }

@@ -1,4 +1,3 @@
-using LumenWorks.Framework.IO.Csv;
 using QUASATOR.Common;
 using QUASATOR.DAL;
 using QUASATOR.Model;
@@ -62,7 +61,7 @@ namespace QUASATOR.Business.AmazonPPC
                 strSql.Append("set @SqlCondition = @SqlCondition + ' and c.ProfileId " + (req.ProfileId.Contains(",") ? "in (''" + SqlText(req.ProfileId).Replace(",", "'',''") + "'')" : "=''" + SqlText(req.ProfileId) + "''") + " '\n");
                 profileWhere = " and ProfileId  " + (req.ProfileId.Contains(",") ? "in (''" + SqlText(req.ProfileId).Replace(",", "'',''") + "'')" : "=''" + SqlText(req.ProfileId) + "''") + " ";
             }
-            if (req.Compare != CompareEnum.NULL && req.CompareField != CompareFieldEnum.NULL && StringHelper.IsNotNull(req.CompareValue))
+            if (req.Compare != CompareEnum.None && req.CompareField != CompareFieldEnum.None && StringHelper.IsNotNull(req.CompareValue))
             {
                 // The comparison runs against the #Summary column. A campaign with no report rows
                 // is treated as 0 rather than dropped by the null.
@@ -108,11 +107,11 @@ namespace QUASATOR.Business.AmazonPPC
             {
                 strSql.Append("set @SqlCondition = @SqlCondition + ' and c.endDate  <= ''" + SqlText(req.EndDateTo) + "'''\n");
             }
-            if (req.Status != StatusEnum.NULL)
+            if (req.Status != StatusEnum.None)
             {
                 strSql.Append("set @SqlCondition = @SqlCondition + ' and c.state  = ''" + req.Status.ToString() + "'''\n");
             }
-            if (req.TargetingType != TargetingTypeEnum.NULL)
+            if (req.TargetingType != TargetingTypeEnum.None)
             {
                 strSql.Append("set @SqlCondition = @SqlCondition + ' and c.targetingType  = ''" + req.TargetingType.ToString() + "'''\n");
             }
@@ -128,14 +127,14 @@ namespace QUASATOR.Business.AmazonPPC
             {
                 strSql.Append("set @SqlCondition = @SqlCondition + ' and c.campaignId=''" + SqlText(req.CampaignId) + "'''\n");
             }
-            if (req.CampaignType != CampaignTypeEnum.NULL)
+            if (req.CampaignType != CampaignTypeEnum.None)
             {
                 strSql.Append("set @SqlCondition = @SqlCondition + ' and c.CampaignType=''" + LogHelper.GetDescription<CampaignTypeEnum>(req.CampaignType) + "'''\n");
             }
             List<string> tempCondition = new List<string>();
 
             //时间
-            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.NULL)
+            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.None)
             {
                 string marketPlaceId = string.Empty;
                 Amazon_AdAccount account = null;
@@ -153,60 +152,60 @@ namespace QUASATOR.Business.AmazonPPC
                 var NowWeekFirstDay = GetWeekFirstDayMon(dateTime);
                 switch (req.StatisticsTimeType)
                 {
-                    case StatisticsTimeTypeEnum.NULL:
+                    case StatisticsTimeTypeEnum.None:
                         break;
-                    case StatisticsTimeTypeEnum.今天:
+                    case StatisticsTimeTypeEnum.ToDay:
                         // Style 120 renders ReportDate as 'yyyy-mm-dd hh:mi:ss'. The bounds are
                         // written in that exact form so the string comparison orders the same way
                         // as the dates.
                         tempCondition.Add("Convert(varchar,ReportDate,120) =''" + dateTime.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.昨天:
+                    case StatisticsTimeTypeEnum.YesterDay:
                         tempCondition.Add("Convert(varchar,ReportDate,120) =''" + dateTime.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近3天:
+                    case StatisticsTimeTypeEnum.Last3Days:
                         // The range includes today, so three days start two days back. On day 10
                         // the window starts on day 8. The 7, 14 and 30 day cases follow the same
                         // rule.
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近7天:
+                    case StatisticsTimeTypeEnum.Last7Days:
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近14天:
+                    case StatisticsTimeTypeEnum.Last14Days:
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近30天:
+                    case StatisticsTimeTypeEnum.Last30Days:
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近7天除去当天:
+                    case StatisticsTimeTypeEnum.LastWeek:
                         // This covers the previous full Monday-to-Sunday week before the current
                         // week's Monday, so today is never included.
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + NowWeekFirstDay.AddDays(-7).Date.ToString("yyyy-MM-dd") +
                             " 00:00:00'' and Convert(varchar,ReportDate,120) <= ''" + NowWeekFirstDay.AddDays(-1).Date.ToString("yyyy-MM-dd") +
                             " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本月:
+                    case StatisticsTimeTypeEnum.ThisMonth:
                         // AddDays(1 - Day) moves back to day 1 of the current month.
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(1 - dateTime.Day).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.上个月:
+                    case StatisticsTimeTypeEnum.LastMonth:
                         // This runs from the first day of the previous month to the day before the
                         // current month's first day. On day 15, AddDays(-14) reaches day 1, and
                         // AddDays(-15) reaches the last day of the previous month.
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") +
                             " 00:00:00'' and Convert(varchar,ReportDate,120) <=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.上个星期:
+                    case StatisticsTimeTypeEnum.Weekuntil:
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + NowWeekFirstDay.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本月1号至今:
+                    case StatisticsTimeTypeEnum.Monthuntil:
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.今年:
+                    case StatisticsTimeTypeEnum.Yeatuntil:
                         tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + new DateTime(dateTime.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.自定义:
+                    case StatisticsTimeTypeEnum.Custom:
                         if (StringHelper.IsNotNull(req.StartStatisticsTime))
                         {
                             tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + SqlText(req.StartStatisticsTime) + " 00:00:00'' ");

@@ -46,9 +46,9 @@ namespace QUASATOR.Business.AmazonPPC
             switch (req.OperateType)
             {
                 //创建
-                case OperateTypeEnum.Create:
+                case OperateTypeEnum.Add:
                    
-                    if (req.campaignType == CampaignTypeEnum.SponsoredProducts)
+                    if (req.campaignType == CampaignTypeEnum.sp)
                     {
                         if (StringHelper.IsNotNull(req.campaignInfo.PortfolioId))
                         {
@@ -104,10 +104,10 @@ namespace QUASATOR.Business.AmazonPPC
                         createCampaignSP.campaignId = campaignResponse.campaignId;
                         response.Id = campaignResponse.campaignId;
                         AddCampaign(createCampaignSP, req.SellerID, req.ProfileId, tokenResponse.UserID);
-                        AdvertSystemLog(tokenResponse.UserID, "", "", "创建", req.ProfileId, campaignResponse.campaignId.ToString(), AdvertApiTypeEnum.Campaigns, req.platformType); //日志实体   
+                        AdvertSystemLog(tokenResponse.UserID, "", "", "创建", req.ProfileId, campaignResponse.campaignId.ToString(), AdvertApiTypeEnum.campaigns, req.platformType); //日志实体   
 
                     }
-                    else if (req.campaignType != CampaignTypeEnum.SponsoredBrands && req.campaignType != CampaignTypeEnum.SponsoredDisplay)
+                    else if (req.campaignType != CampaignTypeEnum.sb && req.campaignType != CampaignTypeEnum.sd)
                     {
                         response.IsSuccess = false;
                         response.MessageData = "没有该活动类型可操作";
@@ -146,7 +146,7 @@ namespace QUASATOR.Business.AmazonPPC
                     Amazon_AdCampaign campaign = new BaseBLL<Amazon_AdCampaign>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr)).GetObject(u => u.CampaignId == long.Parse(req.campaignInfo.CampaignId));
                     // Sponsored Brands campaigns take the amount in budget, other types in
                     // dailyBudget, so the stored campaign type picks the field.
-                    if (campaign.CampaignType.ToLower() == CampaignTypeEnum.SponsoredBrands.ToString().ToLower())
+                    if (campaign.CampaignType.ToLower() == CampaignTypeEnum.sb.GetDescription().ToLower())
                     {
                         if (req.campaignInfo.DailyBudget.HasValue)
                         {
@@ -172,8 +172,8 @@ namespace QUASATOR.Business.AmazonPPC
                     // Maps the stored type string to the enum case-insensitively; anything that is
                     // neither Sponsored Products nor Sponsored Display is treated as Sponsored
                     // Brands.
-                    campaignResponse = AdvertAPIBussiness.UpdatePartAdvert<CampaignResponse>(accountinfo, json, AdvertApiTypeEnum.Campaigns, campaign.CampaignType.ToLower() == CampaignTypeEnum.SponsoredProducts.ToString().ToLower()
-                      ? CampaignTypeEnum.SponsoredProducts : campaign.CampaignType.ToLower() == CampaignTypeEnum.SponsoredDisplay.ToString().ToLower() ? CampaignTypeEnum.SponsoredDisplay : CampaignTypeEnum.SponsoredBrands);
+                    campaignResponse = AdvertAPIBussiness.UpdatePartAdvert<CampaignResponse>(accountinfo, json, AdvertApiTypeEnum.campaigns, campaign.CampaignType.ToLower() == CampaignTypeEnum.sp.GetDescription().ToLower()
+                      ? CampaignTypeEnum.sp : campaign.CampaignType.ToLower() == CampaignTypeEnum.sd.GetDescription().ToLower() ? CampaignTypeEnum.sd : CampaignTypeEnum.sb);
                     if (campaignResponse.code.ToUpper() != "SUCCESS")
                     {
                         response.IsSuccess = false;
@@ -211,14 +211,14 @@ namespace QUASATOR.Business.AmazonPPC
 
 
                     break;
-                case OperateTypeEnum.UpdatePortfolio:
+                case OperateTypeEnum.BindPortfolioIn:
                     //调整所属组合
                     foreach (var item in req.campaignIdList)
                     {
                         // The body is built by hand with both ids unquoted, so they are emitted as
                         // JSON numbers.
                         json = "[" + string.Format("{{\"campaignId\":{0},\"portfolioId\":{1}}}", item.CampaignId, item.PortfolioId) + "]";
-                        APIResponseBase s = AdvertAPIBussiness.UpdatePartAdvert<APIResponseBase>(accountinfo, json, AdvertApiTypeEnum.Campaigns, req.campaignType);
+                        APIResponseBase s = AdvertAPIBussiness.UpdatePartAdvert<APIResponseBase>(accountinfo, json, AdvertApiTypeEnum.campaigns, req.campaignType);
                         // Failures do not stop the loop; each campaign is tried and reported on
                         // its own.
                         if (s.code.ToUpper() != "SUCCESS")
@@ -231,7 +231,7 @@ namespace QUASATOR.Business.AmazonPPC
                             // The local portfolio id is only changed after the service accepts the
                             // move, and the log entry is written even if the local save fails.
                             var dt = UpdateAmazon_AdAdCampaignPortfolioId(item.CampaignId, item.PortfolioId);
-                            AdvertSystemLog(tokenResponse.UserID, item.OldPortfolioId, item.PortfolioId, "广告活动ID:" + item.CampaignId + ",组合ID：" + item.OldPortfolioId + "调整为：" + item.PortfolioId, req.ProfileId, item.CampaignId, AdvertApiTypeEnum.Campaigns, req.platformType); //日志实体
+                            AdvertSystemLog(tokenResponse.UserID, item.OldPortfolioId, item.PortfolioId, "广告活动ID:" + item.CampaignId + ",组合ID：" + item.OldPortfolioId + "调整为：" + item.PortfolioId, req.ProfileId, item.CampaignId, AdvertApiTypeEnum.campaigns, req.platformType); //日志实体
                             if (!dt)
                             {
                                 response.IsSuccess = false;
@@ -244,7 +244,7 @@ namespace QUASATOR.Business.AmazonPPC
                     }
                     // Written as a warning on every portfolio batch, with the request and the
                     // collected messages, whether or not anything failed.
-                    LogHelper.LogWaring("OperateCampaign", tokenResponse, ModuNameTypeEnum.SEIOT, "调整广告活动到组合",
+                    LogHelper.LogWaring("OperateCampaign", tokenResponse, ModuNameTypeEnum.Advert, "调整广告活动到组合",
                        req.ToJson(), message.ToJson());
                     // MessageData here is the message list itself, which is empty when every move
                     // succeeded.

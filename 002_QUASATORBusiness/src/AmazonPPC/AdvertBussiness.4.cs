@@ -90,20 +90,20 @@ namespace QUASATOR.Business.AmazonPPC
             }
             if (req.Status != StatusEnum.None)
             {
-                if (req.Status == StatusEnum.Enabled)
+                if (req.Status == StatusEnum.enabled)
                 {
                     sqlini.Append($"set @SqlCondition = @SqlCondition + ' and c.state  = ''{req.Status}'''\n");
                     // Enabled means the group itself is enabled and its campaign is neither paused
                     // nor archived. A null servingStatus counts as not paused.
                     sqlini.Append(@"set @SqlCondition = @SqlCondition + ' and isnull(c.servingStatus,'''')  not in ( ''CAMPAIGN_PAUSED'',''CAMPAIGN_ARCHIVED'')'" + "\n");//项目状态不为暂停和已归档
                 }
-                else if (req.Status == StatusEnum.Paused)
+                else if (req.Status == StatusEnum.paused)
                 {
                     // Paused also covers enabled groups whose campaign is paused, which keeps them
                     // out of the Enabled result.
                     sqlini.Append($"set @SqlCondition = @SqlCondition + ' and ( c.state  = ''{req.Status}'' or (c.state =''enabled'' and c.servingStatus  in ( ''CAMPAIGN_PAUSED'')))'\n");
                 }
-                else if (req.Status == StatusEnum.Archived)
+                else if (req.Status == StatusEnum.archived)
                 {
                     // Archived also covers groups or campaigns that the serving status marks as
                     // archived.
@@ -189,33 +189,33 @@ namespace QUASATOR.Business.AmazonPPC
                         }
                         break;
                     //当天
-                    case StatisticsTimeTypeEnum.Today:
+                    case StatisticsTimeTypeEnum.ToDay:
                         conditions.Add("Convert(varchar,ReportDate,120) =''" + nowDate.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
 
                     //近2天
-                    case StatisticsTimeTypeEnum.Two:
+                    case StatisticsTimeTypeEnum.YesterDay:
                         // This takes only the single day before today, not a two-day span.
                         conditions.Add("Convert(varchar,ReportDate,120) =''" + nowDate.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
 
                         break;
                     //近3天
-                    case StatisticsTimeTypeEnum.Three:
+                    case StatisticsTimeTypeEnum.Last3Days:
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
 
                         break;
                     //近7天
-                    case StatisticsTimeTypeEnum.Seven:
+                    case StatisticsTimeTypeEnum.Last7Days:
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
 
 
                         break;
                     //近14天
-                    case StatisticsTimeTypeEnum.Fourteen:
+                    case StatisticsTimeTypeEnum.Last14Days:
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //近30天
-                    case StatisticsTimeTypeEnum.Thirty:
+                    case StatisticsTimeTypeEnum.Last30Days:
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //上周
@@ -237,17 +237,17 @@ namespace QUASATOR.Business.AmazonPPC
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00'' and Convert(varchar,ReportDate,120) <=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //本周
-                    case StatisticsTimeTypeEnum.ThisWeek:
+                    case StatisticsTimeTypeEnum.Weekuntil:
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowFirstDate.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //本年
-                    case StatisticsTimeTypeEnum.ThisYear:
+                    case StatisticsTimeTypeEnum.Monthuntil:
                         // This uses the first of the current month, the same bound as ThisMonth.
-                        // ThisBefore is the one that starts at 1 January.
+                        // Yeatuntil is the one that starts at 1 January.
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //今年
-                    case StatisticsTimeTypeEnum.ThisBefore:
+                    case StatisticsTimeTypeEnum.Yeatuntil:
                         conditions.Add("Convert(varchar,ReportDate,120) >=''" + new DateTime(nowDate.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
 
@@ -400,8 +400,8 @@ namespace QUASATOR.Business.AmazonPPC
                         // set get updated.
                         var param = JsonConvert.SerializeObject(requsetList, Formatting.None, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
                         // The campaign type is matched case-insensitively. Anything other than
-                        // sponsoredProducts or sponsoredDisplay is sent as SponsoredBrands.
-                        APIResponseBase result = AdvertAPIBussiness.UpdatePartAdvert<APIResponseBase>(acconut, param, AdvertApiTypeEnum.UpdateAdGroups, modle.CampaignType.ToLower() == "sponsoredProducts".ToLower() ? CampaignTypeEnum.SponsoredProducts : modle.CampaignType.ToLower() == "sponsoredDisplay".ToLower() ? CampaignTypeEnum.SponsoredDisplay : CampaignTypeEnum.SponsoredBrands);
+                        // sponsoredProducts or sponsoredDisplay is sent as sb.
+                        APIResponseBase result = AdvertAPIBussiness.UpdatePartAdvert<APIResponseBase>(acconut, param, AdvertApiTypeEnum.adGroups, modle.CampaignType.ToLower() == "sponsoredProducts".ToLower() ? CampaignTypeEnum.sp : modle.CampaignType.ToLower() == "sponsoredDisplay".ToLower() ? CampaignTypeEnum.sd : CampaignTypeEnum.sb);
 
                         // Local rows and change records are written only after the API reports
                         // success, one call per changed field.

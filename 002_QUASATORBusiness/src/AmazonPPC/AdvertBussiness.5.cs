@@ -109,7 +109,7 @@ set @SqlCondition = ''  --初始化
 ");
 
             }
-            if (req.Status != StatusEnum.all)
+            if (req.Status != StatusEnum.None)
             {
                 if (req.Status == StatusEnum.enabled)
                 {
@@ -185,7 +185,7 @@ inner join Amazon_AdCampaign c on c.campaignId =g.campaignId  and   c.ProfileId 
             }
 
             //---设置统计数据时间
-            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.全部)
+            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.None)
             {
                 string marketPlaceId = string.Empty;
                 Amazon_AdAccount modelAccount = null;
@@ -204,41 +204,41 @@ inner join Amazon_AdCampaign c on c.campaignId =g.campaignId  and   c.ProfileId 
 
                 switch (req.StatisticsTimeType)
                 {
-                    case StatisticsTimeTypeEnum.全部:
+                    case StatisticsTimeTypeEnum.None:
                         break;
-                    case StatisticsTimeTypeEnum.今天:
+                    case StatisticsTimeTypeEnum.ToDay:
                         // Style 120 gives yyyy-mm-dd hh:mi:ss, so comparing these strings orders
                         // them the same as the dates.
                         wh.Add("Convert(varchar,ReportDate,120) =''" + siteDate.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.昨天:
+                    case StatisticsTimeTypeEnum.YesterDay:
                         wh.Add("Convert(varchar,ReportDate,120) =''" + siteDate.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.前天:
+                    case StatisticsTimeTypeEnum.Last3Days:
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + siteDate.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.近7天:
+                    case StatisticsTimeTypeEnum.Last7Days:
                         // -6 counts today, giving 7 days in all. Likewise -13 gives 14 days and
                         // -29 gives 30.
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + siteDate.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.近14天:
+                    case StatisticsTimeTypeEnum.Last14Days:
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + siteDate.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.近30天:
+                    case StatisticsTimeTypeEnum.Last30Days:
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + siteDate.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.上周:
+                    case StatisticsTimeTypeEnum.LastWeek:
                         // Last week runs from the Monday seven days before this week's Monday
                         // through the Sunday just before it.
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + weekFirstDayMon.AddDays(-7).Date.ToString("yyyy-MM-dd") + @" 00:00:00''
 " +
                                      " and Convert(varchar,ReportDate,120) <= ''" + weekFirstDayMon.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本月:
+                    case StatisticsTimeTypeEnum.ThisMonth:
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + siteDate.AddDays(1 - siteDate.Day).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.上个月:
+                    case StatisticsTimeTypeEnum.LastMonth:
                         // On day 15, AddDays(-14) reaches the 1st of this month. AddMonths(-1)
                         // then gives the 1st of last month, and one further day back gives last
                         // month's final day.
@@ -246,16 +246,16 @@ inner join Amazon_AdCampaign c on c.campaignId =g.campaignId  and   c.ProfileId 
 " +
                                      "and Convert(varchar,ReportDate,120) <=''" + siteDate.AddDays(1 - Convert.ToInt32(siteDate.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本周:
+                    case StatisticsTimeTypeEnum.Weekuntil:
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + weekFirstDayMon.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本财月:
+                    case StatisticsTimeTypeEnum.Monthuntil:
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + siteDate.AddDays(1 - Convert.ToInt32(siteDate.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本年:
+                    case StatisticsTimeTypeEnum.Yeatuntil:
                         wh.Add("Convert(varchar,ReportDate,120) >=''" + new DateTime(siteDate.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.时间段:
+                    case StatisticsTimeTypeEnum.Custom:
                         if (StringHelper.IsNotNull(req.StartStatisticsTime))
                         {
                             wh.Add("Convert(varchar,ReportDate,120) >=''" + EscapeNestedSqlValue(req.StartStatisticsTime) + " 00:00:00'' ");

@@ -32,7 +32,7 @@ namespace QUASATOR.Business.AmazonPPC
             BaseBLL<Amazon_AdKeywords> adkeywordsBLL = new BaseBLL<Amazon_AdKeywords>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(this.tokenResponse.DBconnstr));
 
             // Starts as success, and each failure branch below turns it off. A request that
-            // reaches no failure branch, including the Keywords case, comes back as success.
+            // reaches no failure branch, including the Add case, comes back as success.
             response.IsSuccess = true;
             Amazon_AdAccount model = GetAccountAndServiceUrlByProfileId(req.ProfileId);
           
@@ -40,10 +40,10 @@ namespace QUASATOR.Business.AmazonPPC
             {
                 // No API call and no database change happen here, yet the response still reports
                 // success.
-                case OperateTypeEnum.Keywords:
+                case OperateTypeEnum.Add:
                     break;
 
-                case OperateTypeEnum.Targeting:
+                case OperateTypeEnum.Update:
                     {
                         string postData = string.Empty;
                         CreateTargets target = new CreateTargets();
@@ -61,8 +61,8 @@ namespace QUASATOR.Business.AmazonPPC
                         {
                             // The match ignores case. Any value other than sponsoredProducts or
                             // sponsoredDisplay, including an unexpected one, is treated as SB.
-                            CampaignTypeEnum campaignType = campaignDTO.CampaignType.ToLower() == "sponsoredProducts".ToLower() ? CampaignTypeEnum.SP :
-                                campaignDTO.CampaignType.ToLower() == "sponsoreddisplay".ToLower() ? CampaignTypeEnum.SD : CampaignTypeEnum.SB;
+                            CampaignTypeEnum campaignType = campaignDTO.CampaignType.ToLower() == "sponsoredProducts".ToLower() ? CampaignTypeEnum.sp :
+                                campaignDTO.CampaignType.ToLower() == "sponsoreddisplay".ToLower() ? CampaignTypeEnum.sd : CampaignTypeEnum.sb;
                             // KeyType decides which endpoint is used. A stored value of "targets"
                             // goes to the targeting API, and anything else, including null, goes
                             // to the keyword API.
@@ -70,8 +70,8 @@ namespace QUASATOR.Business.AmazonPPC
                             {
                                 target.targetId = long.Parse(req.keywordId);
                                 // The state is sent only when the caller actually chose one. The
-                                // Default value means "leave the state unchanged".
-                                if (req.Targets != null && req.Targets.State != StatusEnum.Default)
+                                // None value means "leave the state unchanged".
+                                if (req.Targets != null && req.Targets.State != StatusEnum.None)
                                 {
                                     target.state = req.Targets.State.ToString();
                                     // Which ids go into the body depends on the campaign type. SB
@@ -79,12 +79,12 @@ namespace QUASATOR.Business.AmazonPPC
                                     // SP sends only targetId. These ids are added only when the
                                     // state changes, so a bid-only change sends just the id and
                                     // the bid.
-                                    if (campaignType == CampaignTypeEnum.SB)
+                                    if (campaignType == CampaignTypeEnum.sb)
                                     {
                                         target.adGroupId = long.Parse(req.adGroupId);
                                         target.campaignId = long.Parse(req.CampaignId);
                                     }
-                                    else if (campaignType == CampaignTypeEnum.SD)
+                                    else if (campaignType == CampaignTypeEnum.sd)
                                     {
                                         target.adGroupId = long.Parse(req.adGroupId);
                                     }
@@ -99,22 +99,22 @@ namespace QUASATOR.Business.AmazonPPC
                                 // [{"targetId":123,"bid":0.75}].
                                 postData = JsonConvert.SerializeObject(listTarget
                                     , Formatting.None, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
-                                if (campaignType == CampaignTypeEnum.SB)
+                                if (campaignType == CampaignTypeEnum.sb)
                                 {
                                     // SB responses have a different shape from SP/SD responses.
                                     // Success here means a non-empty updateTargetSuccessResults
                                     // list, not a code string.
-                                    SBUpdateTargetingClauseRespone Itemresponse = AdvertAPIBussiness.UpdatePartAdvert<SBUpdateTargetingClauseRespone>(model, postData, AdvertApiTypeEnum.TargetingCategory, campaignType);
+                                    SBUpdateTargetingClauseRespone Itemresponse = AdvertAPIBussiness.UpdatePartAdvert<SBUpdateTargetingClauseRespone>(model, postData, AdvertApiTypeEnum.targets, campaignType);
 
                                     if (Itemresponse != null && Itemresponse.updateTargetSuccessResults != null && Itemresponse.updateTargetSuccessResults.Count > 0)
                                     {
                                         // State and bid are saved as separate records. Each one
                                         // gets its own old value from KeywordsDTO so the change
                                         // log can show before and after.
-                                        if (req.Targets.State != StatusEnum.Default)
+                                        if (req.Targets.State != StatusEnum.None)
                                         {
                                             UpdateAdKeywords("state", req.ProfileId, req.CampaignId, req.keywordId
-                                                , this.tokenResponse.UserID, req.Targets.State.ToString(), KeywordsDTO.State, AdvertApiTypeEnum.TargetingCategory.ToString()
+                                                , this.tokenResponse.UserID, req.Targets.State.ToString(), KeywordsDTO.State, AdvertApiTypeEnum.targets.ToString()
                                                 , req.platformType);
 
 
@@ -123,7 +123,7 @@ namespace QUASATOR.Business.AmazonPPC
                                         {
                                             UpdateAdKeywords("bid", req.ProfileId, req.CampaignId, req.keywordId
                                                 , this.tokenResponse.UserID, req.Targets.Bid, KeywordsDTO.Bid.ToString()
-                                                , AdvertApiTypeEnum.TargetingCategory.ToString(), req.platformType);
+                                                , AdvertApiTypeEnum.targets.ToString(), req.platformType);
                                         }
                                     }
                                     else
@@ -135,15 +135,15 @@ namespace QUASATOR.Business.AmazonPPC
                                 else
                                 {
                                     APIKeywordsResponse Itemresponse = AdvertAPIBussiness.UpdatePartAdvert<APIKeywordsResponse>(model
-                                    , postData, AdvertApiTypeEnum.TargetingCategory, campaignType);
+                                    , postData, AdvertApiTypeEnum.targets, campaignType);
                                     // SP/SD success is judged by the code field, compared without
                                     // regard to case.
                                     if (Itemresponse.code.ToLower() == "success")
                                     {
-                                        if (req.Targets.State != StatusEnum.Default)
+                                        if (req.Targets.State != StatusEnum.None)
                                         {
                                             UpdateAdKeywords("state", req.ProfileId, req.CampaignId, req.keywordId
-                                                , this.tokenResponse.UserID, req.Targets.State.ToString(), KeywordsDTO.State, AdvertApiTypeEnum.TargetingCategory.ToString()
+                                                , this.tokenResponse.UserID, req.Targets.State.ToString(), KeywordsDTO.State, AdvertApiTypeEnum.targets.ToString()
                                                 , req.platformType);
 
 
@@ -152,7 +152,7 @@ namespace QUASATOR.Business.AmazonPPC
                                         {
                                             UpdateAdKeywords("bid", req.ProfileId, req.CampaignId, req.keywordId
                                                 , this.tokenResponse.UserID, req.Targets.Bid, KeywordsDTO.Bid.ToString()
-                                                , AdvertApiTypeEnum.TargetingCategory.ToString(), req.platformType);
+                                                , AdvertApiTypeEnum.targets.ToString(), req.platformType);
                                         }
                                     }
                                     else
@@ -165,15 +165,15 @@ namespace QUASATOR.Business.AmazonPPC
                             else
                             {
                                 keywords.keywordId = long.Parse(req.keywordId);
-                                if (req.Targets != null && req.Targets.State != StatusEnum.Default)
+                                if (req.Targets != null && req.Targets.State != StatusEnum.None)
                                 {
                                     keywords.state = req.Targets.State.ToString();
-                                    if (campaignType == CampaignTypeEnum.SB)
+                                    if (campaignType == CampaignTypeEnum.sb)
                                     {
                                         keywords.adGroupId = long.Parse(req.adGroupId);
                                         keywords.campaignId = long.Parse(req.CampaignId);
                                     }
-                                    else if (campaignType == CampaignTypeEnum.SD)
+                                    else if (campaignType == CampaignTypeEnum.sd)
                                     {
                                         keywords.adGroupId = long.Parse(req.adGroupId);
                                     }
@@ -193,7 +193,7 @@ namespace QUASATOR.Business.AmazonPPC
                                 // field is not checked.
                                 if (Itemresponse != null)
                                 {
-                                    if (req.Targets.State != StatusEnum.Default)
+                                    if (req.Targets.State != StatusEnum.None)
                                     {
                                         UpdateAdKeywords("state", req.ProfileId, req.CampaignId, req.keywordId
                                             , this.tokenResponse.UserID, req.Targets.State.ToString(), KeywordsDTO.State, AdvertApiTypeEnum.keywords.ToString()
@@ -261,7 +261,7 @@ namespace QUASATOR.Business.AmazonPPC
                         itemKeyWords.adGroupId = long.Parse(req.adGroupId);
                         itemKeyWords.campaignId = long.Parse(req.CampaignId);
                         itemKeyWords.keywordText = item.Query;
-                        itemKeyWords.state = StatusEnum.Enabled.ToString();
+                        itemKeyWords.state = StatusEnum.enabled.ToString();
                         itemKeyWords.matchType = matchtype.ToString();
                         if (StringHelper.IsNotNull(item.Bid))
                         {
@@ -278,7 +278,7 @@ namespace QUASATOR.Business.AmazonPPC
                 string postData = JsonConvert.SerializeObject(listKeyWords
                                        , Formatting.None, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
                 // The campaign type is always SP here, whatever type the campaign actually is.
-                List<APIKeywordsResponse> listItemresponse = AdvertAPIBussiness.UpdatePartAdvertList<APIKeywordsResponse>(adclient, postData, AdvertApiTypeEnum.keywords, CampaignTypeEnum.SP);
+                List<APIKeywordsResponse> listItemresponse = AdvertAPIBussiness.UpdatePartAdvertList<APIKeywordsResponse>(adclient, postData, AdvertApiTypeEnum.keywords, CampaignTypeEnum.sp);
                 List<ExcuteData> listExcute = new List<ExcuteData>();
                 List<object> itemKeyWord = new List<object>();
                 // Responses are paired with requests by position. This depends on the API
@@ -369,7 +369,7 @@ namespace QUASATOR.Business.AmazonPPC
                 CreateKeywords itemKeyWords = new CreateKeywords();
                 itemKeyWords.campaignId = long.Parse(req.CampaignId);
                 itemKeyWords.keywordText = item.Query;
-                itemKeyWords.state = StatusEnum.Enabled.ToString();
+                itemKeyWords.state = StatusEnum.enabled.ToString();
                 itemKeyWords.matchType = item.Matchtype;
                 // adGroupId is set only for the negativeKeywords API type when a group id is
                 // given. Otherwise the keyword is posted without an ad group.
@@ -386,7 +386,7 @@ namespace QUASATOR.Business.AmazonPPC
                                        , Formatting.None, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
                 // The endpoint comes from the request's API type, so one method serves both kinds
                 // of negative keyword.
-                List<APIKeywordsResponse> listItemresponse = AdvertAPIBussiness.UpdatePartAdvertList<APIKeywordsResponse>(adclient, postData, req.advertApiTypeEnum, CampaignTypeEnum.SP);
+                List<APIKeywordsResponse> listItemresponse = AdvertAPIBussiness.UpdatePartAdvertList<APIKeywordsResponse>(adclient, postData, req.advertApiTypeEnum, CampaignTypeEnum.sp);
                 List<ExcuteData> listExcute = new List<ExcuteData>();
                 List<object> itemKeyWord = new List<object>();
                 // Here too responses are paired with requests by position and must come back in

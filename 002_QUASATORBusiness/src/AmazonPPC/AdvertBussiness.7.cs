@@ -34,7 +34,7 @@ namespace QUASATOR.Business.AmazonPPC
             // further down.
             AdvertBaseBussinessResponse response = new AdvertBaseBussinessResponse();
             response.IsSuccess = true;
-            BaseBLL<Amazon_AdKeywords> noTranBLL = new BaseBLL<Amazon_AdKeywords>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), isTran: false);
+            BaseBLL<Amazon_AdKeywords> noTranBLL = new BaseBLL<Amazon_AdKeywords>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), false);
             List<TargetingClause> targetList = new List<TargetingClause>();
             Amazon_AdAccount account = GetAccountAndServiceUrlByProfileId(req.ProfileId);
             // Each entry of QueryList becomes one asinSameAs clause for the request's ad group.
@@ -42,7 +42,7 @@ namespace QUASATOR.Business.AmazonPPC
             // the else branch below.
             foreach (var item in req.QueryList)
             {
-                if (req.CampaignType == CampaignTypeEnum.SponsoredProductsCampaigns)
+                if (req.CampaignType == CampaignTypeEnum.sp)
                 {
                     // campaignId and adGroupId are parsed again for every item. A non-numeric id
                     // throws FormatException, which is not caught in this method.
@@ -55,7 +55,7 @@ namespace QUASATOR.Business.AmazonPPC
                         expression = new List<Model.AmazonPPC.APIEntity.Request.TargetsExpression>() { new Model.AmazonPPC.APIEntity.Request.TargetsExpression() { type = "asinSameAs", value = item } }
                     });
                 }
-                else if (req.CampaignType == CampaignTypeEnum.SponsoreProductsCampaignNegative)
+                else if (req.CampaignType == CampaignTypeEnum.sd)
                 {
                     // No campaignId is set for this type. Because nulls are ignored during
                     // serialization, the field is left out of the request.
@@ -76,7 +76,7 @@ namespace QUASATOR.Business.AmazonPPC
                 List<APITargetsResponse> updateTargetResult = AdvertAPIBussiness.UpdatePartAdvertList<APITargetsResponse>(account, tagetjson, req.advertApiTypeEnum, req.CampaignType);
                 List<ExcuteData> dataList = new List<ExcuteData>();
                 List<object> errrolist = new List<object>();
-                if (req.CampaignType == CampaignTypeEnum.SponsoredProductsCampaigns)
+                if (req.CampaignType == CampaignTypeEnum.sp)
                 {
                     // Grouping by campaign and ad group means the negative targets are fetched
                     // once per pair. All clauses share the request's ids, so this yields a single
@@ -109,7 +109,7 @@ namespace QUASATOR.Business.AmazonPPC
                             // Only ApiException is caught here. The failure is logged with the
                             // request and group, its message is kept for the response, and the
                             // loop moves on to the next group.
-                            LogHelper.LogWaring("BatchAddNegativeProduct", tokenResponse, ModuNameTypeEnum.AdvertisementManager, "批量否定商品", "req=" + JsonConvert.SerializeObject(req) + ",spitem=" + JsonConvert.SerializeObject(r), ex, req.platformType);
+                            LogHelper.LogWaring("BatchAddNegativeProduct", tokenResponse, ModuNameTypeEnum.Advert, "批量否定商品", "req=" + JsonConvert.SerializeObject(req) + ",spitem=" + JsonConvert.SerializeObject(r), ex, req.platformType);
                             errrolist.Add(ex.Message);
                         }
                     }
@@ -118,7 +118,7 @@ namespace QUASATOR.Business.AmazonPPC
                     // description turned into a string.
                     foreach (var r in updateTargetResult) { if (r.code.ToLower() == "success") { AdvertSystemLog(tokenResponse.UserID, "", "", "添加sp否定商品ASIN:", req.ProfileId, r.targetId.ToString(), req.advertApiTypeEnum); } else { errrolist.Add(r.description.NullToString()); } }
                 }
-                if (req.CampaignType == CampaignTypeEnum.SponsoreProductsCampaignNegative)
+                if (req.CampaignType == CampaignTypeEnum.sd)
                 {
                     foreach (var r in targetList.GroupBy(g => new { g.adGroupId }).Distinct().Select(s => new TargetingClause { adGroupId = s.Key.adGroupId }).ToList())
                     {
@@ -146,7 +146,7 @@ namespace QUASATOR.Business.AmazonPPC
                         catch (ApiException ex)
                         {
 
-                            LogHelper.LogWaring("BatchAddNegativeProduct", tokenResponse, ModuNameTypeEnum.AdvertisementManager, "批量否定商品", "req=" + JsonConvert.SerializeObject(req) + ",spitem=" + JsonConvert.SerializeObject(r), ex, req.platformType);
+                            LogHelper.LogWaring("BatchAddNegativeProduct", tokenResponse, ModuNameTypeEnum.Advert, "批量否定商品", "req=" + JsonConvert.SerializeObject(req) + ",spitem=" + JsonConvert.SerializeObject(r), ex, req.platformType);
                             errrolist.Add(ex.Message);
                         }
                     }

@@ -1,4 +1,3 @@
-using MarketplaceWebService;
 using Newtonsoft.Json.Linq;
 using RestSharp;
 using SqlSugar;
@@ -21,7 +20,6 @@ using System.Text.RegularExpressions;
 using System.Runtime.Remoting.Contexts;
 using System.Collections.Concurrent;
 using QUASATOR.Model.Response;
-using NSoup.Nodes;
 
 namespace QUASATOR.Business.AmazonPPC
 {
@@ -96,25 +94,25 @@ namespace QUASATOR.Business.AmazonPPC
             }
             if (StringHelper.IsNotNull(req.KeywordText))
             {
-                if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.Include)
+                if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.KeywordTextBroad)
                 {
                     //包含
                     query.Append(" and b.keywordText like @Name ");
                     sqlParams.Add(new SqlParameter("@Name", "%" + req.KeywordText + "%"));
                 }
-                else if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.QueryOr)
+                else if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.SearchTermBroad)
                 {
                     //搜索词
                     query.Append(" and a.query like @Name ");
                     sqlParams.Add(new SqlParameter("@Name", "%" + req.KeywordText + "%"));
                 }
-                else if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.Exact)
+                else if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.KeywordTextExact)
                 {
                     //完整匹配
                     query.Append(" and b.keywordText = @Name ");
                     sqlParams.Add(new SqlParameter("@Name", req.KeywordText));
                 }
-                else if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.Query)
+                else if (req.columnMatchTypeEnum == ColumnMatchTypeEnum.SearchTermExact)
                 {
                     //搜索词
                     query.Append(" and a.query = @Name ");
@@ -122,7 +120,7 @@ namespace QUASATOR.Business.AmazonPPC
                 }
             }
 
-            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.Unlimited)
+            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.None)
             {
                 string marketplaceId = string.Empty;
                 var accountView = GetModelByProfileId(req.ProfileId);
@@ -137,28 +135,28 @@ namespace QUASATOR.Business.AmazonPPC
 
                 switch (req.StatisticsTimeType)
                 {
-                    case StatisticsTimeTypeEnum.Today:
+                    case StatisticsTimeTypeEnum.ToDay:
                         // ReportDate is compared as style-120 text ("yyyy-MM-dd HH:mm:ss"). An
                         // equality test therefore matches only rows whose ReportDate falls exactly
                         // at midnight.
                         sqlWheres.Add("Convert(varchar,ReportDate,120) ='" + time.Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.LastDay:
+                    case StatisticsTimeTypeEnum.YesterDay:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) ='" + time.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.Front2Day:
+                    case StatisticsTimeTypeEnum.Last3Days:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + time.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.Front6Day:
+                    case StatisticsTimeTypeEnum.Last7Days:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + time.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.Front13Day:
+                    case StatisticsTimeTypeEnum.Last14Days:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + time.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.Front29Day:
+                    case StatisticsTimeTypeEnum.Last30Days:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + time.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.ThisWeek:
+                    case StatisticsTimeTypeEnum.LastWeek:
                         // weekBegin is the Monday of the current week, so this range runs from the
                         // previous Monday through the following Sunday.
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + weekBegin.AddDays(-7).Date.ToString("yyyy-MM-dd") + " 00:00:00' and Convert(varchar,ReportDate,120) <= '" + weekBegin.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
@@ -173,13 +171,13 @@ namespace QUASATOR.Business.AmazonPPC
                         // upper bound.
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + time.AddDays(1 - Convert.ToInt32(time.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00' and Convert(varchar,ReportDate,120) <='" + time.AddDays(1 - Convert.ToInt32(time.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.LastWeek:
+                    case StatisticsTimeTypeEnum.Weekuntil:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + weekBegin.Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.CalendarMonth:
+                    case StatisticsTimeTypeEnum.Monthuntil:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + time.AddDays(1 - Convert.ToInt32(time.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
-                    case StatisticsTimeTypeEnum.CurrentYear:
+                    case StatisticsTimeTypeEnum.Yeatuntil:
                         sqlWheres.Add("Convert(varchar,ReportDate,120) >='" + new DateTime(time.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00'");
                         break;
                     case StatisticsTimeTypeEnum.Custom:
@@ -245,7 +243,7 @@ namespace QUASATOR.Business.AmazonPPC
                 query.Append(" and g.name like @GroupName ");
                 sqlParams.Add(new SqlParameter("@GroupName", "%" + StringHelper.NullToStringTrim(req.GroupName) + "%"));
             }
-            if (req.TargetingType != TargetingTypeEnum.NullType)
+            if (req.TargetingType != TargetingTypeEnum.None)
             {
                 // The enum's name is written straight into the SQL, so the enum member names must
                 // equal the stored targetingType values.
@@ -406,7 +404,7 @@ namespace QUASATOR.Business.AmazonPPC
                     {
                         // A failure while flagging is logged and swallowed, so the page is still
                         // returned with both flags left false.
-                        LogHelper.LogError("QuerySearchTerm", tokenResponse, ModuNameTypeEnum.AmazonAdvert, "搜索词->关键词标识", "", ex, req.platformType);
+                        LogHelper.LogError("QuerySearchTerm", tokenResponse, ModuNameTypeEnum.Advert, "搜索词->关键词标识", "", ex, req.platformType);
                     }
                 }
 

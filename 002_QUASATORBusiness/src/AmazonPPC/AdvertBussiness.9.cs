@@ -23,7 +23,7 @@ namespace QUASATOR.Business.AmazonPPC
             #region
             switch (req.AdvertType)
             {
-                case AdvertApiTypeEnum.Adjustment:
+                case AdvertApiTypeEnum.campaigns:
                     baseSql1 += @"select f.name as PortfolioName,c.name as CampaginName ,'''' as PredicateName,'''' GroupName ,'''' SKU ,'''' keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName, l.* from Amazon_AdLog l 
 inner join Amazon_AdCampaign c on c.campaignId =l.SourceID and l.SourceType =''campaigns'' 
 left join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID 
@@ -32,7 +32,7 @@ left join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID
 left join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  
 ";
                     break;
-                case AdvertApiTypeEnum.Position:
+                case AdvertApiTypeEnum.placement:
                     baseSql1 += @"select f.name as PortfolioName, c.name as CampaginName ,(case g.predicate when ''placementTop'' then ''搜索结果顶部(首页) '' when ''placementProductPage'' then ''商品页面'' else ''搜索结果的其余位置'' end) PredicateName,'''' GroupName ,'''' SKU ,'''' keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName, l.* from Amazon_AdLog l 
 left join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID 
 left join dbo.Amazon_AdTimeAdjustmentRules t on l.RuleID=t.RecordID 
@@ -42,7 +42,7 @@ left join Amazon_AdCampaign c on c.campaignId =g.campaignId
 left join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  
 ";
                     break;
-                case AdvertApiTypeEnum.Group:
+                case AdvertApiTypeEnum.adGroups:
                     baseSql1 += @"select f.name as PortfolioName,c.name as CampaginName,'''' as PredicateName,g.name as GroupName ,'''' SKU ,'''' keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l 
 inner join Amazon_AdGroup g on g.adGroupId =l.SourceID and l.SourceType =''adGroups'' 
 inner join Amazon_AdCampaign c on c.campaignId =g.campaignId 
@@ -52,7 +52,7 @@ left join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID
 left join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  
 ";
                     break;
-                case AdvertApiTypeEnum.ProductAd:
+                case AdvertApiTypeEnum.productAds:
                     baseSql1 += @"select f.name as PortfolioName,c.name as CampaginName,'''' as PredicateName,g.name as GroupName, p.sku,''''as  keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l 
 inner join Amazon_AdProduct p on p.adId = l.SourceID and l.SourceType =''productAds'' 
 inner join Amazon_AdGroup g on g.adGroupId =p.adGroupId and g.campaignId =p.campaignId 
@@ -63,7 +63,7 @@ left join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID
 left join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId  
 ";
                     break;
-                case AdvertApiTypeEnum.Keyword:
+                case AdvertApiTypeEnum.keywords:
                     baseSql1 += $@"---关键词--- 
 select f.name as PortfolioName,c.name as CampaginName,'''' as PredicateName,g.name as GroupName,'''' as SKU, k.keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l 
 inner join Amazon_AdKeywords k on k.keywordId = l.SourceID and l.SourceType =''keywords'' 
@@ -96,7 +96,7 @@ left join Amazon_AdPortfolio f on f.portfolioId = c.portfolioId
 where l.ProfileId  in ( ''{string.Join("'',''", req.ProfileIdList.Select(EscapeSqlValue))}'')
 {(StringHelper.IsNotNull(req.OperateDateFrom)? $"and l.InputDate  >= ''{EscapeSqlValue(req.OperateDateFrom)} 00:00''\n" : "")}{(StringHelper.IsNotNull(req.OperateDateTo)? $" and l.InputDate  <= ''{EscapeSqlValue(req.OperateDateTo)} 23:59''\n" : "")}";
                     break;
-                case AdvertApiTypeEnum.Photos:
+                case AdvertApiTypeEnum.portfolios:
                     baseSql1 += @" select f.name as PortfolioName,'''' as CampaginName,'''' as PredicateName,'''' as GroupName, '''' as sku,''''as  keywordText ,case isnull(e.RulesName,'''') when  '''' then (case isnull(t.RulesName, '''') when '''' then  (r.InputUserID) else t.InputUserID end) else e.InputUserID end as OperateUser,isnull(isnull(e.RulesName,t.RulesName),r.RulesName) as RulesName , l.* from Amazon_AdLog l 
 inner join Amazon_AdPortfolio f on f.portfolioId = l.SourceID  
 left join dbo.Amazon_AdEffectAdjustmentRules e on l.RuleID=e.RecordID 
@@ -166,9 +166,9 @@ left join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID
             {
                 baseSql.Append("set @SqlCondition = @SqlCondition + ' and InputDate  <= ''" + EscapeSqlValue(req.OperateDateTo) + " 23:59'''\n");
             }
-            if (req.advertModuleType != AdvertModuleTypeEnum.default0)
+            if (req.advertModuleType != AdvertModuleTypeEnum.None)
             {
-                string condition = req.advertModuleType == AdvertModuleTypeEnum.PpcAdjustment ? "RuleId" : "SourceID";
+                string condition = req.advertModuleType == AdvertModuleTypeEnum.Rule ? "RuleId" : "SourceID";
                 baseSql.Append("set @SqlCondition = @SqlCondition + ' and " + condition + "   = ''" + EscapeSqlValue(Convert.ToString(req.AdvertModuleTypeID)) + "'''\n");
             }
             //总记录数

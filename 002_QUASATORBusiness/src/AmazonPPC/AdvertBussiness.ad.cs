@@ -76,7 +76,7 @@ namespace QUASATOR.Business.AmazonPPC
                 summarywhereList.Add("campaignId  =''" + campaignIdSql + "''");
             }
 
-            if (req.Compare != CompareEnum.请选择 && req.CompareField != CompareFieldEnum.请选择&&StringHelper.IsNotNull(req.CompareValue))
+            if (req.Compare != CompareEnum.None && req.CompareField != CompareFieldEnum.None&&StringHelper.IsNotNull(req.CompareValue))
             {
                 // This filters on the joined summary, and placements with no report rows compare
                 // as 0 through Isnull. The operator text comes from the enum's description.
@@ -99,7 +99,7 @@ namespace QUASATOR.Business.AmazonPPC
             // campaign and placement.
             sqlsb.Append("inner join Amazon_AdAdjustments g on g.ProfileId=b.ProfileId  and g.campaignId=b.KeyID and g.predicate=b.placement \n");
             #region 数据统计时间
-            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.请选择)
+            if (req.StatisticsTimeType != StatisticsTimeTypeEnum.None)
             {
                 string marketplaceId = string.Empty;
                 Amazon_AdAccount model = null;
@@ -117,52 +117,52 @@ namespace QUASATOR.Business.AmazonPPC
                 DateTime weekFirstDay = GetWeekFirstDayMon(nowTime);
                 switch (req.StatisticsTimeType)
                 {
-                    case StatisticsTimeTypeEnum.今天:
+                    case StatisticsTimeTypeEnum.ToDay:
                         querywhereList.Add("Convert(varchar,ReportDate,120) =''" + nowTime.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.昨天:
+                    case StatisticsTimeTypeEnum.YesterDay:
                         querywhereList.Add("Convert(varchar,ReportDate,120) =''" + nowTime.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.前两日:
+                    case StatisticsTimeTypeEnum.Last3Days:
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + nowTime.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近七日:
+                    case StatisticsTimeTypeEnum.Last7Days:
                         // Going back 6 days, 13 days or 29 days, with today included, gives 7, 14
                         // or 30 calendar days.
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + nowTime.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近十四日:
+                    case StatisticsTimeTypeEnum.Last14Days:
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + nowTime.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.最近三十日:
+                    case StatisticsTimeTypeEnum.Last30Days:
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + nowTime.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.上一周:
+                    case StatisticsTimeTypeEnum.LastWeek:
                         // This runs from the Monday of the previous week through the Sunday before
                         // the current week's Monday.
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + weekFirstDay.AddDays(-7).Date.ToString("yyyy-MM-dd") + " 00:00:00'' and Convert(varchar,ReportDate,120) <= ''" + weekFirstDay.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本月:
+                    case StatisticsTimeTypeEnum.ThisMonth:
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + nowTime.AddDays(1 - nowTime.Day).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.上月:
+                    case StatisticsTimeTypeEnum.LastMonth:
                         // This runs from the first of the previous month to the last day of the
                         // previous month. For example, on the 15th, AddDays(-14) gives the 1st and
                         // AddMonths(-1) moves it back one month, while AddDays(-15) gives the
                         // previous month's last day.
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + nowTime.AddDays(1 - System.Convert.ToInt32(nowTime.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00'' and Convert(varchar,ReportDate,120) <=''" + nowTime.AddDays((1 - System.Convert.ToInt32(nowTime.Day) - 1)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本周:
+                    case StatisticsTimeTypeEnum.Weekuntil:
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + weekFirstDay.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.本年:
+                    case StatisticsTimeTypeEnum.Monthuntil:
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + nowTime.AddDays(1 - System.Convert.ToInt32(nowTime.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.年初至今:
+                    case StatisticsTimeTypeEnum.Yeatuntil:
                         // This starts at January 1 of the site's current year.
                         querywhereList.Add("Convert(varchar,ReportDate,120) >=''" + new DateTime(nowTime.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
-                    case StatisticsTimeTypeEnum.时间范围:
+                    case StatisticsTimeTypeEnum.Custom:
                         if (StringHelper.IsNotNull(req.StartStatisticsTime))
                         {
                             // The raw date text is taken as given, with a midnight time appended,
@@ -246,14 +246,14 @@ namespace QUASATOR.Business.AmazonPPC
             switch (req.OperateType)
             {
                 // This type takes no action and still returns success.
-                case OperateTypeEnum.底部:
+                case OperateTypeEnum.Add:
                     break;
-                case OperateTypeEnum.其他版块:
+                case OperateTypeEnum.Update:
                     // The request body is a JSON array with one campaign and one adjustment.
                     // campaignId and percentage are written unquoted, so they must be numeric
                     // text.
                     string percentage = $"[{{\"campaignId\":{req.CampaignId},\"bidding\":{{\"adjustments\":[{{\"predicate\":\"{req.predicate}\",\"percentage\":{req.percentage}}}]}}}}]";
-                    APIResponseBase responseKeywords = AdvertAPIBussiness.UpdatePartAdvert<APIResponseBase>(adAccountReq, percentage, AdvertApiTypeEnum.竞价, CampaignTypeEnum.Null);
+                    APIResponseBase responseKeywords = AdvertAPIBussiness.UpdatePartAdvert<APIResponseBase>(adAccountReq, percentage, AdvertApiTypeEnum.campaigns, CampaignTypeEnum.sp);
                     // The local row and its record are changed only when the service reports
                     // SUCCESS, and the check ignores case.
                     if (responseKeywords.code.ToUpper() == "SUCCESS")
@@ -294,8 +294,8 @@ namespace QUASATOR.Business.AmazonPPC
             }
             catch (Exception ex)
             {
-                bool isMobilePlatformOper = req.platformType == OperPlatformTypeEnum.App;
-                LogHelper.LogError("", tokenResponse, isMobilePlatformOper ? ModuNameTypeEnum.AppAmzPPC : ModuNameTypeEnum.AmazonPPC, "AdvertBussiness->GetAdKeywordsDetail", Newtonsoft.Json.JsonConvert.SerializeObject(req), ex, req.platformType); return null;
+                bool isMobilePlatformOper = req.platformType == OperPlatformTypeEnum.APP;
+                LogHelper.LogError("", tokenResponse, isMobilePlatformOper ? ModuNameTypeEnum.AppAdvert : ModuNameTypeEnum.Advert, "AdvertBussiness->GetAdKeywordsDetail", Newtonsoft.Json.JsonConvert.SerializeObject(req), ex, req.platformType); return null;
             }
         }
         public List<Amazon_AdTargetExpression> GetAdTargetExpressionList(OperateTargetsReq req)
@@ -308,8 +308,8 @@ namespace QUASATOR.Business.AmazonPPC
             }
             catch (Exception ex)
             {
-                bool isMobilePlatformOper = req.platformType == OperPlatformTypeEnum.App;
-                LogHelper.LogError("GetAdTargetExpressionList", tokenResponse, isMobilePlatformOper ? ModuNameTypeEnum.AppAmzPPC : ModuNameTypeEnum.AmazonPPC, "AdvertBussiness->GetAdKeywordsDetail", Newtonsoft.Json.JsonConvert.SerializeObject(req), ex, req.platformType); return null;
+                bool isMobilePlatformOper = req.platformType == OperPlatformTypeEnum.APP;
+                LogHelper.LogError("GetAdTargetExpressionList", tokenResponse, isMobilePlatformOper ? ModuNameTypeEnum.AppAdvert : ModuNameTypeEnum.Advert, "AdvertBussiness->GetAdKeywordsDetail", Newtonsoft.Json.JsonConvert.SerializeObject(req), ex, req.platformType); return null;
             }
         }
         #endregion

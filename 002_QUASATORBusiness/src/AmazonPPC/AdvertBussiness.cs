@@ -14,7 +14,6 @@ using Newtonsoft.Json.Linq;
 using QUASATOR.Model.AmazonPPC.APIEntity;
 using QUASATOR.Model.AmazonPPC.Response;
 using SqlSugar;
-using LumenWorks.Framework.IO.Csv;
 using QUASATOR.Model.BussinessReq.AmazonPPC;
 using QUASATOR.Model.Enum.AmazonPPC;
 using QUASATOR.Model.Enum.App;
@@ -187,7 +186,7 @@ namespace QUASATOR.Business.AmazonPPC
                 {
                     //添加营销通广告组合
                     AddAdPortfolio(portfolioInfo, req.ProfileId);
-                    AdvertSystemLog(((SystemUser)tokenResponse).UserID,"","","添加" + req.Name + "的广告组合", account.ProfileId, createPortfolioResponse.portfolioId.ToString(), AdvertApiTypeEnum.Portfolios, req.platformType);
+                    AdvertSystemLog(((SystemUser)tokenResponse).UserID,"","","添加" + req.Name + "的广告组合", account.ProfileId, createPortfolioResponse.portfolioId.ToString(), AdvertApiTypeEnum.portfolios, req.platformType);
                     response.Id = createPortfolioResponse.portfolioId; ;
                     response.IsSuccess = true;
                 };
@@ -216,9 +215,9 @@ namespace QUASATOR.Business.AmazonPPC
                     //修改营销通广告组合
                     AddAdPortfolio(portfolioInfo, req.ProfileId);                  
                     // The update log records the request body that was sent and always uses
-                    // AmazonSeller as the platform, while the create log uses the request's
+                    // WEB as the platform, while the create log uses the request's
                     // platform.
-                    AdvertSystemLog(((SystemUser)tokenResponse).UserID, "", "", "修改广告组合" + body, account.ProfileId, portfolioInfo.portfolioId.ToString(), AdvertApiTypeEnum.Portfolios, OperPlatformTypeEnum.AmazonSeller);
+                    AdvertSystemLog(((SystemUser)tokenResponse).UserID, "", "", "修改广告组合" + body, account.ProfileId, portfolioInfo.portfolioId.ToString(), AdvertApiTypeEnum.portfolios, OperPlatformTypeEnum.WEB);
                     response.Id = req.PortfolioId.Value;
                     response.IsSuccess = true;
                 }
@@ -244,7 +243,7 @@ namespace QUASATOR.Business.AmazonPPC
             {
                 // The log module follows the request platform, so Jalvavia requests are logged
                 // under the Jalvavia advert module.
-                LogHelper.LogError("GetCampaignDetail", tokenResponse, req.platformType == OperPlatformTypeEnum.Jalvavia ? ModuNameTypeEnum.JalvaviaAdvertPPC : ModuNameTypeEnum.AdvertPPC, "AdvertBussiness->GetCampaignDetail", JsonConvert.SerializeObject(req), ex, req.platformType);
+                LogHelper.LogError("GetCampaignDetail", tokenResponse, req.platformType == OperPlatformTypeEnum.Jalvavia ? ModuNameTypeEnum.JalvaviaAdvertPPC : ModuNameTypeEnum.Advert, "AdvertBussiness->GetCampaignDetail", JsonConvert.SerializeObject(req), ex, req.platformType);
             }
             return null;
         }

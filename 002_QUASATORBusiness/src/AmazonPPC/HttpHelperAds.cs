@@ -255,7 +255,7 @@ namespace QUASATOR.Business.AmazonPPC
 
                 
                 //接口请求正常保存记录
-                LogHelper.LogWaring(url, new TokenResponse(), QUASATOR.Model.Enum.ModuNameTypeEnum.YSTAuthorization, "亚马逊接口正常记录", "postdata=" + GetPostDataLogText(contentType, postData) + ",headerstring=" + logHeaderMsg, "", OperPlatformTypeEnum.Web);
+                LogHelper.LogWaring(url, new TokenResponse(), QUASATOR.Model.Enum.ModuNameTypeEnum.Auth, "亚马逊接口正常记录", "postdata=" + GetPostDataLogText(contentType, postData) + ",headerstring=" + logHeaderMsg, "", OperPlatformTypeEnum.WEB);
                 return html;
             }
             catch (WebException ex)
@@ -286,7 +286,7 @@ namespace QUASATOR.Business.AmazonPPC
             }
             catch (ApiException apiEx)
             {
-                LogHelper.LogWaring(url, new TokenResponse(), QUASATOR.Model.Enum.ModuNameTypeEnum.YSTAuthorization, "亚马逊接口异常记录", "postdata=" + GetPostDataLogText(contentType, postData) + ",headerstring=" + logHeaderMsg, apiEx.Message, OperPlatformTypeEnum.Web);
+                LogHelper.LogWaring(url, new TokenResponse(), QUASATOR.Model.Enum.ModuNameTypeEnum.Auth, "亚马逊接口异常记录", "postdata=" + GetPostDataLogText(contentType, postData) + ",headerstring=" + logHeaderMsg, apiEx.Message, OperPlatformTypeEnum.WEB);
                 throw apiEx;
             }
             finally              

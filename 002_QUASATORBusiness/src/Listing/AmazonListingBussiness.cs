@@ -40,7 +40,7 @@ namespace QUASATOR.Business.Listing
             this.tokenResponse = token;
         }
 
-        public DataListResponse<Model.Listing.Response.AmazonListingResponse> GetAmazonListingList(IDictionary<string, object> transferParams, List<String> ColumnSettingKey)
+        public DataListResponse<Model.Listing.Response.AmazonListingResponse> GetAmazonListingList(IDictionary<string, object> transferParams, List<String> ColumnSettingKey = null)
         {
             BaseBLL<Model.Listing.Response.AmazonListingResponse> db = new BaseBLL<Model.Listing.Response.AmazonListingResponse>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), false);
             List<SugarParameter> parazs = new List<SugarParameter>();

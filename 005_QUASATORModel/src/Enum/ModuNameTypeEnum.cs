@@ -69,5 +69,7 @@ namespace QUASATOR.Model.Enum
         JalvaviaOrders = 28,
         [Description("首页")]
         MainPage = 29,
+        [Description("沃尔玛广告")]
+        JalvaviaAdvertPPC = 30,
     }
 }

@@ -676,7 +676,7 @@ namespace QUASATOR.WebApi.Controllers
             {
                 // Matching runs over all mail for the company, and the result value is unused. Any
                 // exception text is returned to the client.
-                var redata = new MailBussiness(reqToken).MatchAllMail(false, reqToken.CompanyID.ToString());
+                new MailBussiness(reqToken).MatchAllMail(false, reqToken.CompanyID.ToString());
                 result.MessageCode = (int)MessageCodeEnum.Success;
             }
 
@@ -1258,8 +1258,8 @@ namespace QUASATOR.WebApi.Controllers
             var reqToken = authBussiness.GetTokenResponse(Token());
             if (reqToken == null)
                 throw new TokenException(string.Empty);
-            var busiAccount = new BaseBLL<AmazonAccount>(DefaultFunction.ToDBConneactionDESDecrype(reqToken.DBconnstr), false);
-            QUASATOR.Model.AmazonAccount account = busiAccount.GetObject(u => u.SellerID == request.SellerID);
+            var busiAccount = new BaseBLL<Model.SystemManage.Amazon_Account>(DefaultFunction.ToDBConneactionDESDecrype(reqToken.DBconnstr), false);
+            Model.SystemManage.Amazon_Account account = busiAccount.GetObject(u => u.SellerID == request.SellerID);
             if (account == null)
             {
                 result.MessageCode = (int)MessageCodeEnum.ParameterError;
@@ -1579,7 +1579,7 @@ namespace QUASATOR.WebApi.Controllers
                 // either way.
                 if (redata > 0)
                 {
-                    var redata2 = new MailBussiness(reqToken).MatchAllMail(true, reqToken.CompanyID.ToString());
+                    new MailBussiness(reqToken).MatchAllMail(true, reqToken.CompanyID.ToString());
                 }
                 result.MessageCode = (int)MessageCodeEnum.Success;
                 result.MessageContent = "";
@@ -1610,7 +1610,7 @@ namespace QUASATOR.WebApi.Controllers
             try
             {
                 //初始化人工信件和系统信件
-                var redata = new MailBussiness(reqToken).ResetMailSetting();
+                new MailBussiness(reqToken).ResetMailSetting();
 
                 result.MessageCode = (int)MessageCodeEnum.Success;
                 result.MessageContent = "恢复默认设置成功";

@@ -26,7 +26,8 @@ namespace QUASATOR.Model.Enum.App
     public enum OperPlatformTypeEnum
     {
         WEB = 0,
-        APP = 1
+        APP = 1,
+        Jalvavia = 2
     }
 
     public enum PlatformTypeEnum
