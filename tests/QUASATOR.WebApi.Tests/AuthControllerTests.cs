@@ -5,7 +5,7 @@ namespace QUASATOR.WebApi.Tests
 {
     /// <summary>
     /// AuthController's input check, and VerifyRequestAttribute's sign, time and token rules in
-    /// front of an action that needs a login (Auth/LogOut).
+    /// front of an action that needs a login (System/PersonalInfo).
     /// </summary>
     public class AuthControllerTests
     {
@@ -26,33 +26,33 @@ namespace QUASATOR.WebApi.Tests
             Assert.Equal("Wrong parameters", (string)result["MessageContent"]);
         }
 
-        private static JObject LogOut(string time, string sign, string token)
+        private static JObject PersonalInfo(string time, string sign, string token)
         {
-            return Api.Send("Auth/LogOut", "{}", time, sign, token);
+            return Api.Send("System/PersonalInfo", "{}", time, sign, token);
         }
 
         [Fact]
         public void The_filter_checks_sign_then_time_then_token()
         {
             string time = Api.Now();
-            Assert.Equal(101, (int)LogOut(time, null, "t")["MessageCode"]);
-            Assert.Equal(102, (int)LogOut(null, Api.Sign(time), "t")["MessageCode"]);
-            Assert.Equal(100, (int)LogOut(time, Api.Sign(time), null)["MessageCode"]);
+            Assert.Equal(101, (int)PersonalInfo(time, null, "t")["MessageCode"]);
+            Assert.Equal(102, (int)PersonalInfo(null, Api.Sign(time), "t")["MessageCode"]);
+            Assert.Equal(100, (int)PersonalInfo(time, Api.Sign(time), null)["MessageCode"]);
         }
 
         [Fact]
         public void A_sign_of_another_time_answers_102_and_one_that_is_no_cipher_101()
         {
             string time = Api.Now();
-            Assert.Equal(102, (int)LogOut(time, Api.Sign("1"), "t")["MessageCode"]);
-            Assert.Equal(101, (int)LogOut(time, "not-a-sign", "t")["MessageCode"]);
+            Assert.Equal(102, (int)PersonalInfo(time, Api.Sign("1"), "t")["MessageCode"]);
+            Assert.Equal(101, (int)PersonalInfo(time, "not-a-sign", "t")["MessageCode"]);
         }
 
         [Fact]
         public void An_unknown_token_answers_the_code_for_an_expired_login()
         {
             string time = Api.Now();
-            JObject result = LogOut(time, Api.Sign(time), "no-such-token");
+            JObject result = PersonalInfo(time, Api.Sign(time), "no-such-token");
 
             Assert.Equal(4005, (int)result["MessageCode"]);
         }

@@ -21,6 +21,17 @@ namespace QUASATOR.WebApi.Tests
         }
 
         [Fact]
+        public void Marking_listings_needs_a_selection_on_either_controller()
+        {
+            // api/web/listing/UpListingFlage is AmazonListingController's; ListingController's
+            // copy answers on the convention route.
+            string token = Api.Login("301001");
+
+            Assert.Equal("请选择要标记的产品", (string)Api.Post("web/listing/UpListingFlage", "{}", token)["MessageContent"]);
+            Assert.Equal("请选择要标记的产品", (string)Api.Post("Listing/UpListingFlage", "{}", token)["MessageContent"]);
+        }
+
+        [Fact]
         public void ListingMonitor_checks_its_keyword_and_site_input()
         {
             Assert.Equal(4002, (int)Api.Post("web/ListingMonitor/UpdateKeywordsState", "{\"keywordid\":\"1\",\"status\":2}", Api.Login("801802"))["MessageCode"]);

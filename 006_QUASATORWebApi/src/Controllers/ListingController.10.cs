@@ -449,7 +449,6 @@ namespace QUASATOR.WebApi.Controllers
         /// </summary>
         /// <param name="request"></param>
         /// <returns></returns>
-        [Route("GetAmazonListingList")]
         [ModulePrivilegeAuthorize(ModulesID = "301001")]
         [HttpPost]
         public IHttpActionResult GetAmazonListingList(QUASATOR.Model.Listing.Request.AmazonListingRequest request)
@@ -663,7 +662,6 @@ namespace QUASATOR.WebApi.Controllers
         /// </summary>
         /// <param name="request"></param>
         /// <returns></returns>
-        [Route("UpListingFlage")]
         [HttpPost]
         public IHttpActionResult UpListingFlage(AmazonListingFlagRequest request)
         {
@@ -707,7 +705,6 @@ namespace QUASATOR.WebApi.Controllers
         /// </summary>
         /// <param name="request"></param>
         /// <returns></returns>
-        [Route("GetAllFlag")]
         [ModulePrivilegeAuthorize(ModulesID = "301001")]
         [HttpPost]
         public IHttpActionResult GetAllFlag(QUASATOR.WebApi.Models.Request.BaseRequest request)
@@ -739,7 +736,6 @@ namespace QUASATOR.WebApi.Controllers
         /// </summary>
         /// <param name="request"></param>
         /// <returns></returns>
-        [Route("GetAllFlagList")]
         [ModulePrivilegeAuthorize(ModulesID = "301001")]
         [HttpPost]
         public IHttpActionResult GetAllFlagList(QUASATOR.Model.Listing.Request.FlagRequest request)

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace QUASATOR.Model.Listing.Request
 {
     /// <summary>
@@ -46,15 +48,29 @@ namespace QUASATOR.Model.Listing.Request
         public string OpenDateTo { get; set; }
 
         /// <summary>
-        /// String here, while the flag request uses int, so callers cannot copy the value across
-        /// without converting it.
+        /// The flag codes to filter by; -1 stands for listings without a flag.
         /// </summary>
-        public string Flagged { get; set; }
+        public List<string> Flagged { get; set; }
 
         /// <summary>
         /// Defaults to false, so the filter is off unless the caller sets it.
         /// </summary>
         public bool IsNotRelational { get; set; }
+
+        /// <summary>
+        /// 站点
+        /// </summary>
+        public string MarketPlaceName { get; set; }
+
+        /// <summary>
+        /// 是否获取BuyBox价格
+        /// </summary>
+        public bool IsShowBuyBox { get; set; }
+
+        /// <summary>
+        /// 是否获取亚马逊费用预估
+        /// </summary>
+        public bool IsShowFeesEstimate { get; set; }
 
     }
    

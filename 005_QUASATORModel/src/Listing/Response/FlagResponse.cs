@@ -1,11 +1,10 @@
 namespace QUASATOR.Model.Listing.Response
 {
     /// <summary>
-    /// Adds nothing to Flag, so it serializes exactly like Flag and can be returned wherever a Flag
-    /// is expected.
+    /// Flag with a sort number; SortNo is null when no order is set.
     /// </summary>
     public class FlagResponse : Flag
     {
-
+        public int? SortNo { get; set; }
     }
 }

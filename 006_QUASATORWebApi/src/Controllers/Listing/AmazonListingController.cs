@@ -213,7 +213,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
 
                         foreach (var SellerID in accounts)
                         {
-                            Amazon_AccountNew account = new Amazon_AccountBusiness(tokenResponse).GetAccount(SellerID);
+                            Business.Amazon_AccountNew account = new Amazon_AccountBusiness(tokenResponse).GetAccount(SellerID);
                             new Amazon_AccountBusiness(tokenResponse).InitAccountAuthorization(account, false);
                             if (account.SPAuthAccount?.Service != null)
                             {
@@ -267,7 +267,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
 
                         foreach (var SellerID in accounts)
                         {
-                            Amazon_AccountNew account = new Amazon_AccountBusiness(tokenResponse).GetAccount(SellerID);
+                            Business.Amazon_AccountNew account = new Amazon_AccountBusiness(tokenResponse).GetAccount(SellerID);
                             new Amazon_AccountBusiness(tokenResponse).InitAccountAuthorization(account, false);
                             if (account.SPAuthAccount?.Service != null)
                             {
@@ -370,7 +370,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                             item.FulfillmentChannel = "Merchant";
                         }
                         item.FlagName = flagResponv.Find(u => u.FlagCode == item.Flagged) != null ? flagResponv.Find(u => u.FlagCode == item.Flagged).FlagName : "";
-                        item.bgColor = flagResponv.Find(u => u.FlagCode == item.Flagged) != null ? flagResponv.Find(u => u.FlagCode == item.Flagged).BgColor : "";
+                        item.bgColor = flagResponv.Find(u => u.FlagCode == item.Flagged) != null ? flagResponv.Find(u => u.FlagCode == item.Flagged).bgColor : "";
                         DataTable dtPrice = new AmazonListingBussiness(tokenResponse).GetBussinesPrice(item.SellerID, item.SellerSKU);
                         if (dtPrice != null && dtPrice.Rows.Count > 0)
                         {
@@ -494,7 +494,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
             ReturnResponse<long> returnResponse = new ReturnResponse<long>();
             var tokenResponse = authBussiness.GetTokenResponse(Token());
             if (tokenResponse == null) throw new TokenException();
-            if (request.Ids == null || request.Ids.Count == 0)
+            if (request.SelectedRowKeys == null || request.SelectedRowKeys.Count == 0)
             {
                 returnResponse.MessageCode = 4002;
                 returnResponse.MessageContent = "请选择要标记的产品";
@@ -502,7 +502,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
             }
             try
             {
-                List<int> ids = request.Ids.Select(t => Convert.ToInt32(t)).ToList<int>();
+                List<int> ids = request.SelectedRowKeys.Select(t => Convert.ToInt32(t)).ToList<int>();
                 new AmazonListingBussiness(tokenResponse).UpdateListingMark(ids, request.Flagged);
                 returnResponse.MessageCode = 2000;
                 returnResponse.MessageContent = "";

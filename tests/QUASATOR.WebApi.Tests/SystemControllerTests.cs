@@ -1,0 +1,37 @@
+using Newtonsoft.Json.Linq;
+using QUASATOR.Model.Response;
+using Xunit;
+
+namespace QUASATOR.WebApi.Tests
+{
+    /// <summary>
+    /// SystemController's answers that come from the login itself, before the database.
+    /// </summary>
+    public class SystemControllerTests
+    {
+        [Fact]
+        public void PersonalInfo_answers_the_login_and_hides_a_placeholder_phone()
+        {
+            TokenResponse user = Api.User();
+            user.UserName = "Ann";
+            user.Tel = new string('0', 36);
+
+            JObject result = Api.Post("System/PersonalInfo", "{}", Api.StoreToken(user));
+
+            Assert.Equal(2000, (int)result["MessageCode"]);
+            Assert.Equal("Ann", (string)result["Data"]["UserName"]);
+            Assert.Equal("", (string)result["Data"]["Tel"]);
+        }
+
+        [Fact]
+        public void A_user_cannot_delete_himself()
+        {
+            TokenResponse user = Api.User("901101");
+            user.RecordID = "r-self";
+
+            JObject result = Api.Post("System/DelUserInfo", "{\"RecordID\":\"r-self\"}", Api.StoreToken(user));
+
+            Assert.Equal(9002, (int)result["MessageCode"]);
+        }
+    }
+}
