@@ -8,9 +8,11 @@ run=$PWD/.site
 rm -rf "$run/site"
 mkdir -p "$run/site/bin" "$run/logs" "$run/tmp"
 cp 006_QUASATORWebApi/Global.asax 006_QUASATORWebApi/Web.config "$run/site/"
-cp -r 006_QUASATORWebApi/Config "$run/site/"
+cp -r 006_QUASATORWebApi/Config host/App_Code "$run/site/"
 cp 006_QUASATORWebApi/bin/Debug/net48/* "$run/site/bin/"
-cp 006_QUASATORWebApi/nginx.conf "$run/"
+cp host/nginx.conf "$run/"
+# The host shim in App_Code (see its top) is registered in the site's copy of Web.config only.
+sed -i 's#<system.web>#&<httpModules><add name="UnderscoreHeader" type="UnderscoreHeaderModule" /></httpModules>#' "$run/site/Web.config"
 export MONO_IOMAP=all
 pids=()
 stop() { kill "${pids[@]}" 2>/dev/null || true; nginx -p "$run/" -c nginx.conf -s stop 2>/dev/null || true; }

@@ -971,5 +971,171 @@ namespace QUASATOR.Business.StoreManage
 
             return iONumber;
         }
+
+        /// <summary>
+        /// 获取产品标签模板
+        /// </summary>
+        /// <param name="recordId">LocalProductLabelSet.RecordID</param>
+        /// <returns>The template, or null when no row has that RecordID.</returns>
+        public QUASATOR.Model.StoreManage.Response.LocalProductLabelSet GetLocalProductLabelSet(string recordId)
+        {
+            var bll = new BaseBLL<QUASATOR.Model.StoreManage.Response.LocalProductLabelSet>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
+            string sql = "select * from LocalProductLabelSet where RecordID=@RecordID";
+            SugarParameter[] param =
+            {
+                new SugarParameter("@RecordID",recordId ?? "")
+            };
+            var list = bll.QueryDataTable(sql, param).ToDataList<QUASATOR.Model.StoreManage.Response.LocalProductLabelSet>();
+            return list.Count > 0 ? list[0] : null;
+        }
+
+        /// <summary>
+        /// 检查标签模板是否有效
+        /// </summary>
+        /// <remarks>
+        /// Sizes are millimetres. The label must fit on the page, print at least one item, and the
+        /// printed rows (stacked as GetRowContentNew lays them out) must fit in the label height.
+        /// MessageData holds the reason when IsSuccess is false.
+        /// </remarks>
+        public ReturnResponse CheckLabel(QUASATOR.Model.StoreManage.Response.LocalProductLabelSet label)
+        {
+            ReturnResponse resp = new ReturnResponse();
+            if (label.PageWidth <= 0 || label.PageHeight <= 0 || label.ObjectWidth <= 0 || label.ObjectHeight <= 0)
+            {
+                resp.MessageData = "标签模板的纸张或标签尺寸设置错误！";
+                return resp;
+            }
+            if (label.ObjectWidth > label.PageWidth || label.ObjectHeight > label.PageHeight)
+            {
+                resp.MessageData = "标签尺寸不能大于纸张尺寸！";
+                return resp;
+            }
+            if (label.IsPrintBarcode != 1 && label.IsPrintSKU != 1 && label.IsPrintProductName != 1 && label.IsPrintCNProductName != 1 && label.IsPrintKCapacity != 1)
+            {
+                resp.MessageData = "标签模板没有设置任何打印内容！";
+                return resp;
+            }
+            if ((label.IsPrintBarcode == 1 && (label.BarcodeHeight ?? 0) <= 0)
+                || (label.IsPrintProductName == 1 && (label.ProductNameHeight ?? 0) <= 0)
+                || (label.IsPrintCNProductName == 1 && (label.CNProductNameHeight ?? 0) <= 0))
+            {
+                resp.MessageData = "标签模板的打印内容高度设置错误！";
+                return resp;
+            }
+            double rowsHeight = 0;
+            foreach (var row in GetLabelRows(label))
+            {
+                rowsHeight += row.Height;
+            }
+            if (rowsHeight > (double)label.ObjectHeight)
+            {
+                resp.MessageData = "打印内容的总高度超出了标签高度！";
+                return resp;
+            }
+            resp.IsSuccess = true;
+            return resp;
+        }
+
+        /// <summary>
+        /// 生成标签打印模板
+        /// </summary>
+        /// <remarks>
+        /// Builds a FastReport template (.frx XML) with one data band over the data source "View"
+        /// (columns ProductCode, ProductName, CNProductName, KCapacity, Qty). The band is one label
+        /// of ObjectWidth x ObjectHeight millimetres, repeated across the page as many times as it
+        /// fits; its rows are the printed items stacked from the top in the order barcode, SKU,
+        /// English name, Chinese name, K value. The barcode is BarcodeWidth wide, centred.
+        /// </remarks>
+        public string GetRowContentNew(QUASATOR.Model.StoreManage.Response.LocalProductLabelSet label)
+        {
+            const double pxPerMm = 96 / 25.4;
+            Func<double, string> px = mm => Math.Round(mm * pxPerMm, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            double labelWidth = (double)label.ObjectWidth;
+            int fontSize = label.FontSize > 0 ? label.FontSize : 8;
+
+            var band = new System.Xml.Linq.XElement("DataBand",
+                new System.Xml.Linq.XAttribute("Name", "Data1"),
+                new System.Xml.Linq.XAttribute("Width", px(labelWidth)),
+                new System.Xml.Linq.XAttribute("Height", px((double)label.ObjectHeight)),
+                new System.Xml.Linq.XAttribute("DataSource", "View"),
+                new System.Xml.Linq.XAttribute("Columns.Count", Math.Max(1, (int)(label.PageWidth / label.ObjectWidth))),
+                new System.Xml.Linq.XAttribute("Columns.Width", px(labelWidth)));
+            double top = 0;
+            int index = 1;
+            foreach (var row in GetLabelRows(label))
+            {
+                if (row.Column == "Barcode")
+                {
+                    double barcodeWidth = Math.Min(labelWidth, Math.Max(0, (double)(label.BarcodeWidth ?? label.ObjectWidth)));
+                    band.Add(new System.Xml.Linq.XElement("BarcodeObject",
+                        new System.Xml.Linq.XAttribute("Name", "Barcode" + index),
+                        new System.Xml.Linq.XAttribute("Left", px((labelWidth - barcodeWidth) / 2)),
+                        new System.Xml.Linq.XAttribute("Top", px(top)),
+                        new System.Xml.Linq.XAttribute("Width", px(barcodeWidth)),
+                        new System.Xml.Linq.XAttribute("Height", px(row.Height)),
+                        new System.Xml.Linq.XAttribute("DataColumn", "View.ProductCode"),
+                        new System.Xml.Linq.XAttribute("ShowText", "false"),
+                        new System.Xml.Linq.XAttribute("Barcode", "Code128"),
+                        new System.Xml.Linq.XAttribute("Barcode.AutoEncode", "true")));
+                }
+                else
+                {
+                    band.Add(new System.Xml.Linq.XElement("TextObject",
+                        new System.Xml.Linq.XAttribute("Name", "Text" + index),
+                        new System.Xml.Linq.XAttribute("Left", "0"),
+                        new System.Xml.Linq.XAttribute("Top", px(top)),
+                        new System.Xml.Linq.XAttribute("Width", px(labelWidth)),
+                        new System.Xml.Linq.XAttribute("Height", px(row.Height)),
+                        new System.Xml.Linq.XAttribute("Text", "[View." + row.Column + "]"),
+                        new System.Xml.Linq.XAttribute("HorzAlign", "Center"),
+                        new System.Xml.Linq.XAttribute("VertAlign", "Center"),
+                        new System.Xml.Linq.XAttribute("Font", "Arial, " + fontSize + "pt")));
+                }
+                top += row.Height;
+                index++;
+            }
+
+            var dataSource = new System.Xml.Linq.XElement("TableDataSource",
+                new System.Xml.Linq.XAttribute("Name", "View"),
+                new System.Xml.Linq.XAttribute("ReferenceName", "View"),
+                new System.Xml.Linq.XAttribute("Enabled", "true"));
+            foreach (var column in new[] { "ProductCode", "ProductName", "CNProductName", "KCapacity" })
+            {
+                dataSource.Add(new System.Xml.Linq.XElement("Column", new System.Xml.Linq.XAttribute("Name", column), new System.Xml.Linq.XAttribute("DataType", "System.String")));
+            }
+            dataSource.Add(new System.Xml.Linq.XElement("Column", new System.Xml.Linq.XAttribute("Name", "Qty"), new System.Xml.Linq.XAttribute("DataType", "System.Int32")));
+
+            var report = new System.Xml.Linq.XElement("Report",
+                new System.Xml.Linq.XAttribute("ScriptLanguage", "CSharp"),
+                new System.Xml.Linq.XAttribute("ReportInfo.Name", label.LableName ?? "ProductLabel"),
+                new System.Xml.Linq.XElement("Dictionary", dataSource),
+                new System.Xml.Linq.XElement("ReportPage",
+                    new System.Xml.Linq.XAttribute("Name", "Page1"),
+                    new System.Xml.Linq.XAttribute("PaperWidth", label.PageWidth.ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                    new System.Xml.Linq.XAttribute("PaperHeight", label.PageHeight.ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                    new System.Xml.Linq.XAttribute("LeftMargin", "0"),
+                    new System.Xml.Linq.XAttribute("TopMargin", "0"),
+                    new System.Xml.Linq.XAttribute("RightMargin", "0"),
+                    new System.Xml.Linq.XAttribute("BottomMargin", "0"),
+                    band));
+            return report.ToString();
+        }
+
+        /// <summary>
+        /// The printed rows of a label, top to bottom, with their heights in millimetres. The
+        /// barcode and the names use their own heights; the SKU and K value rows take one line of
+        /// the template's font (FontHeight: the font size in points as millimetres, times 1.2).
+        /// </summary>
+        private List<(string Column, double Height)> GetLabelRows(QUASATOR.Model.StoreManage.Response.LocalProductLabelSet label)
+        {
+            label.FontHeight = Math.Round((label.FontSize > 0 ? label.FontSize : 8) * 25.4 / 72 * 1.2, 2);
+            var rows = new List<(string Column, double Height)>();
+            if (label.IsPrintBarcode == 1) rows.Add(("Barcode", (double)(label.BarcodeHeight ?? 0)));
+            if (label.IsPrintSKU == 1) rows.Add(("ProductCode", label.FontHeight));
+            if (label.IsPrintProductName == 1) rows.Add(("ProductName", (double)(label.ProductNameHeight ?? 0)));
+            if (label.IsPrintCNProductName == 1) rows.Add(("CNProductName", (double)(label.CNProductNameHeight ?? 0)));
+            if (label.IsPrintKCapacity == 1) rows.Add(("KCapacity", label.FontHeight));
+            return rows;
+        }
     }
 }
