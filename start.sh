@@ -8,7 +8,7 @@ run=$PWD/.site
 rm -rf "$run/site"
 mkdir -p "$run/site/bin" "$run/logs" "$run/tmp"
 cp 006_QUASATORWebApi/Global.asax 006_QUASATORWebApi/Web.config "$run/site/"
-cp -r 006_QUASATORWebApi/Config host/App_Code "$run/site/"
+cp -r 006_QUASATORWebApi/Config 006_QUASATORWebApi/Template 006_QUASATORWebApi/template 006_QUASATORWebApi/Listing 006_QUASATORWebApi/Reports host/App_Code "$run/site/"
 cp 006_QUASATORWebApi/bin/Debug/net48/* "$run/site/bin/"
 cp host/nginx.conf "$run/"
 # The host shim in App_Code (see its top) is registered in the site's copy of Web.config only.

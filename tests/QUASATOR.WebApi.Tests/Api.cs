@@ -76,6 +76,13 @@ namespace QUASATOR.WebApi.Tests
             return token == null ? Send(path, json, null, null, null, lang) : Send(path, json, time, Sign(time), token, lang);
         }
 
+        /// <summary>POST /api/{path}, signed for the token, answering the body's bytes (a file).</summary>
+        public static byte[] Download(string path, string json, string token)
+        {
+            string time = Now();
+            return host.Download(path, json, time, Sign(time), token);
+        }
+
         /// <summary>POST with the filter's headers as given (null leaves one out).</summary>
         public static JObject Send(string path, string json, string time, string sign, string token, string lang = null)
         {
@@ -120,6 +127,11 @@ namespace QUASATOR.WebApi.Tests
 
             public string Post(string path, string json, string time, string sign, string token, string lang)
             {
+                return Encoding.UTF8.GetString(Download(path, json, time, sign, token, lang));
+            }
+
+            public byte[] Download(string path, string json, string time, string sign, string token, string lang = null)
+            {
                 var request = new HttpRequestMessage(HttpMethod.Post, "http://localhost/api/" + path)
                 {
                     Content = new StringContent(json ?? "", Encoding.UTF8, "application/json")
@@ -129,7 +141,7 @@ namespace QUASATOR.WebApi.Tests
                 if (token != null) request.Headers.Add("Token", token);
                 HttpContext.Current = new HttpContext(new Request(path, lang));
                 HttpResponseMessage response = invoker.SendAsync(request, default).Result;
-                return response.Content.ReadAsStringAsync().Result;
+                return response.Content.ReadAsByteArrayAsync().Result;
             }
         }
 
@@ -141,6 +153,12 @@ namespace QUASATOR.WebApi.Tests
             public Request(string path, string lang) : base("/", AppDomain.CurrentDomain.BaseDirectory, "api/" + path, "", new StringWriter())
             {
                 this.lang = lang;
+            }
+
+            /// <summary>Virtual paths map into the application's folder, as the web host maps them.</summary>
+            public override string MapPath(string path)
+            {
+                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('~', '/'));
             }
 
             public override string[][] GetUnknownRequestHeaders()

@@ -32,5 +32,15 @@ namespace QUASATOR.WebApi.Tests
             Assert.Equal(102, (int)Api.Send("app/mail/operatemailattribute", "{}", old, Api.Sign(old), token)["MessageCode"]);
             Assert.Equal(4002, (int)Api.Post("app/mail/operatemailattribute", "{}", token)["MessageCode"]);
         }
+
+        [Fact]
+        public void The_app_sale_statistics_reach_the_query_of_the_chosen_shops()
+        {
+            // The app login holds module 401101; the query itself fails at the SQL Server connection.
+            string token = Api.StoreToken(Api.User("401101"), "App:Token:");
+
+            Assert.Equal(5000, (int)Api.Post("app/sale/GetMainPageSellerStatisticData", "{\"SellerIDList\":[\"S1\"]}", token)["MessageCode"]);
+            Assert.Equal(4003, (int)Api.Post("app/sale/GetMainPageSellerStatisticData", "{}", Api.StoreToken(Api.User("801001"), "App:Token:"))["MessageCode"]);
+        }
     }
 }

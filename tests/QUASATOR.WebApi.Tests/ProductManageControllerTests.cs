@@ -1,11 +1,14 @@
+using System.IO;
 using Newtonsoft.Json.Linq;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using Xunit;
 
 namespace QUASATOR.WebApi.Tests
 {
     /// <summary>
     /// The input checks of ProductManageController and COMBOController that answer before the
-    /// database.
+    /// database, and the workbooks that it builds without one.
     /// </summary>
     public class ProductManageControllerTests
     {
@@ -48,6 +51,40 @@ namespace QUASATOR.WebApi.Tests
         public void DelComboCommonProduct_without_a_selection_answers_4002()
         {
             Assert.Equal(4002, (int)Api.Post("COMBO/DelComboCommonProduct", "{}", Api.Login("10"))["MessageCode"]);
+        }
+
+        private static IRow Header(byte[] xls)
+        {
+            return new HSSFWorkbook(new MemoryStream(xls)).GetSheetAt(0).GetRow(0);
+        }
+
+        [Fact]
+        public void The_import_update_template_holds_the_product_code_and_the_chosen_columns()
+        {
+            byte[] xls = Api.Download("ProductManage/DownloadImportUpdateTemplate", "{\"CheckItemList\":[\"ProductCode\",\"CName\"]}", Api.Login("101007"));
+            System.Console.WriteLine(System.Text.Encoding.UTF8.GetString(xls));
+
+            Assert.Equal("Template", new HSSFWorkbook(new MemoryStream(xls)).GetSheetName(0));
+            Assert.Equal(new[] { "产品编号", "产品名称" }, new[] { Header(xls).GetCell(0).StringCellValue, Header(xls).GetCell(1).StringCellValue });
+        }
+
+        [Fact]
+        public void The_failure_list_of_an_import_update_names_its_columns_by_caption()
+        {
+            string json = "{\"FailureTable\":[{\"ProductCode\":\"P1\",\"CName\":\"Cup\",\"Errorinfo\":\"bad\"}]}";
+
+            IRow header = Header(Api.Download("ProductManage/DownloadImportUpdateFailureList", json, Api.Login("101007")));
+
+            Assert.Equal(new[] { "产品编号", "产品名称", "Errorinfo" }, new[] { header.GetCell(0).StringCellValue, header.GetCell(1).StringCellValue, header.GetCell(2).StringCellValue });
+        }
+
+        [Fact]
+        public void A_product_label_has_at_most_20_characters()
+        {
+            JObject result = Post("AddProductLabel", "{\"Label\":\"" + new string('x', 21) + "\"}", "101002");
+
+            Assert.Equal(104, (int)result["MessageCode"]);
+            Assert.Equal("产品标签不能大于20个字符长度", (string)result["MessageContent"]);
         }
     }
 }

@@ -57,5 +57,37 @@ namespace QUASATOR.WebApi.Tests
         {
             Assert.Equal("起始时间不能为空", (string)Api.Post("Reports/SaleStatistic/SaleCurve/GetSaleCurveData", "{}", Api.Login())["MessageContent"]);
         }
+
+        [Fact]
+        public void The_FBA_immediate_sales_report_reaches_the_shops_of_its_module()
+        {
+            string path = "web/Reports/GetAmazonFBAImmediateSalesReportData";
+            string json = "{\"SellerIDList\":[\"S1\"],\"PageNum\":1,\"PageSize\":20}";
+
+            // With module 602801 the report looks up the shops' sites: the SQL Server connection fails.
+            Assert.Equal(5000, (int)Api.Post(path, json, Api.Login("602801"))["MessageCode"]);
+            Assert.Equal(4003, (int)Api.Post(path, json, Api.Login("602304"))["MessageCode"]);
+        }
+
+        [Fact]
+        public void The_FBA_inventory_list_needs_its_shops()
+        {
+            Assert.Equal("店铺不能为空!", (string)Api.Post("Store/QueryFBAInventoryList", "{}", Api.Login("501301"))["MessageContent"]);
+        }
+
+        [Fact]
+        public void A_shipment_task_takes_warehouse_codes_of_four_characters()
+        {
+            var result = Api.Post("Store/UpdateAutoCreateFBAShipmentInfo", "{\"SetTargetStore\":\"ABCD\\nABCDE\"}", Api.Login("502702"));
+
+            Assert.Equal(10001, (int)result["MessageCode"]);
+            Assert.Equal("仓库 ABCDE 的格式不正确", (string)result["MessageContent"]);
+        }
+
+        [Fact]
+        public void A_label_template_needs_its_name()
+        {
+            Assert.Equal("模板名称不能为空,请确认!", (string)Api.Post("Store/InsertFBAFNSKULabelTemplateInfo", "{}", Api.Login("501301"))["MessageContent"]);
+        }
     }
 }

@@ -207,6 +207,7 @@ namespace QUASATOR.WebApi.Filters
                         case "appauth":
                         case "appsystem":
                         case "salestatisticsforphone":
+                        case "appsalestatistics":
                         case "appmail":
                             operPlatform = OperPlatformTypeEnum.APP;
                             break;
@@ -272,6 +273,7 @@ namespace QUASATOR.WebApi.Filters
                     case "appauth":
                     case "appsystem":
                     case "salestatisticsforphone":
+                    case "appsalestatistics":
                     case "appmail":
                         operPlatform = OperPlatformTypeEnum.APP;
                         break;

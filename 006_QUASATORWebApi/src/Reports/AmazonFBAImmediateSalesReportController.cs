@@ -47,7 +47,7 @@ namespace QUASATOR.WebApi.Reports
             {
                 throw new TokenException("");
             }
-            DataTable dataTable = new AmazonFBAImmediateSalesReportBussiness(loginUser).GetAllTypeInfoConnectOnce();
+            DataTable dataTable = new Business.BaseData.ProductManageBussiness(loginUser).GetAllTypeInfoConnectOnce();
             retResult.Data = new DataListResponse<AllTypeInfoConnectOnceResponse>();
             retResult.Data.List = dataTable.ToDataList<AllTypeInfoConnectOnceResponse>();
             retResult.Data.Total = 0;

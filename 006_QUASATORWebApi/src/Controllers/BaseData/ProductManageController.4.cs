@@ -562,7 +562,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                 throw new Common.Method.TokenException("");
             }
             //获取模板
-            Model.StoreManage.Response.LocalProductLabelSet labelInfo = new Business.StoreManage.StoreListBussiness(tokenInfo).GetLocalProductLabelSet(request.LabelRecordID);
+            Model.StoreManage.Response.LocalProductLabelSet labelInfo = new Business.StoreManage.InStoreListBussiness(tokenInfo).GetLocalProductLabelSet(request.LabelRecordID);
             if (labelInfo is null)
             {
                 throw new Common.Method.CustomException("找不到相关的打印模板，请刷新后重试！");
@@ -573,7 +573,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             }
 
             //检查模板是否有效
-            Model.BaseData.ReturnResponse validationResponse = new Business.StoreManage.StoreListBussiness(tokenInfo).CheckLabel(labelInfo);
+            Model.BaseData.ReturnResponse validationResponse = new Business.StoreManage.InStoreListBussiness(tokenInfo).CheckLabel(labelInfo);
             if (!validationResponse.IsSuccess)
             {
                 throw new Common.Method.CustomException(validationResponse.MessageData.ToString());
@@ -583,7 +583,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             labelInfo.BarcodeWidth = labelInfo.ObjectWidth - 22;
 
             //生成打印模板
-            string strContent = new Business.StoreManage.StoreListBussiness(tokenInfo).GetRowContentNew(labelInfo);
+            string strContent = new Business.StoreManage.InStoreListBussiness(tokenInfo).GetRowContentNew(labelInfo);
             if (string.IsNullOrEmpty(strContent))
             {
                 throw new Common.Method.CustomException("无法获取模板内容！");
