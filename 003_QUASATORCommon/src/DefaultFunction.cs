@@ -133,16 +133,11 @@ namespace QUASATOR.Common
         }
 
         /// <summary>
-        /// Decrypts account secrets the way SPAPIServiceHelper.AES256Decrypt does: Rijndael with
-        /// 256-bit blocks (ECB, PKCS7), the key's UTF-8 bytes, Base64 input.
+        /// Decrypts account secrets as the SP-API helper does.
         /// </summary>
         public static string AES256Decrypt(string text, string key)
         {
-            byte[] input = Convert.FromBase64String(text);
-            using (RijndaelManaged rijndael = new RijndaelManaged { Key = Encoding.UTF8.GetBytes(key), Mode = CipherMode.ECB, Padding = PaddingMode.PKCS7, BlockSize = 256 })
-            {
-                return Encoding.UTF8.GetString(rijndael.CreateDecryptor().TransformFinalBlock(input, 0, input.Length));
-            }
+            return AmazonSPAPISDK.Util.SPAPIServiceHelper.AES256Decrypt(text, key);
         }
     }
 }
