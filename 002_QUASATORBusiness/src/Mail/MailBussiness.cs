@@ -1437,7 +1437,7 @@ namespace QUASATOR.Business.Mail
 
         public string ValidateReceive(MailAccounts mailAccounts)
         {
-            var _client = new MailWebservice.MailWSSoapClient("MailWSSoap", "http://203.0.113.10:9013/MailWebservice/MailWS.asmx");
+            var _client = new MailWebservice.MailWSSoapClient("MailWSSoap", SettingConfigHelper.GetSettingConfig("MailWebServiceUrl"));
             var msg = string.Empty;
 
             try
@@ -1821,7 +1821,7 @@ namespace QUASATOR.Business.Mail
 
             List<Model.Mail.MailAccounts> accountlist = bll.GetDataSetAll("select * from MailAccounts where  isvalid=1 and  Type =0 " + sqlwhere + " ").Tables[0].ToDataList<Model.Mail.MailAccounts>();
 
-            var service = new MailWebservice.MailWSSoapClient("MailWSSoap", "http://203.0.113.10:9013/MailWebservice/MailWS.asmx");
+            var service = new MailWebservice.MailWSSoapClient("MailWSSoap", SettingConfigHelper.GetSettingConfig("MailWebServiceUrl"));
             List<Task> tasks = new List<Task>();
             foreach (Model.Mail.MailAccounts item in accountlist)
             {
@@ -1910,7 +1910,7 @@ namespace QUASATOR.Business.Mail
                 }
 
 
-                var service = new MailWebservice.MailWSSoapClient("MailWSSoap", "http://203.0.113.10:9013/MailWebservice/MailWS.asmx");
+                var service = new MailWebservice.MailWSSoapClient("MailWSSoap", SettingConfigHelper.GetSettingConfig("MailWebServiceUrl"));
 
                 return service.ReceiveEmailDetailByImap(model.SellerID, model.ImapServer.Trim(), model.ImapPort.HasValue ? model.ImapPort.Value.ToString() : "", model.Account.Trim(), model.Password.Trim().DESDecrypt(SettingConfigHelper.GetSettingConfig("ScretKey")), (Boolean)model.UserSSL, this.tokenResponse.CompanyID.ToString(), req.MailUids.ToArray()).ToList();
             }
