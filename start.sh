@@ -11,8 +11,8 @@ cp 006_QUASATORWebApi/Global.asax 006_QUASATORWebApi/Web.config "$run/site/"
 cp -r 006_QUASATORWebApi/Config 006_QUASATORWebApi/Template 006_QUASATORWebApi/template 006_QUASATORWebApi/Listing 006_QUASATORWebApi/Reports host/App_Code "$run/site/"
 cp 006_QUASATORWebApi/bin/Debug/net48/* "$run/site/bin/"
 cp host/nginx.conf "$run/"
-# The host shim in App_Code (see its top) is registered in the site's copy of Web.config only.
-sed -i 's#<system.web>#&<httpModules><add name="UnderscoreHeader" type="UnderscoreHeaderModule" /></httpModules>#' "$run/site/Web.config"
+# The host shims in App_Code (see their tops) are registered in the site's copy of Web.config only.
+sed -i 's#<system.web>#&<httpModules><add name="UnderscoreHeader" type="UnderscoreHeaderModule" /><add name="MultipartForm" type="MultipartFormModule" /></httpModules>#' "$run/site/Web.config"
 export MONO_IOMAP=all
 pids=()
 stop() { kill "${pids[@]}" 2>/dev/null || true; nginx -p "$run/" -c nginx.conf -s stop 2>/dev/null || true; }
