@@ -244,6 +244,130 @@ namespace QUASATOR.Business.SaleManage
             new Sa_OrderBusiness(tokenResponse).AddMCFOrder(ds, userID,conn,trans);
         }
 
+        // The self-join to the order in CopyOrderID allows searching by the original
+        // order's seller.
+        private const string MCFOrderSqlFrom = "select {0} {1} from Sa_order as S  left join  Sa_order os on os .Order_ID =s.CopyOrderID  where 1=1 ";
+        private const string MCFOrderSqlColumn = " S.*,s.order_type as Oorder_type ";//附加的查询字段
+        private const string MCFOrderSqlOrder = " order by s.order_date desc";
+
+        /// <summary>
+        /// Starts the MCF order batch: declares @ExecSql and @SqlCondition and collects the list's
+        /// filters in @SqlCondition. searchModeKey names the key that holds the search field.
+        /// </summary>
+        private static StringBuilder BuildMCFOrderCondition(IDictionary<string, object> transferParams, string searchModeKey)
+        {
+            StringBuilder Sql = new StringBuilder();
+            Sql.Append("set nocount on\n");
+            Sql.Append("declare @ExecSql varchar(max)\n");
+            Sql.Append("declare @SqlCondition varchar(max)\n");
+            Sql.Append("set @ExecSql = ''  --初始化\n");
+            Sql.Append("set @SqlCondition = ''  --初始化\n");
+
+            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.SellerID in (''" + EscapeNestedSqlText(transferParams["SellerID"].ToString()) + "'')'\n");
+
+            if (transferParams["SearchWords"].ToString() != "")
+            {
+                string searchWords = EscapeNestedSqlText(transferParams["SearchWords"].ToString());
+                // An unknown SearchMode adds no condition, so the search words are ignored.
+                switch (transferParams[searchModeKey].ToString())
+                {
+                    case "OrderID":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_id like ''%" + searchWords + "%'''\n");
+                        break;
+                    case "CopyOrderID":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.CopyOrderID like ''%" + searchWords + "%'''\n");
+                        break;
+                    case "Carrier":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select *from TrackingNumber t where t.Order_ID =s.CopyOrderID and t.Shipping_method  like ''%" + searchWords + "%'') '\n");
+                        break;
+                    case "Tracking":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select *from TrackingNumber t where t.Order_ID =s.CopyOrderID and t.Tracking_number  like ''%" + searchWords + "%'') '\n");
+                        break;
+                    case "OrinSellerID":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and os.SellerID like ''%" + searchWords + "%'''\n");
+                        break;
+                    case "SKU":
+                        // SKU search upper-cases the input before escaping it, unlike the
+                        // other modes.
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select * from Sa_OrderDtl d where d.DtlID=s.order_id and d.Productcode  like ''%" + EscapeNestedSqlText(transferParams["SearchWords"].ToString().ToUpper()) + "%'')'\n");
+                        break;
+                    case "Title":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select * from Sa_OrderDtl d where d.DtlID=s.order_id and d.item_title like ''%" + searchWords + "%'')'\n");
+                        break;
+                    case "BuyerName":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.Name like ''%" + searchWords + "%'''\n");
+                        break;
+                    case "ShippingPostalCode":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.zip like ''%" + searchWords + "%'''\n");
+                        break;
+                    case "BuyerEmail":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.email like ''%" + searchWords + "%'''\n");
+                        break;
+                }
+            }
+
+            if (transferParams["OrderType"].ToString() != "")
+            {
+                Sql.Append("set @SqlCondition = @SqlCondition + ' and S.Order_type = ''" + EscapeNestedSqlText(transferParams["OrderType"].ToString()) + "'''\n");
+            }
+
+            // When a Period key is present, the explicit date range is ignored even if no case
+            // below matches.
+            if (transferParams.Keys.Contains("Period"))
+            {
+                //按时间段
+                switch (transferParams["Period"].ToString())
+                {
+                    case "1":
+                        // The cutoff uses the server's local short date format, so the SQL
+                        // date parse depends on the server culture.
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-1).ToShortDateString() + "'''\n");
+                        break;
+                    case "7":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-7).ToShortDateString() + "'''\n");
+                        break;
+                    case "14":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-14).ToShortDateString() + "'''\n");
+                        break;
+                    case "30":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-30).ToShortDateString() + "'''\n");
+                        break;
+                    case "60":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-60).ToShortDateString() + "'''\n");
+                        break;
+                    case "180":
+                        Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-180).ToShortDateString() + "'''\n");
+                        break;
+                }
+            }
+            else
+            {
+                if (transferParams["InputDateFrom"] != null && transferParams["InputDateFrom"].ToString().Trim() != "")
+                {
+                    // The From date gets " 0:00:00" and the To date gets " 23:59:59" appended,
+                    // which makes the range cover whole days.
+                    Sql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and S.order_date>= ''{0} 0:00:00'''\n", EscapeNestedSqlText(transferParams["InputDateFrom"].ToString())));
+                }
+                if (transferParams["InputDateTo"] != null && transferParams["InputDateTo"].ToString().Trim() != "")
+                {
+                    Sql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and S.order_date <= ''{0} 23:59:59'''\n", EscapeNestedSqlText(transferParams["InputDateTo"].ToString())));
+                }
+            }
+
+
+            if (transferParams["Status"].ToString() != "")
+            {
+                Sql.Append("set @SqlCondition = @SqlCondition + ' and s.Order_status=''" + EscapeNestedSqlText(transferParams["Status"].ToString()) + "'''\n");
+            }
+
+            if (transferParams["MFCFulfillmentAction"].ToString() != "")
+            {
+                // Orders with a null action count as "Ship" when filtering.
+                Sql.Append("set @SqlCondition = @SqlCondition + ' and isnull(s.MFCFulfillmentAction,''Ship'')=''" + EscapeNestedSqlText(transferParams["MFCFulfillmentAction"].ToString()) + "'''\n");
+            }
+            return Sql;
+        }
+
         /// <summary>
         /// Same two-result-set batch as the inventory list: page rows first, then the total count
         /// for the same filters.
@@ -252,126 +376,13 @@ namespace QUASATOR.Business.SaleManage
         {
             try
             {
-                // The self-join to the order in CopyOrderID allows searching by the original
-                // order's seller.
-                string SqlFrom = "select {0} {1} from Sa_order as S  left join  Sa_order os on os .Order_ID =s.CopyOrderID  where 1=1 ";
-                string SqlColumn = " S.*,s.order_type as Oorder_type ";//附加的查询字段
-                string sqlOrder = " order by s.order_date desc";
-                StringBuilder Sql = new StringBuilder();
-                Sql.Append("set nocount on\n");
-                Sql.Append("declare @ExecSql varchar(max)\n");
-                Sql.Append("declare @SqlCondition varchar(max)\n");
-                Sql.Append("set @ExecSql = ''  --初始化\n");
-                Sql.Append("set @SqlCondition = ''  --初始化\n");
+                StringBuilder Sql = BuildMCFOrderCondition(transferParams, "SearchMode");
 
-                Sql.Append("set @SqlCondition = @SqlCondition + ' and S.SellerID in (''" + EscapeNestedSqlText(transferParams["SellerID"].ToString()) + "'')'\n");
-
-                if (transferParams["SearchWords"].ToString() != "")
-                {
-                    string searchWords = EscapeNestedSqlText(transferParams["SearchWords"].ToString());
-                    // An unknown SearchMode adds no condition, so the search words are ignored.
-                    switch (transferParams["SearchMode"].ToString())
-                    {
-                        case "OrderID":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_id like ''%" + searchWords + "%'''\n");
-                            break;
-                        case "CopyOrderID":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.CopyOrderID like ''%" + searchWords + "%'''\n");
-                            break;
-                        case "Carrier":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select *from TrackingNumber t where t.Order_ID =s.CopyOrderID and t.Shipping_method  like ''%" + searchWords + "%'') '\n");
-                            break;
-                        case "Tracking":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select *from TrackingNumber t where t.Order_ID =s.CopyOrderID and t.Tracking_number  like ''%" + searchWords + "%'') '\n");
-                            break;
-                        case "OrinSellerID":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and os.SellerID like ''%" + searchWords + "%'''\n");
-                            break;
-                        case "SKU":
-                            // SKU search upper-cases the input before escaping it, unlike the
-                            // other modes.
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select * from Sa_OrderDtl d where d.DtlID=s.order_id and d.Productcode  like ''%" + EscapeNestedSqlText(transferParams["SearchWords"].ToString().ToUpper()) + "%'')'\n");
-                            break;
-                        case "Title":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and exists (Select * from Sa_OrderDtl d where d.DtlID=s.order_id and d.item_title like ''%" + searchWords + "%'')'\n");
-                            break;
-                        case "BuyerName":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.Name like ''%" + searchWords + "%'''\n");
-                            break;
-                        case "ShippingPostalCode":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.zip like ''%" + searchWords + "%'''\n");
-                            break;
-                        case "BuyerEmail":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.email like ''%" + searchWords + "%'''\n");
-                            break;
-                    }
-                }
-
-                if (transferParams["OrderType"].ToString() != "")
-                {
-                    Sql.Append("set @SqlCondition = @SqlCondition + ' and S.Order_type = ''" + EscapeNestedSqlText(transferParams["OrderType"].ToString()) + "'''\n");
-                }
-
-                // When a Period key is present, the explicit date range is ignored even if no case
-                // below matches.
-                if (transferParams.Keys.Contains("Period"))
-                {
-                    //按时间段
-                    switch (transferParams["Period"].ToString())
-                    {
-                        case "1":
-                            // The cutoff uses the server's local short date format, so the SQL
-                            // date parse depends on the server culture.
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-1).ToShortDateString() + "'''\n");
-                            break;
-                        case "7":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-7).ToShortDateString() + "'''\n");
-                            break;
-                        case "14":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-14).ToShortDateString() + "'''\n");
-                            break;
-                        case "30":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-30).ToShortDateString() + "'''\n");
-                            break;
-                        case "60":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-60).ToShortDateString() + "'''\n");
-                            break;
-                        case "180":
-                            Sql.Append("set @SqlCondition = @SqlCondition + ' and S.order_date >=''" + DateTime.Now.AddDays(-180).ToShortDateString() + "'''\n");
-                            break;
-                    }
-                }
-                else
-                {
-                    if (transferParams["InputDateFrom"] != null && transferParams["InputDateFrom"].ToString().Trim() != "")
-                    {
-                        // The From date gets " 0:00:00" and the To date gets " 23:59:59" appended,
-                        // which makes the range cover whole days.
-                        Sql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and S.order_date>= ''{0} 0:00:00'''\n", EscapeNestedSqlText(transferParams["InputDateFrom"].ToString())));
-                    }
-                    if (transferParams["InputDateTo"] != null && transferParams["InputDateTo"].ToString().Trim() != "")
-                    {
-                        Sql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and S.order_date <= ''{0} 23:59:59'''\n", EscapeNestedSqlText(transferParams["InputDateTo"].ToString())));
-                    }
-                }
-
-
-                if (transferParams["Status"].ToString() != "")
-                {
-                    Sql.Append("set @SqlCondition = @SqlCondition + ' and s.Order_status=''" + EscapeNestedSqlText(transferParams["Status"].ToString()) + "'''\n");
-                }
-
-                if (transferParams["MFCFulfillmentAction"].ToString() != "")
-                {
-                    // Orders with a null action count as "Ship" when filtering.
-                    Sql.Append("set @SqlCondition = @SqlCondition + ' and isnull(s.MFCFulfillmentAction,''Ship'')=''" + EscapeNestedSqlText(transferParams["MFCFulfillmentAction"].ToString()) + "'''\n");
-                }
-
-                Sql.Append("set @ExecSql = '" + string.Format(SqlFrom, "top ' + str(" + ToSqlNumber(transferParams["PageSize"].ToString()) + ") + '", SqlColumn) + "'\n");
+                Sql.Append("set @ExecSql = '" + string.Format(MCFOrderSqlFrom, "top ' + str(" + ToSqlNumber(transferParams["PageSize"].ToString()) + ") + '", MCFOrderSqlColumn) + "'\n");
 
                 if (transferParams["PageIndex"].ToString() == "1")
                 {
-                    Sql.Append("set @ExecSql = @ExecSql + @SqlCondition + '" + sqlOrder + "'\n");
+                    Sql.Append("set @ExecSql = @ExecSql + @SqlCondition + '" + MCFOrderSqlOrder + "'\n");
                 }
                 else
                 {
@@ -380,10 +391,10 @@ namespace QUASATOR.Business.SaleManage
                     // SELECT INTO does not fail.
                     string sql = "'if exists(select * from tempdb..sysobjects where id=object_id(''tempdb..#order''))" +
                                 "\tdrop table  #order \n";
-                    sql += string.Format(SqlFrom, "top ' + str((" + ToSqlNumber(transferParams["PageIndex"].ToString()) + " - 1) * " + ToSqlNumber(transferParams["PageSize"].ToString()) + ") + '", "S.order_id into #order") + "' + @SqlCondition + '" + sqlOrder + "  ' \n";
-                    Sql.Append("set @ExecSql = " + sql + "+ @ExecSql + ' and  S.order_id not in ( select order_id from #order )' + @SqlCondition + '" + sqlOrder + "'\n");
+                    sql += string.Format(MCFOrderSqlFrom, "top ' + str((" + ToSqlNumber(transferParams["PageIndex"].ToString()) + " - 1) * " + ToSqlNumber(transferParams["PageSize"].ToString()) + ") + '", "S.order_id into #order") + "' + @SqlCondition + '" + MCFOrderSqlOrder + "  ' \n";
+                    Sql.Append("set @ExecSql = " + sql + "+ @ExecSql + ' and  S.order_id not in ( select order_id from #order )' + @SqlCondition + '" + MCFOrderSqlOrder + "'\n");
                 }
-                Sql.Append("set @ExecSql = @ExecSql + ' " + string.Format(SqlFrom, "", "count(*)") + "' + @SqlCondition\n");
+                Sql.Append("set @ExecSql = @ExecSql + ' " + string.Format(MCFOrderSqlFrom, "", "count(*)") + "' + @SqlCondition\n");
                 Sql.Append("exec(@ExecSql)\n");
 
 
@@ -399,9 +410,16 @@ namespace QUASATOR.Business.SaleManage
             }
         }
 
+        /// <summary>
+        /// Every order that the list's filters select, without paging, newest first; the search
+        /// field comes in as "SearchColumns".
+        /// </summary>
         public DataTable ExportMCFOrders(IDictionary<string, object> transferParams)
         {
-            return null;
+            StringBuilder Sql = BuildMCFOrderCondition(transferParams, "SearchColumns");
+            Sql.Append("set @ExecSql = '" + string.Format(MCFOrderSqlFrom, "", MCFOrderSqlColumn) + "' + @SqlCondition + '" + MCFOrderSqlOrder + "'\n");
+            Sql.Append("exec(@ExecSql)\n");
+            return new BaseBLL<QUASATOR.Model.SaleManage.Response.QueryMCFOrderListResponse>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false).QueryDataTable(Sql.ToString());
         }
 
         /// <summary>
