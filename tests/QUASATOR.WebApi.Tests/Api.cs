@@ -12,6 +12,11 @@ using Newtonsoft.Json.Linq;
 using QUASATOR.Common;
 using QUASATOR.Model.Response;
 using QUASATOR.Redis;
+using Xunit;
+
+// The test classes run one after another: run in parallel, their calls into the second AppDomain
+// below crashed Mono's test host now and then (types loaded from several threads at once).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace QUASATOR.WebApi.Tests
 {
