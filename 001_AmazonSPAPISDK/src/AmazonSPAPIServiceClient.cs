@@ -183,7 +183,7 @@ namespace AmazonSPAPISDK
                         if (p.Value.GetType().Name.ToLower() == "string")
                             if (!string.IsNullOrEmpty(p.Value.ToString().Trim()))
                                 reqUrl = reqUrl.Replace("{" + p.Name.ToLower().Trim() + "}",
-                                    p.Value.ToString().Trim());
+                                    Uri.EscapeDataString(p.Value.ToString().Trim()));
                     });
 
                     #endregion 
@@ -192,8 +192,8 @@ namespace AmazonSPAPISDK
 
                     string urlTempParm = string.Empty;
 
-                    // Values are appended without URL encoding, and a List<int> or other
-                    // non-string list casts to null and is silently dropped.
+                    // Values are URL-encoded, and a List<int> or other non-string list casts to
+                    // null and is silently dropped.
                     listParameters?.Where(a => a.PType == EnumParametersType.Query).ToList().ForEach(p =>
                 {
                     if (string.IsNullOrEmpty(p.Name) || p.Value == null) return;
@@ -214,7 +214,7 @@ namespace AmazonSPAPISDK
                         case "Int32":
                         case "Boolean":
                             if (!string.IsNullOrEmpty(p.Value.ToString().Trim()))
-                                urlTempParm += p.Name + "=" + p.Value.ToString().Trim() + "&";
+                                urlTempParm += p.Name + "=" + Uri.EscapeDataString(p.Value.ToString().Trim()) + "&";
                             break;
                         default: break;
                     }
@@ -222,7 +222,7 @@ namespace AmazonSPAPISDK
                     {
                         if (list.Count > 0)
                         {
-                            string tempValue = string.Join(",", list.ToArray());
+                            string tempValue = string.Join(",", list.Select(v => Uri.EscapeDataString(v ?? string.Empty)).ToArray());
                             urlTempParm += p.Name + "=" + tempValue + "&";
                         }
                     }
@@ -337,12 +337,12 @@ namespace AmazonSPAPISDK
                                 // Everything other than string lists and arrays uses ToString(),
                                 // so DateTime and decimal come out in the current culture's
                                 // format.
-                                tempParamter += p.Name + "=" + propValue.ToString().Trim() + "&";
+                                tempParamter += p.Name + "=" + Uri.EscapeDataString(propValue.ToString().Trim()) + "&";
                                 break;
                         }
                         if (list != null)
                         {
-                            string tempValue = string.Join(",", list.ToArray());
+                            string tempValue = string.Join(",", list.Select(v => Uri.EscapeDataString(v ?? string.Empty)).ToArray());
                             tempParamter += p.Name + "=" + tempValue + "&";
                         }
                     }
@@ -391,11 +391,11 @@ namespace AmazonSPAPISDK
         public static void DownloadFeedResultReport(FeedDocument document, string filePath)
         {
             // Copies the feed document's download details into a report document so the same
-            // download and decrypt path is reused; document.encryptionDetails must not be null.
+            // download and decrypt path is reused; document.encryptionDetails may be null.
             ReportDocument reportDocument = new ReportDocument
             {
                 compressionAlgorithm = document.compressionAlgorithm,
-                encryptionDetails = new ReportDocumentEncryptionDetails
+                encryptionDetails = document.encryptionDetails == null ? null : new ReportDocumentEncryptionDetails
                 {
                     initializationVector = document.encryptionDetails.initializationVector,
                     key = document.encryptionDetails.key,

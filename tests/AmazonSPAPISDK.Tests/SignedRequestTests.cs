@@ -36,6 +36,7 @@ namespace AmazonSPAPISDK.Tests
             {
                 HttpListenerContext context = listener.GetContext();
                 var headers = context.Request.Headers.AllKeys.ToDictionary(k => k.ToLowerInvariant(), k => context.Request.Headers[k]);
+                headers["nexttoken"] = context.Request.QueryString["NextToken"];
                 byte[] body = Encoding.UTF8.GetBytes("{\"payload\":{\"Orders\":[]}}");
                 context.Response.ContentType = "application/json";
                 context.Response.OutputStream.Write(body, 0, body.Length);
@@ -49,17 +50,20 @@ namespace AmazonSPAPISDK.Tests
                 ResponseBase response = client.MakeRequest(EnumRequestType.Orders, typeof(OrderListResponse), new List<RequestParameter>
                 {
                     new RequestParameter("MarketplaceIds", new List<string> { "ATVPDKIKX0DER", "A2EUQ1WTGCTBG2" }, EnumParametersType.Query),
-                    new RequestParameter("CreatedAfter", "2020-01-01T00:00:00Z", EnumParametersType.Query)
+                    new RequestParameter("CreatedAfter", "2020-01-01T00:00:00Z", EnumParametersType.Query),
+                    new RequestParameter("NextToken", "a+b/c==", EnumParametersType.Query)
                 });
                 Dictionary<string, string> headers = await received;
 
                 Assert.True(response.IsSuccess);
                 Assert.Equal("Atza|token", headers["x-amz-access-token"]);
+                // A query value with reserved characters reaches the service as it was given.
+                Assert.Equal("a+b/c==", headers["nexttoken"]);
 
                 string amzDate = headers["x-amz-date"];
                 string scope = amzDate.Substring(0, 8) + "/us-east-1/execute-api/aws4_request";
                 string canonicalRequest = "GET\n/orders/v0/orders\n"
-                    + "CreatedAfter=2020-01-01T00%3A00%3A00Z&MarketplaceIds=ATVPDKIKX0DER%2CA2EUQ1WTGCTBG2\n"
+                    + "CreatedAfter=2020-01-01T00%3A00%3A00Z&MarketplaceIds=ATVPDKIKX0DER%2CA2EUQ1WTGCTBG2&NextToken=a%2Bb%2Fc%3D%3D\n"
                     + "host:127.0.0.1\nx-amz-date:" + amzDate + "\n\nhost;x-amz-date\n"
                     + "e3b0c44298fc1c149afbf4c8996fb92427ae41e4649b934ca495991b7852b855";
                 string stringToSign = "AWS4-HMAC-SHA256\n" + amzDate + "\n" + scope + "\n" + Hex(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(canonicalRequest)));
@@ -68,6 +72,36 @@ namespace AmazonSPAPISDK.Tests
 
                 Assert.Equal("AWS4-HMAC-SHA256 Credential=" + AccessKeyId + "/" + scope + ", SignedHeaders=host;x-amz-date, Signature="
                     + Hex(Hmac(key, stringToSign)), headers["authorization"]);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void A_feed_result_without_encryption_details_is_downloaded_as_it_is()
+        {
+            var tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+            tcp.Stop();
+
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                byte[] body = Encoding.UTF8.GetBytes("Feed Processing Summary");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            });
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"), "result.txt");
+            try
+            {
+                AmazonSPAPIServiceClient.DownloadFeedResultReport(new FeedDocument { url = "http://127.0.0.1:" + port + "/doc" }, file);
+                Assert.Equal("Feed Processing Summary", System.IO.File.ReadAllText(file));
             }
             finally
             {

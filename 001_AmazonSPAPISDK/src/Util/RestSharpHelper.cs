@@ -42,8 +42,8 @@ namespace AmazonSPAPISDK.Util
             //URL参数
             if (!string.IsNullOrEmpty(myUri.Query))
             {
-                // Query parsing keeps values as they appear in the URL, without decoding. A
-                // repeated key makes ToDictionary throw, so each query key may appear only once.
+                // Query values are URL-decoded here, since RestSharp and the signer encode them
+                // again. A repeated key makes ToDictionary throw, so each query key may appear only once.
                 Dictionary<string, string> queryDic = myUri.Query.Split(new[] { '&' })
                        .Select(p => p.Split(new[] { '=' }))
                        .ToDictionary(nameval => nameval[0], nameval => nameval.Length > 1 ? nameval[1] : "");
@@ -58,7 +58,7 @@ namespace AmazonSPAPISDK.Util
                     if (i == 0)
                         key = key.Trim(new char[] { '?' });/*有个参数带问号*/
                     i++;
-                    request.AddParameter(key, item.Value.Trim(), ParameterType.QueryString);
+                    request.AddParameter(key, Uri.UnescapeDataString(item.Value.Trim()), ParameterType.QueryString);
                 }
             }
             //POST数据
@@ -229,8 +229,17 @@ namespace AmazonSPAPISDK.Util
                 {
                     using (FileStream writer = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite))
                     {
-                        // Key and IV are Base64 in the reply; this throws when encryptionDetails
-                        // is null, before the standard check below runs.
+                        // A document without encryption details is plain, and gzip only when the
+                        // reply names it.
+                        if (document.encryptionDetails == null)
+                        {
+                            if (document.compressionAlgorithm != null && document.compressionAlgorithm.ToLower().Trim() == "gzip")
+                                using (GZipStream gzip = new GZipStream(reader, CompressionMode.Decompress)) gzip.CopyTo(writer);
+                            else
+                                reader.CopyTo(writer);
+                            return;
+                        }
+                        // Key and IV are Base64 in the reply.
                         byte[] Key = Convert.FromBase64String(document.encryptionDetails.key);
                         byte[] IV = Convert.FromBase64String(document.encryptionDetails.initializationVector);
                         string cipherModeStr = string.Empty;
