@@ -156,7 +156,7 @@ namespace AmazonSPAPISDK.Request
 
     public class GetPrepInstructionsResponse
     {
-        public decimal SKUPrepInstructionsList { get; set; }
+        public List<SKUPrepInstructions> SKUPrepInstructionsList { get; set; }
         public List<string> InvalidSKUList { get; set; }
     }
     public class SendMessageRequest
