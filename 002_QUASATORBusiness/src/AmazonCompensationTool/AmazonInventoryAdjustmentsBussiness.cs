@@ -59,9 +59,10 @@ namespace QUASATOR.Business.AmazonCompensationTool
         /// </summary>
         private static bool IsSqlOrderBy(string value)
         {
-            // Dots, spaces and commas are also allowed so that multi-column sorts such as
+            // Only comma-separated column names, optionally prefixed by an alias and followed by
+            // asc or desc, pass, so that multi-column sorts such as
             // "a.SellerID, i.adjusteddate desc" pass.
-            return value != null && Regex.IsMatch(value, @"^[A-Za-z0-9_\.\s,]+$");
+            return value != null && Regex.IsMatch(value, @"^\s*[A-Za-z0-9_]+(\.[A-Za-z0-9_]+)?(\s+(asc|desc))?(\s*,\s*[A-Za-z0-9_]+(\.[A-Za-z0-9_]+)?(\s+(asc|desc))?)*\s*$", RegexOptions.IgnoreCase);
         }
 
         /// <summary>
