@@ -412,7 +412,7 @@ namespace QUASATOR.Business.AmazonPPC
                     recommendationsRequest.expressions = sbexpressionList;
                     // The sp target bid request uses adGroupId and expressions rather than
                     // campaignId, and is posted to the v2 sp targets path.
-                    serviceUrl = account.ServiceUrl.Replace("v1/", "/v2/sp/targets/bidRecommendations");
+                    serviceUrl = account.ServiceUrl.Replace("v1/", "v2/sp/targets/bidRecommendations");
                     PostData = JsonConvert.SerializeObject(recommendationsRequest);
                     isSB = true;
                 }
