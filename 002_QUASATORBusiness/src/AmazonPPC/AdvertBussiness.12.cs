@@ -125,11 +125,11 @@ namespace QUASATOR.Business.AmazonPPC
                 // Each expression gets its own numbered parameters (@type0, @value0, @type1, ...),
                 // so two expressions add eight parameters and the names never collide.
                 pList.Add(new SqlParameter("@type" + i.ToString(), model.expression[i].type));
-                pList.Add(new SqlParameter("@value" + i.ToString(), model.expression[i].value));
+                pList.Add(new SqlParameter("@value" + i.ToString(), (object)model.expression[i].value ?? DBNull.Value));
                 // resolvedExpression is indexed by the same i as expression, so it must have at
                 // least as many items as expression or this throws.
                 pList.Add(new SqlParameter("@resolvedtype" + i.ToString(), model.resolvedExpression[i].type));
-                pList.Add(new SqlParameter("@resolvedvalue" + i.ToString(), model.resolvedExpression[i].value));
+                pList.Add(new SqlParameter("@resolvedvalue" + i.ToString(), (object)model.resolvedExpression[i].value ?? DBNull.Value));
             }
             //keywordText
             foreach (var item in model.resolvedExpression)
