@@ -89,7 +89,7 @@ namespace QUASATOR.Business.AmazonPPC
                 strSql.Append("set @SqlCondition = @SqlCondition + ' and c.campaignId in (select campaignId from Amazon_AdProduct p  inner join Amazon_AdAccount ada on ada.ProfileId =p.ProfileId  \r\n" +
                     "                inner join Amazon_Account ac on ac.MerchantId =ada.MerchantId and ac.MarketplaceId =ada.MarketplaceId  \r\n" +
                     "                left join Amazon_Listing l on l.SellerID =ac.SellerID  and l.SellerSKU  COLLATE Chinese_PRC_CS_AS  =p.sku \r\n" +
-                    "                 where l.asin1= ''" + SqlText(StringHelper.NullToStringTrim(req.ASIN)) + "'' and p.ProfileId " + (req.ProfileId.Contains(",") ? "in (''" + SqlText(req.ProfileId).Replace(",", "'',''") + "'')" : "=''" + SqlText(req.ProfileId) + "''") + " '\n");
+                    "                 where l.asin1= ''" + SqlText(StringHelper.NullToStringTrim(req.ASIN)) + "''" + (StringHelper.IsNotNull(req.ProfileId) ? " and p.ProfileId " + (req.ProfileId.Contains(",") ? "in (''" + SqlText(req.ProfileId).Replace(",", "'',''") + "'')" : "=''" + SqlText(req.ProfileId) + "''") : "") + " '\n");
             }
             if (StringHelper.IsNotNull(req.StartDateFrom))
             {
@@ -282,7 +282,7 @@ namespace QUASATOR.Business.AmazonPPC
             }
             if (tempCondition.Count > 0)
             {
-                strtempsql.Append(" where " + string.Join(" and ", tempCondition.ToArray()));
+                strtempsql.Append(" where " + string.Join(" and ", tempCondition.ToArray()).Replace("ReportDate,120)", "b.ReportDate,120)"));
             }
             strtempsql.Append(" )as g group by g.ProfileId,g.campaignId ");
             strtempsql.Append(" union all ");
