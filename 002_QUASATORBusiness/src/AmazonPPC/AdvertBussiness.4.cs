@@ -181,74 +181,74 @@ namespace QUASATOR.Business.AmazonPPC
                         {
                             // ReportDate is compared as yyyy-mm-dd hh:mi:ss text. The custom end
                             // bound is inclusive only for the day given.
-                            conditions.Add("Convert(varchar,ReportDate,120) >=''" + ToSqlText(req.StartStatisticsTime) + " 00:00:00'' ");
+                            conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + ToSqlText(req.StartStatisticsTime) + " 00:00:00'' ");
                         }
                         if (req.EndStatisticsTime.IsNotNull())
                         {
-                            conditions.Add("Convert(varchar,ReportDate,120) <=''" + ToSqlText(req.EndStatisticsTime) + " 00:00:00'' ");
+                            conditions.Add("Convert(varchar,b.ReportDate,120) <=''" + ToSqlText(req.EndStatisticsTime) + " 00:00:00'' ");
                         }
                         break;
                     //当天
                     case StatisticsTimeTypeEnum.ToDay:
-                        conditions.Add("Convert(varchar,ReportDate,120) =''" + nowDate.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) =''" + nowDate.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
 
                     //近2天
                     case StatisticsTimeTypeEnum.YesterDay:
                         // This takes only the single day before today, not a two-day span.
-                        conditions.Add("Convert(varchar,ReportDate,120) =''" + nowDate.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) =''" + nowDate.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
 
                         break;
                     //近3天
                     case StatisticsTimeTypeEnum.Last3Days:
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowDate.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
 
                         break;
                     //近7天
                     case StatisticsTimeTypeEnum.Last7Days:
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowDate.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
 
 
                         break;
                     //近14天
                     case StatisticsTimeTypeEnum.Last14Days:
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowDate.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //近30天
                     case StatisticsTimeTypeEnum.Last30Days:
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowDate.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //上周
                     case StatisticsTimeTypeEnum.LastWeek:
                         // Last week runs from Monday to Sunday of the week before nowFirstDate.
                         // Example: if this week's Monday is the 15th, the range is the 8th to the
                         // 14th.
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowFirstDate.AddDays(-7).Date.ToString("yyyy-MM-dd") + " 00:00:00'' and Convert(varchar,ReportDate,120) <= ''" + nowFirstDate.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowFirstDate.AddDays(-7).Date.ToString("yyyy-MM-dd") + " 00:00:00'' and Convert(varchar,b.ReportDate,120) <= ''" + nowFirstDate.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //本月
                     case StatisticsTimeTypeEnum.ThisMonth:
 
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(1 - nowDate.Day).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowDate.AddDays(1 - nowDate.Day).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //上月
                     case StatisticsTimeTypeEnum.LastMonth:
                         // Example: on 20 March the range runs from 1 February to 28/29 February.
                         // The upper bound is the day before the 1st of the current month.
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00'' and Convert(varchar,ReportDate,120) <=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00'' and Convert(varchar,b.ReportDate,120) <=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //本周
                     case StatisticsTimeTypeEnum.Weekuntil:
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowFirstDate.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowFirstDate.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //本年
                     case StatisticsTimeTypeEnum.Monthuntil:
                         // This uses the first of the current month, the same bound as ThisMonth.
                         // Yeatuntil is the one that starts at 1 January.
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + nowDate.AddDays(1 - Convert.ToInt32(nowDate.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     //今年
                     case StatisticsTimeTypeEnum.Yeatuntil:
-                        conditions.Add("Convert(varchar,ReportDate,120) >=''" + new DateTime(nowDate.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        conditions.Add("Convert(varchar,b.ReportDate,120) >=''" + new DateTime(nowDate.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
 
                     default:
