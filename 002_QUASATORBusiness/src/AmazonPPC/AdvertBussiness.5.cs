@@ -136,7 +136,7 @@ set @SqlCondition = ''  --初始化
 
             if (StringHelper.IsNotNull(req.GroupName))
             {
-                sb.Append(@"set @SqlCondition = @SqlCondition + ' and cp.name  like ''%" + EscapeNestedSqlValue(req.GroupName) + @"%'' '
+                sb.Append(@"set @SqlCondition = @SqlCondition + ' and g.name  like ''%" + EscapeNestedSqlValue(req.GroupName) + @"%'' '
 ");
             }
 
