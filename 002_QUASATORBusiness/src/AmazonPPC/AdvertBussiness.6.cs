@@ -138,7 +138,7 @@ namespace QUASATOR.Business.AmazonPPC
                                     , postData, AdvertApiTypeEnum.targets, campaignType);
                                     // SP/SD success is judged by the code field, compared without
                                     // regard to case.
-                                    if (Itemresponse.code.ToLower() == "success")
+                                    if (Itemresponse != null && Itemresponse.code != null && Itemresponse.code.ToLower() == "success")
                                     {
                                         if (req.Targets.State != StatusEnum.None)
                                         {
@@ -189,9 +189,9 @@ namespace QUASATOR.Business.AmazonPPC
                                 // apply: ids by campaign type, and null fields omitted.
                                 APIKeywordsResponse Itemresponse = AdvertAPIBussiness.UpdatePartAdvert<APIKeywordsResponse>
                                 (model, postData, AdvertApiTypeEnum.keywords, campaignType);
-                                // On this path any non-null response counts as success. The code
-                                // field is not checked.
-                                if (Itemresponse != null)
+                                // On this path success is judged by the code field, compared
+                                // without regard to case.
+                                if (Itemresponse != null && Itemresponse.code != null && Itemresponse.code.ToLower() == "success")
                                 {
                                     if (req.Targets.State != StatusEnum.None)
                                     {
