@@ -18,7 +18,7 @@ namespace QUASATOR.Business.AmazonPPC
         {
             BaseBLL<DataListResponse<QueryAdvertLogResponse>> todayDal = new BaseBLL<DataListResponse<QueryAdvertLogResponse>>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), false);
             var dbSet = new DataListResponse<QueryAdvertLogResponse>();
-            var baseSql1 = " select  ROW_NUMBER() over( order by InputDate desc ) rownumber,* from (";
+            var baseSql1 = " select * from (";
 
             #region
             switch (req.AdvertType)
@@ -174,15 +174,15 @@ left join dbo.Amazon_AdAdjustmentRules r on l.RuleID=r.RecordID
             //总记录数
             baseSql.Append("set @ExecSql = @ExecSql +  '" + string.Format(param1, "count(1)") + "' + @SqlCondition\n");
             // 分页
-            baseSql.Append("set @ExecSql = @ExecSql +  '" + string.Format(param1, fields) + "'\n");
+            baseSql.Append("set @ExecSql = @ExecSql +  'select * from ( " + string.Format(param1, " ROW_NUMBER() over( order by InputDate desc ) rownumber," + fields) + "' + @SqlCondition + ') as pg where 1=1 '\n");
             if (req.PageNum == 1)
             {
-                baseSql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and rownumber between 1 and  {0}  '\n", req.PageSize));
+                baseSql.Append(string.Format("set @SqlCondition = ' and rownumber between 1 and  {0}  '\n", req.PageSize));
 
             }
             else
             {
-                baseSql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and rownumber between {0} and  {1}  '\n", (req.PageNum - 1) * req.PageSize + 1, req.PageNum * req.PageSize));
+                baseSql.Append(string.Format("set @SqlCondition = ' and rownumber between {0} and  {1}  '\n", (req.PageNum - 1) * req.PageSize + 1, req.PageNum * req.PageSize));
             }
             baseSql.Append("set @ExecSql = @ExecSql + @SqlCondition \n");
             baseSql.Append("exec(@ExecSql)\n");
