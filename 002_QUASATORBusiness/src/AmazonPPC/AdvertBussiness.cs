@@ -91,7 +91,7 @@ namespace QUASATOR.Business.AmazonPPC
                     // list holds this user. Otherwise every valid account is returned.
                     strWhere = " if(select ParaValue from SystemParameter where ParaID='IsSetAccountsPer') ='1'  ";
                     strWhere += " begin select a.SellerID,b.ProfileId,a.MarketplaceId from Amazon_Account a inner join Amazon_AdAccount b on a.MarketplaceId=b.MarketplaceId and a.MerchantId=b.MerchantId where a.isvalid in('1','3') and b.IsValid='1' and a.OpreationUser like @UserID order by  a.SortNo, a.Inputdate end ";
-                    strWhere += " else begin select a.SellerID,b.ProfileId from Amazon_Account a inner join Amazon_AdAccount b on a.MarketplaceId=b.MarketplaceId and a.MerchantId=b.MerchantId where a.isvalid in('1','3') and b.IsValid='1' order by  a.SortNo, a.Inputdate end ";
+                    strWhere += " else begin select a.SellerID,b.ProfileId,a.MarketplaceId from Amazon_Account a inner join Amazon_AdAccount b on a.MarketplaceId=b.MarketplaceId and a.MerchantId=b.MerchantId where a.isvalid in('1','3') and b.IsValid='1' order by  a.SortNo, a.Inputdate end ";
                 }
                 return bll.QueryDataTable(strWhere.ToString(), p).ToDataList<AdvertSellerIDResponse>();
             }
