@@ -301,8 +301,8 @@ namespace QUASATOR.Business.AmazonPPC
                                    set @sql = ' insert into #ResultData(ID,SellerID,ReportDate,SalesAmount,SalesQty,Cost,ACoS,LastUpdteTime,Currency)
                                    select a.ID, a.SellerID, a.ReportDate, a.SalesAmount, a.SalesQty, a.Cost, a.ACoS, a.LastUpdteTime, b.CurrencyCode  From AdsCurvePreStatistics a
                                    inner join #AdvertAccountDataTemp b on a.SellerID=b.SellerID
-                                   where a.ReportDate >= '''+CONVERT(varchar(50),@MinStaSiteTime)+'''
-                                   and  a.ReportDate <= '''+CONVERT(varchar(50),@MaxShowStaSiteTime)+''''
+                                   where a.ReportDate >= '''+REPLACE(CONVERT(varchar(50),@MinStaSiteTime),'''','''''')+'''
+                                   and  a.ReportDate <= '''+REPLACE(CONVERT(varchar(50),@MaxShowStaSiteTime),'''','''''')+''''
                                    exec(@sql)
 
                                    declare @USDRate decimal(18, 5)
