@@ -275,6 +275,7 @@ namespace QUASATOR.Business.AmazonPPC
                         response.Close();
                         ex.Response.Close();
                         logHeaderMsg += "ResponseJson:" + body;
+                        LogHelper.LogWaring(url, new TokenResponse(), QUASATOR.Model.Enum.ModuNameTypeEnum.Auth, "亚马逊接口异常记录", "postdata=" + GetPostDataLogText(contentType, postData) + ",headerstring=" + logHeaderMsg, body, OperPlatformTypeEnum.WEB);
                         return body;
                     }
                 }
