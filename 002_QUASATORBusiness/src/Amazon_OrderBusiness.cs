@@ -641,6 +641,22 @@ namespace QUASATOR.Business
                 {
                     model.DownloadTime = DateTime.Parse(row["DownloadTime"].ToString());
                 }
+                if (row["EarliestShipDate"] != null && row["EarliestShipDate"].ToString() != "")
+                {
+                    model.EarliestShipDate = DateTime.Parse(row["EarliestShipDate"].ToString());
+                }
+                if (row["LatestShipDate"] != null && row["LatestShipDate"].ToString() != "")
+                {
+                    model.LatestShipDate = DateTime.Parse(row["LatestShipDate"].ToString());
+                }
+                if (row["EarliestDeliveryDate"] != null && row["EarliestDeliveryDate"].ToString() != "")
+                {
+                    model.EarliestDeliveryDate = DateTime.Parse(row["EarliestDeliveryDate"].ToString());
+                }
+                if (row["LatestDeliveryDate"] != null && row["LatestDeliveryDate"].ToString() != "")
+                {
+                    model.LatestDeliveryDate = DateTime.Parse(row["LatestDeliveryDate"].ToString());
+                }
             }
             return model;
         }
