@@ -431,7 +431,7 @@ namespace QUASATOR.Business
         /// <returns></returns>
         public TokenResponse GetWebPersonalInfo(string token)
         {
-            var tokenResponse = redisHelper.StringGet<TokenResponse>("App:Token:" + token);
+            var tokenResponse = redisHelper.StringGet<TokenResponse>("Web:Token:" + token);
             if (tokenResponse!=null)
             {
                 var companyinfo = new BaseBLL<CompanyInfo>(DefaultFunction.ToDBConneactionDESDecrype(MainDBConn), false).GetObject(u => u.CompanyID == tokenResponse.CompanyID);
