@@ -304,7 +304,7 @@ namespace QUASATOR.Business
                 da = SqlHelper.GetInstance(dbType, _conName);
                 try
                 {
-                    rnt = da.Ado.SqlQuery<T>(string.Format("select * from `{0}` where {1}", GetTableName(default(T)), where)).FirstOrDefault();
+                    rnt = da.Ado.SqlQuery<T>(string.Format("select * from [{0}] where {1}", GetTableName(default(T)), where)).FirstOrDefault();
                     break;
                 }
                 catch (Exception ex)
@@ -362,7 +362,7 @@ namespace QUASATOR.Business
                 da = SqlHelper.GetInstance(dbType, _conName);
                 try
                 {
-                    maxId = da.Ado.GetInt(string.Format("select max(id) from `{0}`", GetTableName(default(T))));
+                    maxId = da.Ado.GetInt(string.Format("select max(id) from [{0}]", GetTableName(default(T))));
                     break;
                 }
                 catch (Exception ex)
@@ -697,7 +697,7 @@ namespace QUASATOR.Business
                 da = SqlHelper.GetInstance(dbType, _conName);
                 try
                 {
-                    rnt = da.Ado.SqlQuery<T>(string.Format("select * from `{1}` where {2} LIMIT {0}", pageSize, GetTableName(default(T)), where));
+                    rnt = da.Ado.SqlQuery<T>(string.Format("select top {0} * from [{1}] where {2}", pageSize, GetTableName(default(T)), where));
                     break;
                 }
                 catch (Exception ex)
