@@ -164,6 +164,10 @@ namespace QUASATOR.Business
                     //瑞典时间
                     curDateTime = System.TimeZoneInfo.ConvertTime(curDateTime, System.TimeZoneInfo.Local, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time"));
                     break;
+                case "A2Q3Y263D00KWC":
+                    //巴西时间
+                    curDateTime = System.TimeZoneInfo.ConvertTime(curDateTime, System.TimeZoneInfo.Local, TimeZoneInfo.FindSystemTimeZoneById("E. South America Standard Time"));
+                    break;
                 case "A33AVAJ2PDY3EV":
                     //土耳其时间
                     curDateTime = System.TimeZoneInfo.ConvertTime(curDateTime, System.TimeZoneInfo.Local, TimeZoneInfo.FindSystemTimeZoneById("Arab Standard Time"));
@@ -281,7 +285,7 @@ namespace QUASATOR.Business
                     break;
                 case "amazon.ae":
                     //阿联酋时间 东四区
-                    curDateTime = curDateTime.ToUniversalTime().AddHours(+4);
+                    curDateTime = System.TimeZoneInfo.ConvertTime(curDateTime, CurTimeZone, TimeZoneInfo.Utc).AddHours(+4);
                     break;
                 case "amazon.au":
                     //澳大利亚时间
@@ -419,9 +423,10 @@ namespace QUASATOR.Business
                     //巴西
                     marketPlaceId = "A2Q3Y263D00KWC";
                     break;
-                // This name is "amazon.tr", while the time and webservice lookups use
-                // "amazon.com.tr". Each spelling resolves in only one of these methods.
+                // This method accepts "amazon.tr" and "amazon.com.tr", while the time and
+                // webservice lookups use only "amazon.com.tr".
                 case "amazon.tr":
+                case "amazon.com.tr":
                     //土耳其
                     marketPlaceId = "A33AVAJ2PDY3EV";
                     break;
