@@ -80,15 +80,15 @@ namespace QUASATOR.Business.BaseData
                 if (transferParams.ContainsKey("InputDateFrom") && transferParams["InputDateFrom"].ToString() != "")
                 {
                     sqlWhere.Append(@" and a.InputDateTime>=@InputDateFrom ");
-                    // Dates are cut to the day. The upper bound on InputDateTime is midnight, so
-                    // records later on that day are excluded.
+                    // Dates are cut to the day. The upper bound on InputDateTime is midnight after
+                    // the end date, so records later on that day are included.
                     sugarParameters.Add( new SugarParameter("@InputDateFrom" , DateTime.Parse(transferParams["InputDateFrom"].ToString().Trim()).ToString("yyyy-MM-dd"))) ;
                 }
 
                 if (transferParams.ContainsKey("InputDateTo") && transferParams["InputDateTo"].ToString() != "")
                 {
-                    sqlWhere.Append($" and a.InputDateTime<=@InputDateTo ");
-                    sugarParameters.Add( new SugarParameter("@InputDateTo" , DateTime.Parse(transferParams["InputDateTo"].ToString().Trim()).ToString("yyyy-MM-dd")));
+                    sqlWhere.Append($" and a.InputDateTime<@InputDateTo ");
+                    sugarParameters.Add( new SugarParameter("@InputDateTo" , DateTime.Parse(transferParams["InputDateTo"].ToString().Trim()).AddDays(1).ToString("yyyy-MM-dd")));
                 }
 
                 if (transferParams.ContainsKey("ReportStartDate") && transferParams["ReportStartDate"].ToString() != "")
@@ -121,6 +121,7 @@ namespace QUASATOR.Business.BaseData
             }
             catch (Exception)
             {
+                throw;
 
             }
             return dataListResponse;
@@ -166,8 +167,8 @@ namespace QUASATOR.Business.BaseData
 
                 if (transferParams.ContainsKey("InputDateTo") && transferParams["InputDateTo"].ToString() != "")
                 {
-                    sqlWhere.Append($" and a.InputDateTime<=@InputDateTo ");
-                    sugarParameters.Add(new SugarParameter("@InputDateTo", DateTime.Parse(transferParams["InputDateTo"].ToString().Trim()).ToString("yyyy-MM-dd")));
+                    sqlWhere.Append($" and a.InputDateTime<@InputDateTo ");
+                    sugarParameters.Add(new SugarParameter("@InputDateTo", DateTime.Parse(transferParams["InputDateTo"].ToString().Trim()).AddDays(1).ToString("yyyy-MM-dd")));
                 }
 
                 if (transferParams.ContainsKey("ReportStartDate") && transferParams["ReportStartDate"].ToString() != "")
