@@ -362,7 +362,7 @@ namespace QUASATOR.Business.BaseData
                     // the valid types whose Code differs from their UpperCode.
                     if (req.ProductTypeCode == "notType")
                     {
-                        sqlText += " and (isnull(p.ProductTypeCode,'')='' or  ProductTypeCode not in (select a.Code from CodeProductType a where a.IsValid='1' and a.Code!=a.UpperCode)) ";
+                        sqlText += " and (isnull(p.ProductTypeCode,'')='' or  p.ProductTypeCode not in (select a.Code from CodeProductType a where a.IsValid='1' and a.Code!=a.UpperCode)) ";
                     }
                     else if (req.ProductTypeCodeList != null && req.ProductTypeCodeList.Count > 0)
                     {
