@@ -93,7 +93,14 @@ namespace QUASATOR.Business.BaseData
                 }
 
                 // IN列表里只有参数名。这些参数在执行时接在固定参数后面一起传入。
-                strSql.Append(" and a.SellerID in (" + string.Join(",", accountlist.ToArray()) + ")");
+                if (accountlist.Count > 0)
+                {
+                    strSql.Append(" and a.SellerID in (" + string.Join(",", accountlist.ToArray()) + ")");
+                }
+                else
+                {
+                    strSql.Append(" and 1=0 ");
+                }
 
             }
 
