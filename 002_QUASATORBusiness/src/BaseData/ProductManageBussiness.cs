@@ -128,7 +128,7 @@ namespace QUASATOR.Business.BaseData
             // ParaValue and the audit columns.
             sbSql.Append("IF((SELECT COUNT(*) FROM SystemParameter WHERE ParaID ='IsUseProductListOld') = 0) \n");
             sbSql.Append("BEGIN \n");
-            sbSql.Append("	INSERT SystemParameter VALUES(REPLACE(NEWID(),'-',''),'BaseData','IsUseProductListOld','是否使用产品信息旧版列表','1',NULL,'0',GETDATE(),'admin','bool','0:否|1:是',GETDATE(),'admin','radio_button') \n");
+            sbSql.Append("	INSERT SystemParameter VALUES(REPLACE(NEWID(),'-',''),'BaseData','IsUseProductListOld','是否使用产品信息旧版列表','" + useOldParaValue + "',NULL,'0',GETDATE(),'admin','bool','0:否|1:是',GETDATE(),'admin','radio_button') \n");
             sbSql.Append("END \n");
             sbSql.Append("ELSE  \n");
             sbSql.Append("BEGIN \n");
