@@ -57,8 +57,8 @@ namespace QUASATOR.Business.CRM
         /// <returns></returns>
         public DataListResponse<AmazonRemarkStatusType> GetAmazonRemarkStatusType(PageBaseModelRequest request)
         {
-            // The paged query reads from NetWorkDBconnstr, while the other methods use DBconnstr.
-            BaseBLL<AmazonRemarkStatusType> oBase = new BaseBLL<AmazonRemarkStatusType>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.NetWorkDBconnstr), false);
+            // The paged query reads from DBconnstr, like the other methods.
+            BaseBLL<AmazonRemarkStatusType> oBase = new BaseBLL<AmazonRemarkStatusType>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
             DataListResponse<AmazonRemarkStatusType> res = new DataListResponse<AmazonRemarkStatusType>();
             string strSql = "";
             // row_number is 1-based, so the page bounds are inclusive. Page 2 with size 10 gives
