@@ -116,7 +116,7 @@ where 1=1
                         ParmStrs.Add("@ASIN" + i);
                         dbParameterList.Add(new SugarParameter("@ASIN" + i, listAsin[i]));
                     }
-                    sql = sql + string.Format(" and R.Asin\u00A0in({0})", string.Join(",", ParmStrs.ToArray()));
+                    sql = sql + string.Format(" and R.Asin in({0})", string.Join(",", ParmStrs.ToArray()));
                 }
             }
             if (!string.IsNullOrEmpty(request.ProductCode))
