@@ -122,7 +122,7 @@ select COUNT(*) from Amazon_Orders where SellerId=@SellerId and OrderId=@orderId
             // Only the first item row is inspected. An item price that reads 0.00 is taken to mean
             // the item details were never synced. Unlike the order re-fetch, exceptions here
             // propagate unwrapped.
-            if (ds.Tables[1].Rows[0]["Price"].ToString().Trim() == "0.00")
+            if (ds.Tables[1].Rows.Count == 0 || ds.Tables[1].Rows[0]["Price"].ToString().Trim() == "0.00")
             {
                 isReTrived = true;
                 //重取订单商品明细
