@@ -122,8 +122,9 @@ namespace QUASATOR.Business.DownloadTask
                 // default order then applies.
                 string sortType = (string.Equals(request.SortType, "asc", StringComparison.OrdinalIgnoreCase) || string.Equals(request.SortType, "desc", StringComparison.OrdinalIgnoreCase)) ? request.SortType : "";
                 // "where 1=1" lets each filter be appended with " and ". With no filters at all,
-                // this leaves a trailing " and " with no condition after it.
-                sqlCommand += " and " + string.Join(" and ", sqlWhere.ToArray());
+                // nothing is appended.
+                if (sqlWhere.Count > 0)
+                    sqlCommand += " and " + string.Join(" and ", sqlWhere.ToArray());
                 // The batch returns the total row count in table 0 and the requested page in table
                 // 1. Offset = (PageNum - 1) * PageSize, so PageNum 3 with PageSize 20 gives "LIMIT
                 // 40,20". PageNum is assumed to start at 1.
