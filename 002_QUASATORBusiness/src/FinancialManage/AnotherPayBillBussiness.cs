@@ -1299,7 +1299,8 @@ namespace QUASATOR.Business.FinancialManage
 
                 List<ExcuteData> exList = new List<ExcuteData>();
                 //更新主单
-                string sqlMain = " Update AnotherPayBill set AccountUserID=@userID,AccountDate=GETDATE(),Remark=@remark,BankID=@bankID  where RecordID=@recordID ";
+                string sqlMain = " Update AnotherPayBill set AccountUserID=@userID,AccountDate=GETDATE(),Remark=@remark,BankID=@bankID  where RecordID=@recordID and isnull(AccountUserID,'')='' "
+                               + " if @@ROWCOUNT=0 RAISERROR(N'单据已过账，不能重复过账，请刷新后重试！',16,1) ";
                 SqlParameter[] parmMain = new SqlParameter[]
                 {
                     new SqlParameter("@recordID", model.RecordID),
@@ -1364,7 +1365,7 @@ namespace QUASATOR.Business.FinancialManage
         {
             ReturnResponse response = new ReturnResponse();
             //判断是否已存在
-            string sql = " select AccountUserID,CPBNumber from AnotherPayBill where RecordID=@RecordID ";
+            string sql = " select AccountUserID,CPBNumber,BankID from AnotherPayBill where RecordID=@RecordID ";
             SqlParameter[] parms = new SqlParameter[] { new SqlParameter("@RecordID", model.RecordID) };
             DataTable dt = UserDbHelperSQL.Query(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), sql, parms).Tables[0];
 
@@ -1390,10 +1391,11 @@ namespace QUASATOR.Business.FinancialManage
                 exList.Add(new ExcuteData(sqlMain, parmMain));
 
                 //更新银行账号出账金额
-                string descBank = "用户“" + tokenResponse.UserID + "”对“" + model.BankID + "”银行账号进行了反过帐操作!";
+                string postedBankID = dt.Rows[0]["BankID"].ToString().Trim();
+                string descBank = "用户“" + tokenResponse.UserID + "”对“" + postedBankID + "”银行账号进行了反过帐操作!";
                 string bankLogRecordID = DefaultFunction.GetGuid();
                 // This reverses the posting by subtracting Amt from outMany and adding it back to
-                // endMany. It uses the BankID sent in the model, not the one stored on the bill.
+                // endMany. It uses the BankID stored on the bill, read before posting is undone.
                 // The bill's BankID is cleared by the earlier statement in the same transaction.
                 string sqlBankStore = @"update Ac_BankStore set outMany=outMany -(select b.Amt from AnotherPayBill b where RecordID=@recordID),
                             endMany = endMany+(select b.Amt from AnotherPayBill b where RecordID=@recordID),UpdateDate=GETDATE(),UpdateUserID=@userID where BankID=@bankID
@@ -1403,7 +1405,7 @@ namespace QUASATOR.Business.FinancialManage
                 {
                     new SqlParameter("@recordID", model.RecordID),
                     new SqlParameter("@userID", tokenResponse.UserID),
-                    new SqlParameter("@bankID",model.BankID),
+                    new SqlParameter("@bankID",postedBankID),
                     new SqlParameter("@descBank", descBank),
                     new SqlParameter("@bankLogRecordID", bankLogRecordID)
                 };
