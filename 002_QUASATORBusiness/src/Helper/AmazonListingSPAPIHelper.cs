@@ -14,16 +14,19 @@ namespace QUASATOR.Business.Helper
         /// <summary>
         /// These maps are static and shared by every instance. The constructor fills them, and the
         /// ContainsKey guards stop a second instance from adding a duplicate key. Concurrent first
-        /// construction can still race, because Dictionary is not thread-safe.
+        /// construction is serialized by a lock, because Dictionary is not thread-safe.
         /// </summary>
         static Dictionary<string, string> lengthDict = new Dictionary<string, string>();
         static Dictionary<string, string> weightDict = new Dictionary<string, string>();
+        static readonly object unitDictLock = new object();
         /// <summary>
         /// The token is kept for account lookups. The unit maps must be filled before any attribute
         /// parsing, which only happens through an instance.
         /// </summary>
         public AmazonListingSPAPIHelper(TokenResponse token)
         {
+            lock (unitDictLock)
+            {
             if (weightDict == null || !weightDict.ContainsKey("kilogram")) weightDict.Add("kilogram", "KG");
             if (weightDict == null || !weightDict.ContainsKey("kilograms")) weightDict.Add("kilograms", "KG");
             if (weightDict == null || !weightDict.ContainsKey("pound")) weightDict.Add("pound", "LB");
@@ -42,6 +45,7 @@ namespace QUASATOR.Business.Helper
             if (lengthDict == null || !lengthDict.ContainsKey("metres")) lengthDict.Add("metres", "M");
             if (lengthDict == null || !lengthDict.ContainsKey("inches")) lengthDict.Add("inches", "IN");
             if (lengthDict == null || !lengthDict.ContainsKey("feet")) lengthDict.Add("feet", "FT");
+            }
             tokenResponse = token;
         }
 
