@@ -93,6 +93,10 @@ namespace QUASATOR.Business.Jalvavia
 
             }
 
+            if (items == null)
+            {
+                return new List<JalvaviaItemsQueryResponse>();
+            }
             return items.Select(t => new JalvaviaItemsQueryResponse
             {
                 ID = t.ID,
