@@ -195,10 +195,11 @@ namespace QUASATOR.Business.Jalvavia
             if (!isadmin)
             {
                 // A non-admin sees only accounts whose OpreationUser list contains ",<userId>".
-                // The leading comma keeps an id from matching inside a longer id, assuming the
-                // stored list is comma-prefixed.
-                sql += " and CHARINDEX(@OpreationUser,a.OpreationUser)>0";
-                parameterList.Add(new SugarParameter("@OpreationUser", "," + currentUserId));
+                // The leading comma and a trailing comma (matched against the list with a comma
+                // appended) keep an id from matching inside a longer id, assuming the stored list
+                // is comma-prefixed.
+                sql += " and CHARINDEX(@OpreationUser,a.OpreationUser + ',')>0";
+                parameterList.Add(new SugarParameter("@OpreationUser", "," + currentUserId + ","));
             }
             return bll.GetDataSetAll(sql, parameterList).Tables[0];
         }
