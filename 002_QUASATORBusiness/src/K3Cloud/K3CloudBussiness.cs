@@ -140,8 +140,7 @@ namespace QUASATOR.Business.K3Cloud
             var client = new BaseBLL<object>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), false);
             StringBuilder strSql=new StringBuilder();
             // Upsert: an existing ID is updated in place, otherwise a new row is inserted. ID is
-            // not in the parameter array built below, so the exists check depends on how the
-            // library handles an unbound @ID.
+            // bound in the parameter array built below.
             strSql.Append(@"if exists(select * from K3Setting where ID=@ID )
                             begin ");
             strSql.Append("update K3Setting set ");
@@ -162,6 +161,7 @@ namespace QUASATOR.Business.K3Cloud
             strSql.Append("SaleOrdersAsPriceOrTotalStatic=@SaleOrdersAsPriceOrTotalStatic,");
             strSql.Append("SynStartDate=@SynStartDate");
             strSql.Append(" where ID=@ID");
+            strSql.Append(";select @ID");
             strSql.Append(@" end
                             else
                             begin ");
@@ -169,11 +169,13 @@ namespace QUASATOR.Business.K3Cloud
             strSql.Append("K3Url,K3DbId,K3UserName,K3Password,K3LcId,DefaultCustId,SaleOrgId,CreateTime,IsEnable,SaleOrderRuleId,SaleOutStockRuleId,DataSourceType,SaleOrdersAsPriceOrTotalStatic,SynStartDate)");
             strSql.Append(" values (");
             strSql.Append("@K3Url,@K3DbId,@K3UserName,@K3Password,@K3LcId,@DefaultCustId,@SaleOrgId,getdate(),@IsEnable,@SaleOrderRuleId,@SaleOutStockRuleId,@DataSourceType,@SaleOrdersAsPriceOrTotalStatic,@SynStartDate)");
-            // The new identity is selected only on the insert path, but the value returned below
-            // is the result of ExecuteNonQuery.
+            // The insert path selects the new identity and the update path selects the existing
+            // ID; that value is returned below.
             strSql.Append(";select @@IDENTITY");
             strSql.Append(" end ");
             SqlSugar.SugarParameter[] parameters = {
+					new SqlSugar.SugarParameter("@ID",model.ID),
+					new SqlSugar.SugarParameter("@UpdateTime",DateTime.Now),
 					new SqlSugar.SugarParameter("@K3Url",model.K3Url),
 					new SqlSugar.SugarParameter("@K3DbId",model.K3DbId),
 					new SqlSugar.SugarParameter("@K3UserName",model.K3UserName),
@@ -188,8 +190,9 @@ namespace QUASATOR.Business.K3Cloud
                     new SqlSugar.SugarParameter("@SaleOrdersAsPriceOrTotalStatic",model.SaleOrdersAsPriceOrTotalStatic),
                     new SqlSugar.SugarParameter("@SynStartDate",model.SynStartDate)};
 
-            object res = client.ExecuteNonQuery(strSql.ToString(), parameters);
-            if (res == null) return 0;
+            var ds = client.GetDataSetAll(strSql.ToString(), parameters);
+            object res = (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) ? ds.Tables[0].Rows[0][0] : null;
+            if (res == null || res == DBNull.Value) return 0;
             return Convert.ToInt64(res);
 
         }
