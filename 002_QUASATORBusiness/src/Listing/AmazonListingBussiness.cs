@@ -641,7 +641,7 @@ from amazon_listing aa left join Amazon_FBA_Inventory cc on aa.SellerID=cc.Selle
             //导出选中数据
             if (transferParams.ContainsKey("Ids") && transferParams["Ids"].ToString() != "")
             {
-                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.id in (" + transferParams["Ids"].ToString() + ")'\n");
+                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.id in (" + string.Join(",", UIHelper.strToListInt(transferParams["Ids"].ToString())) + ")'\n");
             }
 
             //“只显示我的产品”条件
@@ -862,7 +862,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
 
                 SqlParameter[] param = new SqlParameter[]
                 {
-                    new SqlParameter("@Lister",  req.ListerUsers.Count == 0?null:ListerSTR),
+                    new SqlParameter("@Lister",  req.ListerUsers.Count == 0 ? (object)DBNull.Value : ListerSTR),
                     new SqlParameter("@ListDate",  req.ListDate)
                 };
                 UserDbHelperSQL.ExecuteSql(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), sqlSaveStr, param);
@@ -1038,6 +1038,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                 new AmazonSPAPISDK.BaseEntity.RequestParameter("includedData", "dimensions,images,relationships,salesRanks"), 
             };
             var response = account.SPAuthAccount.Service.MakeRequest(AmazonSPAPISDK.BaseEntity.EnumRequestType.searchCatalogItems, typeof(AmazonSPAPISDK.Response.searchCatalogItemsResponse), param, null, null);
+            itemID.Clear();
             if (response != null && response.HttpHeader != null && response.HttpHeader.Count > 0)
             {
                 var dic = response.HttpHeader;
@@ -1982,6 +1983,10 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
 
                         foreach (DataRow item in ListResult.Rows)
                         {
+                            if (!SellerIDs.Contains(item["SellerID"].ToString()))
+                            {
+                                continue;
+                            }
                             //sku
                             var sku = item["SellerSKU"].ToString();
                             decimal jgd = decimal.Parse(item["Price"].ToString());
@@ -2399,6 +2404,10 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
 
             DataListResponse<Model.Listing.Response.SyncTimeResponse> result = new DataListResponse<Model.Listing.Response.SyncTimeResponse>();
 
+            if (!Regex.IsMatch(transferParams["Key"].ToString(), @"^[A-Za-z_][A-Za-z0-9_]*$"))
+            {
+                return result;
+            }
             //Sql主表
             string SqlFromTable = "";
             //根据所选时间排序，准确获取最新同步时间店铺
