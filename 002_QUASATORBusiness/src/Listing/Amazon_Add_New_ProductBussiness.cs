@@ -46,8 +46,8 @@ namespace QUASATOR.Business.Listing
 
             SugarParameter[] paras = { new SugarParameter("@SKU", SKU), new SugarParameter("@SellerID", SellerID), new SugarParameter("@DataType", DataType) };
 
-            // The call's return value above zero is read as "a pending task exists".
-            var val = bll.ExecuteNonQuery(sql,paras)>0;
+            // A count above zero means a pending task exists.
+            var val = Convert.ToInt32(bll.GetDataSetAll(sql, paras).Tables[0].Rows[0][0]) > 0;
 
             return val; 
         }
@@ -138,6 +138,7 @@ insert into SystemLog(RecordID,OperDate,UserID,IP,MouduleID,Description)
                 // cannot be changed through another seller. Rows already 'Successful' are never
                 // changed. A matching row goes back to 'Submit', which queues it again.
                 string sql = @"update Amazon_Add_New_Product set ItemPrice=@ItemPrice,SalePrice=@SalePrice,SaleStartDate=@SaleStartDate,SaleEndDate=@SaleEndDate,UpdateTime=getdate(),Status='Submit' where id=@id and SellerID=@SellerID and SKU=@SKU and DataType=@DataType and Status<>'Successful'
+if @@ROWCOUNT=0 return
 
 DECLARE @OperationLog NVARCHAR(4000)--操作日志
  set @OperationLog = '用户'+@AddUser+'在amazon修改记录下修改了产品sku：'+@SKU+''
@@ -265,6 +266,7 @@ if(@OtherImageURL8  is not null)begin  set @OperationLog=@OperationLog+@OtherIma
                 string sql = @"update Amazon_Add_New_Product set MainImageURL=@MainImageURL,SwatchImageURL=@SwatchImageURL,OtherImageURL1=@OtherImageURL1,
 OtherImageURL2=@OtherImageURL2,OtherImageURL3=@OtherImageURL3,OtherImageURL4=@OtherImageURL4,OtherImageURL5=@OtherImageURL5,OtherImageURL6=@OtherImageURL6,
 OtherImageURL7=@OtherImageURL7,OtherImageURL8=@OtherImageURL8,UpdateTime=getdate(),Status='Submit' where id=@id and SellerID=@SellerID and SKU=@SKU and DataType=@DataType and Status<>'Successful'
+if @@ROWCOUNT=0 return
 
 DECLARE @OperationLog NVARCHAR(4000)--操作日志
  select @OperationLog = '用户 '+@AddUser+' 在amazon修改记录下修改产品sku：'+@SKU+' 的图片'
