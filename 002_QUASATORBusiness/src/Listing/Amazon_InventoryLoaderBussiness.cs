@@ -409,7 +409,7 @@ namespace QUASATOR.Business.Listing
 
             // This counts live rows with the same seller, SKU and status. Unlike ExistsBySku, it
             // excludes soft-deleted rows.
-            return dal.ExecuteNonQuery(strSql.ToString(), parameters) > 0;
+            return Convert.ToInt32(dal.GetDataSetAll(strSql.ToString(), parameters).Tables[0].Rows[0][0]) > 0;
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace QUASATOR.Business.Listing
                 new SqlSugar.SugarParameter("@sku",sku ),
                 new SqlSugar.SugarParameter("@sellerID",sellerID )
                 };
-            return dal.ExecuteNonQuery(strSql.ToString(), parameters) > 0;
+            return Convert.ToInt32(dal.GetDataSetAll(strSql.ToString(), parameters).Tables[0].Rows[0][0]) > 0;
         }
 
         /// <summary>
