@@ -27,6 +27,21 @@ namespace QUASATOR.Business.Listing
         public ListingBussiness() => tokenResponse.DBconnstr = MainDBConn;
         public ListingBussiness(TokenResponse token) => tokenResponse = token;
 
+        private static string EscapeNested(string value)
+        {
+            return (value ?? string.Empty).Replace("'", "''''");
+        }
+
+        private static string ToNumberList(string value)
+        {
+            return string.Join(",", (value ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => long.Parse(s.Trim())));
+        }
+
+        private static bool IsSafeSortClause(string sort)
+        {
+            return sort != null && Regex.IsMatch(sort.Trim(), @"^[\w\.\[\]]+(\s+(asc|desc))?(\s*,\s*[\w\.\[\]]+(\s+(asc|desc))?)*$", RegexOptions.IgnoreCase);
+        }
+
 
         #region 禁售词
         public AddListingProductBlackResult SaveListingProductBlack(ListingProductBlackReq req)
@@ -76,14 +91,14 @@ namespace QUASATOR.Business.Listing
             builder.Append("declare @SqlCondition varchar(max)\n");
             builder.Append("set @ExecSql = ''  --初始化\n");
             builder.Append("set @SqlCondition = ''  --初始化\n");
-            if (req.SortField.IsNotNull())
+            if (req.SortField.IsNotNull() && IsSafeSortClause(req.SortField + " " + StringHelper.NullToString(req.SortType)))
             {
                 order = " order by " + req.SortField + " " + StringHelper.NullToString(req.SortType) + " \n";
             }
 
             if (req.KeyWord.IsNotNull())
             {
-                builder.Append("set @SqlCondition = @SqlCondition + ' and KeyWord  in ( ''" + req.KeyWord + "'')'\n");
+                builder.Append("set @SqlCondition = @SqlCondition + ' and KeyWord  in ( ''" + EscapeNested(req.KeyWord) + "'')'\n");
             }
 
             if (req.CreationDateFrom.IsNotNull())
@@ -279,20 +294,20 @@ where SellerID =@SellerID and (ltrim(Wish_Selling.parent_sku) =@sku or ltrim(Wis
                 switch (transferParams["SearchMode"].ToString())
                 {
                     case "SellerSKU":
-                        builder.Append("set @SqlCondition = @SqlCondition + ' and LOWER(a.SKU) like ''%" + transferParams["KeyWords"].ToString().ToLower() + "%'''\n");
+                        builder.Append("set @SqlCondition = @SqlCondition + ' and LOWER(a.SKU) like ''%" + EscapeNested(transferParams["KeyWords"].ToString().ToLower()) + "%'''\n");
                         break;
                     case "ProductID":
-                        builder.Append("set @SqlCondition = @SqlCondition + ' and a.product_id like ''%" + transferParams["KeyWords"].ToString() + "%'''\n");
+                        builder.Append("set @SqlCondition = @SqlCondition + ' and a.product_id like ''%" + EscapeNested(transferParams["KeyWords"].ToString()) + "%'''\n");
                         break;
                     case "inputUserID":
-                        builder.Append("set @SqlCondition = @SqlCondition + ' and a.inputUserID like ''%" + transferParams["KeyWords"].ToString() + "%'''\n");
+                        builder.Append("set @SqlCondition = @SqlCondition + ' and a.inputUserID like ''%" + EscapeNested(transferParams["KeyWords"].ToString()) + "%'''\n");
                         break;
                 }
 
             }
             if (transferParams["Status"].ToString() != "")
             {
-                builder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + transferParams["Status"].ToString() + "'''\n");
+                builder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + EscapeNested(transferParams["Status"].ToString()) + "'''\n");
             }
             if (transferParams.ContainsKey("Ids") && transferParams["Ids"].ToString() != "")
             {
@@ -414,21 +429,21 @@ where SellerID =@SellerID and (ltrim(Wish_Selling.parent_sku) =@sku or ltrim(Wis
                 builder.Append("set @SqlCondition = @SqlCondition + ' and a.SellerID in (''" + transferParams["SellerID"].ToString() + "'')'\n");
                 if (transferParams.ContainsKey("SellerSKU") && !string.IsNullOrEmpty(transferParams["SellerSKU"].ToString()))
                 {
-                    builder.Append("set @SqlCondition = @SqlCondition + ' and LOWER(a.SKU) like ''%" + transferParams["SellerSKU"].ToString().ToLower() + "%'''\n");
+                    builder.Append("set @SqlCondition = @SqlCondition + ' and LOWER(a.SKU) like ''%" + EscapeNested(transferParams["SellerSKU"].ToString().ToLower()) + "%'''\n");
                 }
                 if (transferParams["Status"].ToString() != "")
                 {
-                    builder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + transferParams["Status"].ToString() + "'''\n");
+                    builder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + EscapeNested(transferParams["Status"].ToString()) + "'''\n");
                 }
 
                 if (transferParams.ContainsKey("startDateFrom") && transferParams["startDateFrom"].ToString() != "")
                 {
-                    builder.Append("set @SqlCondition = @SqlCondition + ' and  Convert(varchar(10),a.AddTime,23)>= ''" + transferParams["startDateFrom"].ToString() + "'''\n");
+                    builder.Append("set @SqlCondition = @SqlCondition + ' and  Convert(varchar(10),a.AddTime,23)>= ''" + EscapeNested(transferParams["startDateFrom"].ToString()) + "'''\n");
                 }
 
                 if (transferParams.ContainsKey("startDateTo") && transferParams["startDateTo"].ToString() != "")
                 {
-                    builder.Append("set @SqlCondition = @SqlCondition + ' and Convert(varchar(10),a.AddTime,23)<= ''" + transferParams["startDateTo"].ToString() + "'''\n");
+                    builder.Append("set @SqlCondition = @SqlCondition + ' and Convert(varchar(10),a.AddTime,23)<= ''" + EscapeNested(transferParams["startDateTo"].ToString()) + "'''\n");
                 }
                 builder.Append("set @ExecSql = '" + string.Format(Sql, "top ' + str(" + transferParams["PageSize"].ToString() + ") + '", field) + "'\n");
                 //如果是第一页
@@ -673,7 +688,7 @@ where SellerID =@SellerID and (ltrim(Wish_Selling.parent_sku) =@sku or ltrim(Wis
             }
             else
             {
-                builder.Append("set @ExecSql = @ExecSql + ' and a.ID not in (" + string.Format(Sql, "top ' + str((" + transferParams["PageIndex"].ToString() + " - 1) * " + transferParams["PageSize"].ToString() + ") + '", "a.ID") + "' + @SqlCondition + '" + order + ")' + @SqlCondition + '" + order + "'\n");
+                builder.Append("set @ExecSql = @ExecSql + ' and b.ID not in (" + string.Format(Sql, "top ' + str((" + transferParams["PageIndex"].ToString() + " - 1) * " + transferParams["PageSize"].ToString() + ") + '", "b.ID") + "' + @SqlCondition + '" + order + ")' + @SqlCondition + '" + order + "'\n");
             }
 
 
@@ -1076,8 +1091,10 @@ where SellerID =@SellerID and (ltrim(Wish_Selling.parent_sku) =@sku or ltrim(Wis
                     case "complete":
                         builder.Append("set @SqlCondition = @SqlCondition + ' and (a.Status=''complete'' or a.Status=''Successful'' or isnull(a.Status,'''')='''') '\n");
                         break;
+                    default:
+                        builder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + transferParams["Status"].ToString() + "'''\n");
+                        break;
                 }
-                builder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + transferParams["Status"].ToString() + "'''\n");
             }
             builder.Append("set @ExecSql = '" + string.Format(Sql, "top ' + str(" + transferParams["PageSize"].ToString() + ") + '", field) + "'\n");
             //如果是第一页
@@ -1190,10 +1207,13 @@ DECLARE @OperationLog NVARCHAR(4000)--操作日志
             else
             {
                 string Sql = @"update Amazon_Add_New_Product set Title=@Title,Brand=@Brand,UpdateTime=getdate(),Status='Submit',DataType=case when CHARINDEX(@DataType,DataType)>0 then  DataType else DataType+','+@DataType end where id=@id and SellerID=@SellerID and SKU=@SKU and Status<>'Successful'
+if @@ROWCOUNT>0
+begin
 DECLARE @OperationLog NVARCHAR(4000)--操作日志
  select @OperationLog='用户 '+@AddUser+'在amazon修改记录下修改了产品sku：'+@SKU+' 的基本信息,Title:'+@Title+',Brand:'+@Brand+''
 	insert into SystemLog(RecordID,OperDate,UserID,IP,MouduleID,Description)
 	values(lower(REPLACE(NEWID(),'-','')),GETDATE(),@AddUser,@IP,'3010',@OperationLog)
+end
 ";
                 SqlParameter[] parameters = new SqlParameter[]{
                     new SqlParameter("@SellerID",model.SellerID),
@@ -1804,7 +1824,7 @@ DECLARE @OperationLog NVARCHAR(4000)--操作日志
             builder.Append("declare @ExecSql varchar(4000)\n");
             builder.Append("declare @SellerCurrency varchar(50)\n");
             builder.Append("declare @curRate decimal(18,4)\n");
-            builder.Append("select @SellerCurrency=(case MarketplaceName when 'amazon.com' then 'USD' when 'amazon.ca' then 'CAD' when 'amazon.com.mx' then 'MXN'when 'Amazon.com.au' then 'AUD' when 'Amazon.co.uk' then 'GBP'  when 'Amazon.se' then 'SEK'when 'Amazon.de' then 'EUR' when 'amazon.es' then 'EUR' when 'amazon.fr' then 'EUR' when 'amazon.it' then 'EUR' when 'amazon.nl' then 'EUR'when 'Amazon.jp' then 'JPY' when 'Amazon.co.jp' then 'JPY' when 'Amazon.in' then 'INR' when 'Amazon.ae' then 'AED' when 'Amazon.sg' then 'SGD'  else '' end) from Amazon_Account where SellerID in ('" + transferParams["SellerID"].ToString() + "')\n");
+            builder.Append("select @SellerCurrency=(case MarketplaceName when 'amazon.com' then 'USD' when 'amazon.ca' then 'CAD' when 'amazon.com.mx' then 'MXN'when 'Amazon.com.au' then 'AUD' when 'Amazon.co.uk' then 'GBP'  when 'Amazon.se' then 'SEK'when 'Amazon.de' then 'EUR' when 'amazon.es' then 'EUR' when 'amazon.fr' then 'EUR' when 'amazon.it' then 'EUR' when 'amazon.nl' then 'EUR'when 'Amazon.jp' then 'JPY' when 'Amazon.co.jp' then 'JPY' when 'Amazon.in' then 'INR' when 'Amazon.ae' then 'AED' when 'Amazon.sg' then 'SGD'  else '' end) from Amazon_Account where SellerID in ('" + transferParams["SellerID"].ToString().Replace("'", "''") + "')\n");
             builder.Append("select @curRate=Rate from CodeCurrency where EName=@SellerCurrency\n");
             builder.Append("declare @SqlCondition varchar(1000)\n");
             builder.Append("set @ExecSql = ''  --初始化\n");
@@ -2671,7 +2691,7 @@ DECLARE @OperationLog NVARCHAR(4000)--操作日志
             }
             if (transferParams.ContainsKey("Flagged") && transferParams["Flagged"].ToString().Trim() != "")
             {
-                builder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + transferParams["Flagged"].ToString().TrimEnd(',') + ") '\n");
+                builder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + ToNumberList(transferParams["Flagged"].ToString()) + ") '\n");
             }
             builder.Append("set @ExecSql = '" + string.Format(Sql, "top ' + str(" + transferParams["PageSize"].ToString() + ") + '", field) + "'\n");
             //如果是第一页
