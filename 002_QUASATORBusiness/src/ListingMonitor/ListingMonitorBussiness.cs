@@ -2423,7 +2423,7 @@ order by InputDateTime";
                 string sql1 = @"select COUNT(*) from Amazon_KeywordsMonitoring where IsValid='1' and CompanyID=@CompanyID 
  select COUNT(*) from Amazon_Review_ASIN where IsValid='1' and CompanyID=@CompanyID 
 select COUNT(*) from Amazon_PreventFollowSellListNew where CompanyID=@CompanyID";
-                DataSet dataSet1 = UserDbHelperSQL.Query(sql1, DefaultFunction.ToDBConneactionDESDecrype(BaseBussiness.HTMLCrawlingConn), parameters);
+                DataSet dataSet1 = UserDbHelperSQL.Query(DefaultFunction.ToDBConneactionDESDecrype(BaseBussiness.HTMLCrawlingConn), sql1, parameters);
                 leftKeywordsCount = keywordsCount - int.Parse(dataSet1.Tables[0].Rows[0][0].ToString());
                 leftReviewAsinCount = reviewCount - int.Parse(dataSet1.Tables[1].Rows[0][0].ToString());
                 leftFollowAsinCount = reviewCount - int.Parse(dataSet1.Tables[2].Rows[0][0].ToString());
@@ -2587,7 +2587,7 @@ LEFT JOIN
             BaseBLL<object> BLL = new BaseBLL<object>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
             List<SugarParameter> parameters = new List<SugarParameter>();
             parameters.Add(new SugarParameter("@CompanyID", CompanyID));
-            string OrderByStr = IsSafeSort(((PageBaseModelRequest)req).SortField, ((PageBaseModelRequest)req).SortType) ? ((PageBaseModelRequest)req).SortField + ((PageBaseModelRequest)req).SortType : "";
+            string OrderByStr = IsSafeSort(((PageBaseModelRequest)req).SortField, ((PageBaseModelRequest)req).SortType) ? ((PageBaseModelRequest)req).SortField + " " + ((PageBaseModelRequest)req).SortType : "";
             if (OrderByStr.Contains("Asin"))
             {
                 OrderByStr = OrderByStr.Replace("Asin", "C.Asin");
