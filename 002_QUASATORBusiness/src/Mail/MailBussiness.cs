@@ -303,7 +303,14 @@ namespace QUASATOR.Business.Mail
                 }
                 else
                 {
-                    templatelist = bll_MailTemplate.GetObjectListByPage(w => w.TemplateID > 0, req.PageSize, req.PageNum, ref Total).ToList();
+                    if (req.BoxID != null)
+                    {
+                        templatelist = bll_MailTemplate.GetObjectListByPage(w => w.TemplateID > 0 && w.BoxID == req.BoxID, req.PageSize, req.PageNum, ref Total).ToList();
+                    }
+                    else
+                    {
+                        templatelist = bll_MailTemplate.GetObjectListByPage(w => w.TemplateID > 0, req.PageSize, req.PageNum, ref Total).ToList();
+                    }
 
                     if (req.BoxID != null)
                     {
@@ -621,6 +628,7 @@ namespace QUASATOR.Business.Mail
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -776,6 +784,7 @@ namespace QUASATOR.Business.Mail
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -1582,7 +1591,7 @@ namespace QUASATOR.Business.Mail
                 }
                 else if (StringHelper.IsNotNull(req.SearchText))
                 {
-                    sb.Append("set @SqlCondition = @SqlCondition + ' and " + req.mailSearchType.ToString() + " like ''%" + EscapeSqlValue(EscapeSqlValue(req.SearchText)) + "%'' '\n");
+                    sb.Append("set @SqlCondition = @SqlCondition + ' and ms." + req.mailSearchType.ToString() + " like ''%" + EscapeSqlValue(EscapeSqlValue(req.SearchText)) + "%'' '\n");
                 }
 
                 if (req.platformType == OperPlatformTypeEnum.APP)
@@ -1659,6 +1668,7 @@ namespace QUASATOR.Business.Mail
             }
             catch (Exception)
             {
+                throw;
             }
             return result;
         }
@@ -1815,7 +1825,7 @@ namespace QUASATOR.Business.Mail
                 {
                     List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                     sqlwhere = " and SellerID in('" + String.Join("','", list.Select(u => u.SellerID).ToList()) + "') ";
-                    sellerIDs = String.Join("','", list.Select(u => u.SellerID).ToList());
+                    sellerIDs = String.Join(",", list.Select(u => u.SellerID).ToList());
                 }
             }
 
@@ -2180,6 +2190,7 @@ namespace QUASATOR.Business.Mail
                                     if (System.Text.RegularExpressions.Regex.IsMatch(subject, rulePath, RegexOptions.IgnoreCase))
                                     {
                                         ismatch = true;
+                                        break;
                                     }
                                     else
                                     {
