@@ -177,6 +177,15 @@ namespace QUASATOR.Business.Purchase
             return result;
         }
 
+        private string NextPONumber(string lastPONumber)
+        {
+            if (string.IsNullOrEmpty(lastPONumber))
+            {
+                return GetNewPONumber();
+            }
+            return "PO" + (Convert.ToInt32(lastPONumber.Substring(2)) + 1).ToString();
+        }
+
         /// <summary>
         /// Builds one BizOrder per distinct vendor with one BizOrderDetail per selected item. All
         /// inserts are only queued in TrackInfoList and run together in one transaction at the end,
@@ -260,9 +269,10 @@ namespace QUASATOR.Business.Purchase
                     DataTable dtV = GetVenderRecordId(myVendorID);
 
                     string RecordID = DefaultFunction.GetGuid();
-                    // Each number comes from what is already saved in BizOrder. Orders queued in
-                    // this loop are not written until ExecuteSqlTran runs.
-                    string PONumber = GetNewPONumber();
+                    // The first number comes from what is already saved in BizOrder; later ones
+                    // follow the previous number, since orders queued in this loop are not written
+                    // until ExecuteSqlTran runs.
+                    string PONumber = NextPONumber(genNumber.Count > 0 ? genNumber[genNumber.Count - 1] : null);
 
                     string sql = @"insert into BizOrder (RecordID,PONumber,TrackingNumber,InputUserID,InputDate,VendorID,DeliveryDate,DeliveryAddress,UpdateDate,
                     UpdateUserID,Remark,IsValid,StoreCode,ExpectDate,UrgencyOrder,SourceWay,PaymentModeCode)values 
@@ -613,6 +623,7 @@ namespace QUASATOR.Business.Purchase
                 //3.如果没有异常信息最终转1688采购
                 if (errorList.Count == 0)
                 {
+                    string lastPONumber = null;
                     foreach (string item1 in list1)
                     {
                         var LIST = dtDetail.Select("VendorID='" + item1 + "'");
@@ -621,7 +632,8 @@ namespace QUASATOR.Business.Purchase
                             // One order per vendor group. Header values such as StoreCode and the
                             // marketplace vendor fields are taken from the group's first row.
                             string RecordID = DefaultFunction.GetGuid();
-                            string PONumber = GetNewPONumber();
+                            string PONumber = NextPONumber(lastPONumber);
+                            lastPONumber = PONumber;
 
                             string sql = @"insert into BizOrder (RecordID,PONumber,TrackingNumber,InputUserID,InputDate,VendorID,DeliveryDate,DeliveryAddress,UpdateDate,UpdateUserID,
                             Remark,IsValid,StoreCode,ExpectDate,UrgencyOrder,SourceWay,PaymentModeCode,Account1688,AddressId1688,orderType,VendorLoginId1688,
