@@ -88,7 +88,7 @@ namespace QUASATOR.Business.Purchase
             {
                 #region 拼接sql
                 if (transferParams["DataSort"] != null && transferParams["DataSort"].ToString().Trim() != ""
-                    && Regex.IsMatch(transferParams["DataSort"].ToString().Trim(), @"^[\w\s,\.]+$"))
+                    && Regex.IsMatch(transferParams["DataSort"].ToString().Trim(), @"^[\w\.]+(\s+(asc|desc))?(\s*,\s*[\w\.]+(\s+(asc|desc))?)*$", RegexOptions.IgnoreCase))
                 {
                     orderByfield = " order by C." + transferParams["DataSort"].ToString().Trim();
                 }
