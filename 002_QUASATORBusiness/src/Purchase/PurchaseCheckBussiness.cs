@@ -345,7 +345,7 @@ namespace QUASATOR.Business.Purchase
             string strSqlEnd = "  order by b.InputDate desc,b.PCNumber desc ";
             StringBuilder sbSqlExec = new StringBuilder();//sql语句
             sbSqlExec.Append("set nocount on\n");
-            sbSqlExec.Append("declare @ExecSql varchar(4000)\n");
+            sbSqlExec.Append("declare @ExecSql varchar(max)\n");
             // The condition buffer here is 4000 characters, while the list query uses 1000,
             // because selected keys can be many.
             sbSqlExec.Append("declare @SqlCondition varchar(4000)\n");
@@ -546,7 +546,7 @@ namespace QUASATOR.Business.Purchase
             // no matching rows remain.
             sb.Append("  update b set b.CheckAmount=a.TotalCheckAmt  from( \n");
             sb.Append("  select a.OrderDtlRecordID,isnull(SUM(b.Qty),0) as TotalCheckAmt  from #DeleteOrderCheck  as a \n");
-            sb.Append("  left join (select a.* from BizOrderCheckDetail a inner join BizOrderCheck b on a.PRecordID=b.RecordID where b.RecordID=@RecordID and ISNULL(b.Passder,'')='' ) as b  on a.OrderDtlRecordID=b.OrderDtlRecordID \n");
+            sb.Append("  left join (select a.* from BizOrderCheckDetail a inner join BizOrderCheck b on a.PRecordID=b.RecordID where ISNULL(b.Passder,'')='' ) as b  on a.OrderDtlRecordID=b.OrderDtlRecordID \n");
             sb.Append("  group by a.OrderDtlRecordID \n");
             sb.Append("  ) as a inner join BizOrderDetail as b on a.OrderDtlRecordID=b.RecordID \n");
             sb.Append(" drop table #DeleteOrderCheck ");
