@@ -565,8 +565,8 @@ left join BizProductItem bp on bp.RecordID=b.ParentRecordID ";
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("set nocount on\n");
-            strSql.Append("declare @ExecSql varchar(4000)\n");
-            strSql.Append("declare @SqlCondition varchar(2000)\n");
+            strSql.Append("declare @ExecSql varchar(max)\n");
+            strSql.Append("declare @SqlCondition varchar(max)\n");
             strSql.Append("set @ExecSql = ''  --初始化\n");
             strSql.Append("set @SqlCondition = ''  --初始化\n");
 
@@ -929,7 +929,7 @@ left join BizProductItem bp on bp.RecordID=b.ParentRecordID ";
                             new SqlParameter("@ProductCode",Dmodel.ProductCode),
                             new SqlParameter("@Qty",Dmodel.Qty),
                             new SqlParameter("@Price",Dmodel.Price),
-                            new SqlParameter("@CurrencyCode",Dmodel.CurrencyCode == "RMB" ? "003" : "004"),
+                            new SqlParameter("@CurrencyCode",Dmodel.CurrencyCode == "RMB" ? "003" : (Dmodel.CurrencyCode == "USD" ? "004" : Dmodel.CurrencyCode)),
                             new SqlParameter("@VendorID",Dmodel.VendorID),
                             new SqlParameter("@MerchantSKU",Dmodel.MerchantSKU),
                             new SqlParameter("@SellerID",Dmodel.SellerID),
@@ -1186,9 +1186,8 @@ left join BizProductItem bp on bp.RecordID=b.ParentRecordID ";
 
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append(" select a.ProductCode,a.PurchasePeriodDays,a.PurchasePriceRMB,a.PurchasePriceUSD,b.VendorID ,b.CurrencyCode,b.SourceWay ,b.OrderedCompany \n");
-                // An empty product vendor maps to P9999. In a simple CASE, "when null" never
-                // matches, so a NULL vendor leaves b.VendorID unmatched.
-                strSql.Append(" From BizProductItem a left join BizVendor b on b.VendorID=case a.VendorID when null then 'P9999' when '' then 'P9999' else a.VendorID end  \n");
+                // An empty or NULL product vendor maps to P9999.
+                strSql.Append(" From BizProductItem a left join BizVendor b on b.VendorID=case isnull(a.VendorID,'') when '' then 'P9999' else a.VendorID end  \n");
                 strSql.Append(" where a.ProductCode in(" + InSql + ") \n");
                 DataTable dataTable = UserDbHelperSQL.Query(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), strSql.ToString(), sqlParam.ToArray()).Tables[0];
 
@@ -1217,7 +1216,7 @@ left join BizProductItem bp on bp.RecordID=b.ParentRecordID ";
                         }
                         if (string.IsNullOrEmpty(CurrencyCode))
                         {
-                            strBuilder.Append("默认供应商币种为空！");
+                            ErrorMessage.Add("产品编号：" + productCode + " 默认供应商币种为空！");
                             continue;
                         }
 
