@@ -147,9 +147,9 @@ namespace QUASATOR.Business.Reports.AdReports
                     // metric is converted to plain text so one column can hold all four metrics.
                     columns += ",(case when ReportType = '广告Acos' then convert(varchar(20),convert(decimal(18,2),[" + dTime.ToString("yyyy-MM-dd") + "]))+'%' else convert(varchar(20),[" + dTime.ToString("yyyy-MM-dd") + "]) end) '" + dTime.ToString("yyyy-MM-dd") + "'";
 
-                    sqlcost = sqlcost + ",(select max(isnull(cost, 0)) from #Amazon_AdReport ad where ad.sellerid=a.sellerid and ad.reportDate= '" + dTime.ToString("yyyy-MM-dd") + "') as '" + dTime.ToString("yyyy-MM-dd") + "'";
-                    sqlSales = sqlSales + ",(select  max(isnull(Sales,0))  from #Amazon_AdReport ad where ad.sellerid=a.sellerid and ad.reportDate= '" + dTime.ToString("yyyy-MM-dd") + "') as '" + dTime.ToString("yyyy-MM-dd") + "'";
-                    sqlOrders = sqlOrders + ",(select  max(isnull(Orders,0))  from #Amazon_AdReport ad where ad.sellerid=a.sellerid and ad.reportDate= '" + dTime.ToString("yyyy-MM-dd") + "') as '" + dTime.ToString("yyyy-MM-dd") + "'";
+                    sqlcost = sqlcost + ",(select sum(isnull(cost, 0)) from #Amazon_AdReport ad where ad.sellerid=a.sellerid and ad.reportDate= '" + dTime.ToString("yyyy-MM-dd") + "') as '" + dTime.ToString("yyyy-MM-dd") + "'";
+                    sqlSales = sqlSales + ",(select  sum(isnull(Sales,0))  from #Amazon_AdReport ad where ad.sellerid=a.sellerid and ad.reportDate= '" + dTime.ToString("yyyy-MM-dd") + "') as '" + dTime.ToString("yyyy-MM-dd") + "'";
+                    sqlOrders = sqlOrders + ",(select  sum(isnull(Orders,0))  from #Amazon_AdReport ad where ad.sellerid=a.sellerid and ad.reportDate= '" + dTime.ToString("yyyy-MM-dd") + "') as '" + dTime.ToString("yyyy-MM-dd") + "'";
                     // Acos is stored as a fraction and multiplied by 100 here, so 0.2534 is shown
                     // as 25.34%.
                     sqlAcos = sqlAcos + ",(select  max(isnull(Acos,0)*100)  from #Amazon_AdReport ad where ad.sellerid=a.sellerid and ad.reportDate= '" + dTime.ToString("yyyy-MM-dd") + "') as '" + dTime.ToString("yyyy-MM-dd") + "'";
@@ -264,7 +264,7 @@ namespace QUASATOR.Business.Reports.AdReports
                 sbSql.Append(" from Amazon_Account a inner join Amazon_AdAccount b on a.MerchantId=b.MerchantId and a.MarketplaceId=b.MarketplaceId \n");
                 sbSql.Append("  where a.IsValid='1' and b.IsValid='1' \n");
 
-                sbSql.Append(" select ad.SellerID,b.KeyID,b.ReportDate ReportDate ,ad.CurrencyCode,b.Impressions Impressions,b.Clicks Clicks,b.cost Cost,b.attributedConversions7d Orders,case adtype when 'sb' then b.attributedSales14d else b.attributedSales7d end Sales, \n");
+                sbSql.Append(" select ad.SellerID,b.KeyID,b.ReportDate ReportDate ,ad.CurrencyCode,b.Impressions Impressions,b.Clicks Clicks,b.cost Cost,case adtype when 'sb' then b.attributedConversions14d else b.attributedConversions7d end Orders,case adtype when 'sb' then b.attributedSales14d else b.attributedSales7d end Sales, \n");
                 sbSql.Append(" cast(0.00 as decimal(18,2)) CPC,cast(0.00 as decimal(18,2)) CvRate,cast(0.00 as decimal(18,2)) CTR,cast(0.00 as decimal(18,2)) ACoS \n");
                 sbSql.Append(" into #Summary from Amazon_AdReport b  inner join #Amazon_AdAccount ad on b.ProfileId=ad.ProfileId \n");
                 // Dates are compared as ODBC-format strings (yyyy-mm-dd hh:mi:ss), so lexical
