@@ -268,6 +268,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                     detailTable = detailTable.Rows.Cast<DataRow>().OrderBy(r => r[dataSortStr.Replace("asc", "").Trim()]).CopyToDataTable();
                 }
                 result.TableData = detailTable;
+                result.DetailTableData = footTable;
 
                 newData.FooterColumns = new System.Collections.Generic.List<FooterSumColumnDto>();
                 foreach (DataColumn item in footTable.Columns)
