@@ -247,15 +247,15 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
         /// Normalises a comma-separated seller list into a quoted SQL IN list. Blank entries are
         /// dropped, one pair of surrounding quotes is removed and doubled quotes are undone, then
         /// every value is re-escaped, so " A ,'B''C'" becomes 'A','B''C'. Null or whitespace input
-        /// is returned unchanged.
+        /// yields NULL, which matches no seller.
         /// </summary>
         private static string ToSellerIdInList(string sellerIds)
         {
-            // A null or blank list is passed through as is, which leaves the IN clause empty in
-            // the generated SQL.
+            // A null or blank list becomes NULL, so the IN clause stays valid and matches no
+            // seller.
             if (string.IsNullOrWhiteSpace(sellerIds))
             {
-                return sellerIds;
+                return "NULL";
             }
 
             return string.Join(",", sellerIds.Split(',')
