@@ -863,6 +863,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                     var thisTempDateTime = DateConvertForProductSaleDataStatistic(input.DayOrMonth, iDate, isBeginThanEnd, true, false);
                     if (string.IsNullOrEmpty(tempDateTime) || tempDateTime != thisTempDateTime)
                     {
+                        tempDateTime = thisTempDateTime;
                         var thisColumnName = DateConvertForProductSaleDataStatistic(input.DayOrMonth, iDate, isBeginThanEnd, false, input.IsReport);
                         // This records the period key of the column named in the sort, for the aoi
                         // join in the paging query.
@@ -1066,7 +1067,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                     sql = sql + @"select * from (select * from #ProductPageData
                                 union 
                                 select pa.rows,1 detailRow,'' IsCombo,co.ProductCode ChildProductCode," + (input.IsSum ? "'' SellerID" : "pa.SellerID") + @",pa.ProductCode ProductCode,'' SellerSKU,'' ASIN,
-                                '' PASIN, '' ParentProductCode,pa.CUrrency,'' Flagged,'' FlagName,'' bgColor,'' Title,'' ProductTypeName
+                                '' PASIN, '' ParentProductCode,pa.CUrrency,'' Flagged,'' FlagName,'' bgColor,'' MarketPlaceName,'' Title,'' ProductTypeName
                                                 ,null SmallTypeRank,null TotalStar,'' Lister,'' DeptCode,'' SmallImageUrl
                                                 ,null CurrentPrice,pa.Fulfillable*co.ProductAmount Fulfillable,pa.Working*co.ProductAmount Working,pa.Inbound*co.ProductAmount Inbound,pa.Reserved*co.ProductAmount Reserved,
                                                 pa.Receiving*co.ProductAmount Receiving,pa.Unsellable*co.ProductAmount Unsellable,co.ProductCName,co.ProductName
