@@ -76,7 +76,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
             input.ProductName = SearchProductName;
             input.ProductBrand = SearchProductBarnd;
             input.ProductType = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? "'" + string.Join("','", inputOrigin.ProductTypeList.Select(x => x?.Replace("'", "''"))) + "'" : "";
-            input.FlagCode = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? "'" + string.Join("','", inputOrigin.FlagCodeList.Select(x => x?.Replace("'", "''"))) + "'" : "";
+            input.FlagCode = inputOrigin.FlagCodeList != null && inputOrigin.FlagCodeList.Count > 0 ? "'" + string.Join("','", inputOrigin.FlagCodeList.Select(x => x?.Replace("'", "''"))) + "'" : "";
             input.Fulfillment = inputOrigin.Fulfillment?.Replace("'", "''");
             input.IsSum = inputOrigin.IsSum;
             input.IncludePending = inputOrigin.IncludePending;
@@ -129,8 +129,8 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 input.EndTime = dtE == DateTime.MinValue ? new DateTime(1970, 1, 1) : dtE;
             }
 
-            input.Lister = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? "'" + string.Join("','", inputOrigin.ListerList.Select(x => x?.Replace("'", "''"))) + "'" : "";
-            input.DeptCode = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? "'" + string.Join("','", inputOrigin.DeptCodeList.Select(x => x?.Replace("'", "''"))) + "'" : "";
+            input.Lister = inputOrigin.ListerList != null && inputOrigin.ListerList.Count > 0 ? "'" + string.Join("','", inputOrigin.ListerList.Select(x => x?.Replace("'", "''"))) + "'" : "";
+            input.DeptCode = inputOrigin.DeptCodeList != null && inputOrigin.DeptCodeList.Count > 0 ? "'" + string.Join("','", inputOrigin.DeptCodeList.Select(x => x?.Replace("'", "''"))) + "'" : "";
             input.DataSort = !string.IsNullOrEmpty(inputOrigin.SortField) && Regex.IsMatch(inputOrigin.SortField, @"^[\w\.]+$") && Regex.IsMatch(inputOrigin.SortType ?? "", @"^[A-Za-z]*$") ? inputOrigin.SortField + " " + inputOrigin.SortType : "";
             input.Rowbegin = IsReport ? 1 : (inputOrigin.PageNum - 1) * inputOrigin.PageSize + 1;
             input.RowEnd = IsReport ? 10000000 : inputOrigin.PageNum * inputOrigin.PageSize;
@@ -263,7 +263,8 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                     {
                         if (!string.IsNullOrEmpty(lister))
                         {
-                            ListerWhere += p == 0 ? " and (  charindex(',"+ lister +",', isnull(L.Lister, '')) > 0 " : " or charindex(',"+ lister +",', isnull(L.Lister, '')) > 0 ";
+                            var listerValue = lister.Length >= 2 && lister.StartsWith("'") && lister.EndsWith("'") ? lister.Substring(1, lister.Length - 2) : lister;
+                            ListerWhere += p == 0 ? " and (  charindex(',"+ listerValue +",', isnull(L.Lister, '')) > 0 " : " or charindex(',"+ listerValue +",', isnull(L.Lister, '')) > 0 ";
                         }
                         p++;
                     }
@@ -327,7 +328,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                             " + (!string.IsNullOrEmpty(input.ProductCName) ? " and P.EName like '%" + input.ProductCName + "%'" : "") + @"
                             " + (!string.IsNullOrEmpty(input.ProductName) ? " and P.CName like '%" + input.ProductName + "%'" : "") + @"
                             " + (!string.IsNullOrEmpty(input.ProductType) ? " and p.ProductTypeCode  in (" + input.ProductType + ") " : "") + @"
-                            " + (!string.IsNullOrEmpty(input.FlagCode) ? " and isnull(L.Flagged,-1) in (" + input.FlagCode.Substring(0, input.FlagCode.Length - 1) + ") " : "") + @"
+                            " + (!string.IsNullOrEmpty(input.FlagCode) ? " and isnull(L.Flagged,-1) in (" + input.FlagCode + ") " : "") + @"
                             " + (!string.IsNullOrEmpty(input.DeptCode) ? " and P.DeptCode in (" + input.DeptCode + ")" : "") + @"
                             " + ListerWhere + @"
                             group by L.SellerID,L.SellerSKU
@@ -377,7 +378,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                             " + (!string.IsNullOrEmpty(input.ProductCName) ? " and P.EName like '%" + input.ProductCName + "%'" : "") + @"
                             " + (!string.IsNullOrEmpty(input.ProductName) ? " and P.CName like '%" + input.ProductName + "%'" : "") + @"
                             " + (!string.IsNullOrEmpty(input.ProductType) ? " and p.ProductTypeCode  in (" + input.ProductType + ") " : "") + @"
-                            " + (!string.IsNullOrEmpty(input.FlagCode) ? " and isnull(L.Flagged,-1) in (" + input.FlagCode.Substring(0, input.FlagCode.Length - 1) + ") " : "") + @"
+                            " + (!string.IsNullOrEmpty(input.FlagCode) ? " and isnull(L.Flagged,-1) in (" + input.FlagCode + ") " : "") + @"
                             " + (!string.IsNullOrEmpty(input.DeptCode) ? " and P.DeptCode in (" + input.DeptCode + ")" : "") + @"
                             " + ListerWhere + @"
                 ";
