@@ -83,7 +83,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 input.ProductName = productTitle;
                 input.ProductBrand = productBrand;
                 input.ProductType = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? ("'" + string.Join("','", inputOrigin.ProductTypeList.Select(x => EscapeSql(x))) + "'") : "";
-                input.FlagCode = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? ("'" + string.Join("','", inputOrigin.FlagCodeList.Select(x => EscapeSql(x))) + "'") : ""; ;
+                input.FlagCode = inputOrigin.FlagCodeList != null && inputOrigin.FlagCodeList.Count > 0 ? ("'" + string.Join("','", inputOrigin.FlagCodeList.Select(x => EscapeSql(x))) + "'") : ""; ;
                 input.Fulfillment = EscapeSql(inputOrigin.Fulfillment);
                 input.IsSum = inputOrigin.IsSum;
                 input.IncludePending = inputOrigin.IncludePending;
@@ -108,8 +108,8 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                  input.StartTime =  inputOrigin.StartTime;
                  input.EndTime =  inputOrigin.EndTime;
 
-                input.Lister = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? ("'" + string.Join("','", inputOrigin.ListerList.Select(x => EscapeSql(x))) + "'") : "";
-                input.DeptCode = inputOrigin.ProductTypeList != null && inputOrigin.ProductTypeList.Count > 0 ? ("'" + string.Join("','", inputOrigin.DeptCodeList.Select(x => EscapeSql(x))) + "'") : "";
+                input.Lister = inputOrigin.ListerList != null && inputOrigin.ListerList.Count > 0 ? ("'" + string.Join("','", inputOrigin.ListerList.Select(x => EscapeSql(x))) + "'") : "";
+                input.DeptCode = inputOrigin.DeptCodeList != null && inputOrigin.DeptCodeList.Count > 0 ? ("'" + string.Join("','", inputOrigin.DeptCodeList.Select(x => EscapeSql(x))) + "'") : "";
                 input.DataSort = String.IsNullOrEmpty(inputOrigin.SortField) ? "" : inputOrigin.SortField + " " + inputOrigin.SortType;
                 input.Rowbegin = (inputOrigin.PageNum - 1) * inputOrigin.PageSize + 1;
                 input.RowEnd = inputOrigin.PageNum * inputOrigin.PageSize;
@@ -272,7 +272,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
 
                             if (!string.IsNullOrEmpty(item))
                             {
-                                listnerWhere += i == 0 ? $" and (  charindex(',{item},', isnull(L.Lister, '')) > 0 " : $" or charindex(',{item},', isnull(L.Lister, '')) > 0 ";
+                                listnerWhere += i == 0 ? $" and (  charindex(',{item.Trim('\'')},', isnull(L.Lister, '')) > 0 " : $" or charindex(',{item.Trim('\'')},', isnull(L.Lister, '')) > 0 ";
                             }
                             i++;
                         }
@@ -299,8 +299,8 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                             {(!string.IsNullOrEmpty(input.ProductBrand) ? $" and P.Brand like '%{input.ProductBrand}%'" : "")}
                             {(!string.IsNullOrEmpty(input.ProductCName) ? $" and P.EName like '%{input.ProductCName}%'" : "")}
                             {(!string.IsNullOrEmpty(input.ProductName) ? $" and P.CName like '%{input.ProductName}%'" : "")}
-                            {(!string.IsNullOrEmpty(input.ProductType) ? $" and p.ProductTypeCode in ('{input.ProductType}')" : "")}
-                            {(!string.IsNullOrEmpty(input.FlagCode) ? $" and isnull(L.Flagged,-1) in ({input.FlagCode.Substring(0, input.FlagCode.Length - 1)}) " : "")}
+                            {(!string.IsNullOrEmpty(input.ProductType) ? $" and p.ProductTypeCode in ({input.ProductType})" : "")}
+                            {(!string.IsNullOrEmpty(input.FlagCode) ? $" and isnull(L.Flagged,-1) in ({input.FlagCode}) " : "")}
                             {(!string.IsNullOrEmpty(input.DeptCode) ? $" and P.DeptCode in ({input.DeptCode})" : "")}
                             {listnerWhere}
                             group by L.SellerID,L.SellerSKU
@@ -439,7 +439,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
 
                             if (!string.IsNullOrEmpty(item))
                             {
-                                listnerWhere += i == 0 ? $" and (  charindex(',{item},', isnull(L.Lister, '')) > 0 " : $" or charindex(',{item},', isnull(L.Lister, '')) > 0 ";
+                                listnerWhere += i == 0 ? $" and (  charindex(',{item.Trim('\'')},', isnull(L.Lister, '')) > 0 " : $" or charindex(',{item.Trim('\'')},', isnull(L.Lister, '')) > 0 ";
                             }
                             i++;
                         }
@@ -474,8 +474,8 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                             {(!string.IsNullOrEmpty(input.ProductBrand) ? $" and P.Brand like '%{input.ProductBrand}%'" : "")}
                             {(!string.IsNullOrEmpty(input.ProductCName) ? $" and P.EName like '%{input.ProductCName}%'" : "")}
                             {(!string.IsNullOrEmpty(input.ProductName) ? $" and P.CName like '%{input.ProductName}%'" : "")}
-                            {(!string.IsNullOrEmpty(input.ProductType) ? $" and p.ProductTypeCode in ('{input.ProductType}')" : "")}
-                            {(!string.IsNullOrEmpty(input.FlagCode) ? $" and isnull(L.Flagged,-1) in ({input.FlagCode.Substring(0, input.FlagCode.Length - 1)}) " : "")}
+                            {(!string.IsNullOrEmpty(input.ProductType) ? $" and p.ProductTypeCode in ({input.ProductType})" : "")}
+                            {(!string.IsNullOrEmpty(input.FlagCode) ? $" and isnull(L.Flagged,-1) in ({input.FlagCode}) " : "")}
                             {(!string.IsNullOrEmpty(input.DeptCode) ? $" and P.DeptCode in ({input.DeptCode})" : "")}
                             {listnerWhere}
                 ";
