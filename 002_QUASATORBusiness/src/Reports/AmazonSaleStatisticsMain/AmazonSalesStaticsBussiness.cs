@@ -136,8 +136,8 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 string sellerIdInList = string.Join(",", (input.SellerIDList ?? new List<string>()).Select(x => "'" + (x ?? "").Replace("'", "''") + "'"));
                 // The temp tables are dropped before they are created, so a second run on the same
                 // pooled connection does not fail on an existing #QtySales. The query returns
-                // three result sets in a fixed order: seller rows for the page, product rows for
-                // the page, then the grand totals. The reads below take them by index, so a new or
+                // four result sets in a fixed order: seller rows for the page, product rows for
+                // the page, the grand totals, then the product count. The reads below take them by index, so a new or
                 // reordered SELECT shifts every table.
                 string sql = $@"if exists(select * from tempdb..sysobjects where id=object_id('tempdb..#QtySales')) 
                                 drop table  #QtySales 
@@ -186,6 +186,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                                 select SellerID,sum(SaleQty) SaleQty
 								from #QtySales
                                 group by SellerID                 
+                                select count(1) TotalCount from #TotalPageData
              ";
                 #endregion
                 var query = DAL.GetDataSetAll(sql);
@@ -198,6 +199,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 /** 总计行 */
                 List<SellerTotalSumDto> ToatlRowSumData = new List<SellerTotalSumDto>();
                 ToatlRowSumData = query.Tables[2].ToDataList<SellerTotalSumDto>();
+                result.TotalCount = Convert.ToInt32(query.Tables[3].Rows[0][0]);
                 DataTable dtTarget = new DataTable();
                 dtTarget.Columns.Add("ProductCode"); 
                 dtTarget.Columns.Add("ProductCName");
