@@ -212,9 +212,8 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 int sort = 0;
                 decimal qtytotal = 0;
                 decimal moneytotal = 0;
-                // SellerIDList is read here without the null check used above, so a null list
-                // throws at this point.
-                foreach (string sellerid in input.SellerIDList)
+                // A null SellerIDList is treated as an empty list here, as above.
+                foreach (string sellerid in input.SellerIDList ?? Enumerable.Empty<string>())
                 {
                     DataRow row = exportDt.NewRow();
                     row["SellerID"] = sellerid;
@@ -319,13 +318,13 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 {
                     dataSortStr = "Sort asc";
                 }
-                if (dataSortStr.Contains("desc"))
+                if (exportDt.Rows.Count > 0 && dataSortStr.Contains("desc"))
                 {
-                    // CopyToDataTable throws when there are no rows, so this step needs at least
-                    // one seller.
+                    // CopyToDataTable throws when there are no rows, so an empty table is left
+                    // as it is.
                     exportDt = exportDt.Rows.Cast<DataRow>().OrderByDescending(r => r[dataSortStr.Replace("desc", "").Trim()]).CopyToDataTable();
                 }
-                else
+                else if (exportDt.Rows.Count > 0)
                 {
                     exportDt = exportDt.Rows.Cast<DataRow>().OrderBy(r => r[dataSortStr.Replace("asc", "").Trim()]).CopyToDataTable();
                 }
