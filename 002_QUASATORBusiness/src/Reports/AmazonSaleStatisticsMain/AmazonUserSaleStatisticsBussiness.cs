@@ -150,6 +150,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 // A null SellerID yields "''", an IN list that matches no account, so every result
                 // set is empty apart from the count of 0 and a summary row of nulls.
                 string sellerIdList = ToSqlInList(input.SellerID);
+                string listingJoin = string.IsNullOrEmpty(listerWhere) ? "left" : "inner";
                 // Pages are 1-based and inclusive for ROW_NUMBER. Example: PageNum 3, PageSize 20
                 // gives rows 41 to 60. A report run takes rows 1 to 10000000 to cover the whole
                 // set in one page.
@@ -218,7 +219,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
 						into #ToatlPageData
 						from (select max(L.Lister) Lister,max(SmallImageUrl) SmallImageUrl,max(MarketPlaceName) MarketPlaceName,max(ASIN) ASIN,s.SellerID,s.SellerSKU,sum(s.SaleQty) SaleQty,sum(s.SaleMoney) SaleMoney,sum(s.USDSaleMoney) USDSaleMoney,max(s.Currency) Currency,sum(s.RMBSaleMoney) RMBSaleMoney
 						from  #SkuSaleQtyPerDay s
-						left join #ListingData L on s.SellerID = L.SellerID and s.SellerSKU collate Chinese_PRC_CS_AS = L.SellerSKU
+						{listingJoin} join #ListingData L on s.SellerID = L.SellerID and s.SellerSKU collate Chinese_PRC_CS_AS = L.SellerSKU
 						group by s.SellerID,s.SellerSKU) p
 
                         select count(*) TotalCount from #ToatlPageData
