@@ -186,7 +186,7 @@ namespace QUASATOR.Business.Reports
                 }
                 if (transferParams["DateType"].ToString() == "3")
                 {
-                    sb.Append("set @SqlCondition = @SqlCondition" + "+" + "' and b.settlementid=''" + transferParams["settlementid"].ToString() + "'''" + "\n");
+                    sb.Append("set @SqlCondition = @SqlCondition" + "+" + "' and b.settlementid=''" + transferParams["settlementid"].ToString().Replace("'", "''''") + "'''" + "\n");
                 }
                 sb.Append("set @ExecSql = " + "'" + String.Format(strSql, "top ' + str(" + transferParams["PageSize"].ToString() + ") + '", strFields) + "'" + "\n");
 
@@ -234,7 +234,7 @@ namespace QUASATOR.Business.Reports
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select  b.ID,b.depositdate,c.SellerID,b.settlementstartdate,b.settlementenddate,b.currency,totalamount amount,a.amount  ReverseAmount from Amazon_SettlementReport b left join  Amazon_SettlementReportDtl a on a.settlementid=b.settlementid and amountdescription in ('Current Reserve Amount') left join Amazon_Account c on b.merchantid=c.MerchantId and lower(b.marketplacename)=(case  when lower(c.MarketplaceName)='amazon.jp' then 'amazon.co.jp' else lower(c.MarketplaceName) end) where 1=1");
 
-            strSql.Append("  and  c.SellerID in ('" + SellerID.Replace("''", "'") + "')");
+            strSql.Append("  and  c.SellerID in ('" + string.Join("','", SellerID.Replace("''", "'").Split(new[] { "','" }, StringSplitOptions.None).Select(s => s.Replace("'", "''"))) + "')");
 
             if (DateType == "1")
             {               
@@ -998,7 +998,7 @@ namespace QUASATOR.Business.Reports
 	                        ,c.othertransactionfees,c.other,c.total,c.productsalestax,c.marketplacewithheldtax,c.accounttype
                             into #SettlementData  
                             from Amazon_CustomTransaction as c 
-                            where c.SellerID in ('" + SellerID + "') and c.posteddatetime >=@OrderStartDate and c.posteddatetime<@OrderEndDate \n");
+                            where c.SellerID in ('" + string.Join("','", SellerID.Split(new[] { "','" }, StringSplitOptions.None).Select(s => s.Replace("'", "''"))) + "') and c.posteddatetime >=@OrderStartDate and c.posteddatetime<@OrderEndDate \n");
 
             strSql.Append(" Declare @minCalTime datetime    \n");
             strSql.Append(" Declare @FBAFirstTransRate decimal(18,3)    \n");
