@@ -940,7 +940,7 @@ namespace QUASATOR.Business.Reports
                     // is not a period column.
                     if (input.DataSort.Replace("asc", "").Replace("desc", "").Trim() == DateConvertForProductSaleDataStatistic(input.DayOrMonth, createColumnDate, IsOverYear, false))
                     {
-                        thisAllDate = thisTimeColumnNameForDate;
+                        thisAllDate = thisTimeColumnNameForDate.Replace("d_", "");
                     }
                     if (SaleQtyByChartAsXandId.Columns.Contains(thisColumnName) == false)
                     {
@@ -970,6 +970,7 @@ namespace QUASATOR.Business.Reports
                         }
                     }
                     thisCount += 1;
+                    thisTime = thisTimeColumnNameForDate;
                 }
             }
             SaleQtyByChartAsXandId.Columns.Add("合计", typeof(int));
@@ -1168,7 +1169,7 @@ namespace QUASATOR.Business.Reports
                         {
                             // Summed views match on the grouping key alone. Non-summed views below
                             // also match SellerID.
-                            drs = data_.Where(x => x[input.SearchType].ToString() == dr[input.SearchType].ToString()).ToArray();
+                            drs = data_.Where(x => x[input.SearchType].ToString() == dr[input.SearchType].ToString() && (!currentPageData.Columns.Contains("ChildProductCode") || string.IsNullOrEmpty(x["ChildProductCode"].ToString()))).ToArray();
                         }
                     }
                     else
@@ -1179,7 +1180,7 @@ namespace QUASATOR.Business.Reports
                         }
                         else
                         {
-                            drs = data_.Where(x => x["SellerID"].ToString() == dr["SellerID"].ToString() && x[input.SearchType].ToString() == dr[input.SearchType].ToString()).ToArray();
+                            drs = data_.Where(x => x["SellerID"].ToString() == dr["SellerID"].ToString() && x[input.SearchType].ToString() == dr[input.SearchType].ToString() && (!currentPageData.Columns.Contains("ChildProductCode") || string.IsNullOrEmpty(x["ChildProductCode"].ToString()))).ToArray();
                         }
                     }
                     for (var createColumnDate = input.StartTime.Date; createColumnDate <= input.EndTime.Date; createColumnDate = createColumnDate.AddDays(1))
