@@ -67,7 +67,7 @@ namespace AmazonSPAPISDK.Common
             {
                 reVal = System.Text.Encoding.BigEndianUnicode;
             }
-            else if (ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x41)
+            else if (ss[0] == 0xFF && ss[1] == 0xFE)
             {
                 reVal = System.Text.Encoding.Unicode;
             }
