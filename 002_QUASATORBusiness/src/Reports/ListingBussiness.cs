@@ -92,7 +92,7 @@ else 0 end CPC_Cost_Percentage,--CPC花费占总销售
 
 SUM(ISNULL(aa.Total_Order_Items,0)) Total_Order_Items,--订单商品种类数量
 (select top 1 SmallImageUrl from Amazon_Listing where asin1=aa.asin and SellerID=aa.SellerID and isnull(SmallImageUrl,'')<>'') SmallImageUrl,
-Lister = (STUFF((SELECT  '' +AL.Lister FROM Amazon_Listing AL WHERE AL.SellerID=aa.SellerID AND AL.Asin1=aa.asin FOR xml path('')),1,1,'')),max(aa.ReportDate) ReportDate
+Lister = (STUFF((SELECT  ',' +AL.Lister FROM Amazon_Listing AL WHERE AL.SellerID=aa.SellerID AND AL.Asin1=aa.asin FOR xml path('')),1,1,'')),max(aa.ReportDate) ReportDate
 from(
 select ab.ASIN,ab.Buy_Box_Percentage,ab.Ordered_Product_Sales,ab.Page_Views,ab.ParentASIN,ab.ReportDate,ab.SellerID,ab.Sessions,
 ab.Title,ab.Total_Order_Items,ab.TotalPageViews,ab.TotalSession,ab.Units_Ordered,vae.attributedConversions1d,vae.attributedSales1d, 
@@ -136,7 +136,7 @@ left join Amazon_BusinessReport_Remark abrr on abrr.SellerID=cc.SellerID and abr
             {
                 if (!string.IsNullOrEmpty(transferParams["Lister"]))
                 {
-                    WhereSQL2.Append(" and (STUFF((SELECT  '' +AL.Lister FROM Amazon_Listing AL WHERE AL.SellerID=ab.SellerID AND AL.Asin1=ab.asin FOR xml path('')),1,1,'')) like '%" + transferParams["Lister"].ToString().Replace("'", "''") + "%'");
+                    WhereSQL2.Append(" and (STUFF((SELECT  ',' +AL.Lister FROM Amazon_Listing AL WHERE AL.SellerID=ab.SellerID AND AL.Asin1=ab.asin FOR xml path('')),1,1,'')) like '%" + transferParams["Lister"].ToString().Replace("'", "''") + "%'");
                 }
             }
 
