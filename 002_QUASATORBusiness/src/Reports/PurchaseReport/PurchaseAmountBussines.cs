@@ -130,7 +130,7 @@ namespace QUASATOR.Business.Reports.PurchaseReport
                             left join BizProductItem c on c.ProductCode = b.ProductCode
                             left join CodeCurrency d on b.CurrencyCode = d.Code
                             where a.IOType = 0 and a.DoType = 1
-                            and a.AccountDate > @InputDateFrom and a.AccountDate < @InputDateTo
+                            and a.AccountDate >= @InputDateFrom and a.AccountDate < @InputDateTo
                             group by b.ProductCode,b.CurrencyCode)k";
 
             List<SugarParameter> paramList = new List<SugarParameter>();
@@ -150,7 +150,7 @@ namespace QUASATOR.Business.Reports.PurchaseReport
                         left join BizProductItem c on c.ProductCode = b.ProductCode
                         left join CodeCurrency d on b.CurrencyCode = d.Code
                         where a.IOType = 0 and a.DoType = 1
-                        and a.AccountDate > @InputDateFrom and a.AccountDate < @InputDateTo
+                        and a.AccountDate >= @InputDateFrom and a.AccountDate < @InputDateTo
                         group by b.ProductCode,b.CurrencyCode)k";
             try
             {
@@ -449,14 +449,14 @@ namespace QUASATOR.Business.Reports.PurchaseReport
                 {
                     BaseBLL<PurchaseReportByProductAccountDate> m = new BaseBLL<PurchaseReportByProductAccountDate>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
                     // Same filter and bounds as the account-date paged report: inbound records
-                    // only, with both date bounds exclusive.
+                    // only, with an inclusive start and an exclusive end date.
                     string sqlGetList = @"select b.ProductCode as 产品编号,min(c.CName) as 产品名称,min(d.EName) as 币种,
                             sum(isnull(b.Qty,0)+isnull(b.QtyBad,0)) as 入库总数量, sum(((isnull(b.Qty,0)+isnull(b.QtyBad,0)) *  isnull(b.Price,0))) as 入库总金额
                             from BizStoreIO a inner join BizStoreIODetail b on a.RecordID = b.IORecordID
                             left join BizProductItem c on c.ProductCode = b.ProductCode
                             left join CodeCurrency d on b.CurrencyCode = d.Code
                             where a.IOType = 0 and a.DoType = 1
-                            and a.AccountDate > @InputDateFrom and a.AccountDate < @InputDateTo
+                            and a.AccountDate >= @InputDateFrom and a.AccountDate < @InputDateTo
                             group by b.ProductCode,b.CurrencyCode order by b.ProductCode asc"; 
                     dt = m.QueryDataTable(sqlGetList, paramList);
                 }
