@@ -231,11 +231,12 @@ namespace QUASATOR.Business.Reports.WarehouseReport
                             // string literal.
                             string lister = item.Replace("'", "''");
                             strwhere += i == 0 ? " and (  charindex('," + lister + ",', isnull(L.Lister, '')) > 0 " : " or charindex('," + lister + ",', isnull(L.Lister, '')) > 0 ";
+                            i++;
                         }
-                        i++;
                     }
 
-                    strwhere += " ) ";
+                    if (i > 0)
+                        strwhere += " ) ";
                 }
                 // This batch returns four result sets in a fixed order: [0] the total row count,
                 // [1] the page of per-product totals, [2] the per-condition rows for that page,
