@@ -241,7 +241,7 @@ namespace QUASATOR.Business.Reports.WarehouseReport
                                         GROUP BY A.MerchantId,A.ProductDisposition
                                         ) T
                                         LEFT JOIN #MinBeginDataData TB ON TB.MerchantId = T.MerchantId and TB.ProductDisposition = T.ProductDisposition 
-                                        LEFT JOIN #MaxBeginDataData TE ON TE.MerchantId = TB.MerchantId and TE.ProductDisposition = TB.ProductDisposition
+                                        LEFT JOIN #MaxBeginDataData TE ON TE.MerchantId = T.MerchantId and TE.ProductDisposition = T.ProductDisposition
 
                                         if exists(select * from tempdb..sysobjects where id = object_id('tempdb..#TotalData'))  drop table  #TotalData
                                         select MerchantId,'全部' ProductDisposition,SUM(ReceivedQty) ReceivedQty,SUM(OrdersQty) OrdersQty,SUM(CustomerReturns) CustomerReturns,SUM(Adjustments) Adjustments,
