@@ -54,10 +54,10 @@ namespace QUASATOR.Business.Reports.WarehouseReport
                     // yields 0 rather than dividing by zero.
                     x.InventoryDay = x.InventoryTurnover > 0 ? Math.Round(Convert.ToDecimal((input.EndDate.Subtract(input.StartDate).Days + 1)) / (x.InventoryTurnover), 2) : 0;
 
-                    // The guard tests the signed sum, without Abs, so when outbound is stored as
-                    // negatives this ratio stays 0 and its display string is "-".
-                    x.InventorySalesRate = (x.FbaExwarehouse + x.FbmExwarehouse) > 0 ? Math.Round(x.EndInventoryQuantity / (x.FbaExwarehouse + x.FbmExwarehouse), 4) : 0;//结存总数/（fba出仓+fbm出仓）
-                    x.InventorySalesRateStr = (x.FbaExwarehouse + x.FbmExwarehouse) > 0 ?
+                    // Like turnover, the outbound sum uses Abs because outbound columns may be
+                    // stored as negatives; with no outbound this ratio is 0 and its display string is "-".
+                    x.InventorySalesRate = (Math.Abs(x.FbaExwarehouse) + Math.Abs(x.FbmExwarehouse)) > 0 ? Math.Round(x.EndInventoryQuantity / (Math.Abs(x.FbaExwarehouse) + Math.Abs(x.FbmExwarehouse)), 4) : 0;//结存总数/（fba出仓+fbm出仓）
+                    x.InventorySalesRateStr = (Math.Abs(x.FbaExwarehouse) + Math.Abs(x.FbmExwarehouse)) > 0 ?
                     Math.Round(x.InventorySalesRate * 100, 2).ToString() + "%" : "-";
                 });
                 re.List = list;
@@ -159,7 +159,7 @@ namespace QUASATOR.Business.Reports.WarehouseReport
                                         from #AllPageData s 
                                        {(!input.IsExport ? $" where s.RowNum BETWEEN {((input.PageNum - 1) * input.PageSize + 1).ToString()} and {(input.PageNum * input.PageSize).ToString()}" :"")} 
 
-                                        select * from #PageData
+                                        select * from #PageData order by RowNum
 
                                         select sum(StartInventoryQuantity) StartInventoryQuantity,sum(StartTransferFee) StartTransferFee, sum(StartGoodsTotalValueFee) StartGoodsTotalValueFee,
                                         sum(PurchaseWarehousing) PurchaseWarehousing, 
