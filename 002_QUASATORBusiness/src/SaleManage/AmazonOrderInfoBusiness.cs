@@ -295,9 +295,10 @@ namespace QUASATOR.Business.SaleManage
 
                             // Unit price is the line item price divided by the report quantity,
                             // e.g. 29.97 / 3 = 9.99. This runs whenever itemprice is non-empty, so
-                            // an empty quantity makes int.Parse throw and a zero quantity throws a
-                            // division by zero.
-                            detailModel.Price = (itemprice / int.Parse(dr["quantity"].ToString().Trim())).ToString("0.00");
+                            // an empty quantity makes int.Parse throw; a zero quantity gives a
+                            // price of 0.00.
+                            int reportQuantity = int.Parse(dr["quantity"].ToString().Trim());
+                            detailModel.Price = (reportQuantity == 0 ? 0 : itemprice / reportQuantity).ToString("0.00");
 
                             detailModel.CurrencySymbol = Amazon_OrderAdjustmentBusiness.GetCurrencySymboByCurrencyID(dr["currency"].ToString());
                             // For USD, tax is folded into the line total, e.g. 20 + 5 + 0 + (1.6 +
