@@ -353,6 +353,8 @@ namespace QUASATOR.Business.StoreManage
         private ExcuteData ReturnUpdateBizCombinationSplit(DataRow row)
         {
             StringBuilder strSql = new StringBuilder();
+            strSql.Append("if exists(select 1 from BizCombinationSplit with (updlock) where RecordID=@RecordID and isnull(OutStoreUserID,'')!='') ");
+            strSql.Append("raiserror('单据已出库，不能编辑，请刷新后查看！',16,1) else ");
             strSql.Append("update BizCombinationSplit set ");
             strSql.Append("Remark=@Remark,");
             strSql.Append("UpdateUserID=@UpdateUserID,");
@@ -726,7 +728,9 @@ namespace QUASATOR.Business.StoreManage
 	                              inner join #tableOutIONumber d on a.IONumber=d.IONumberID
 	                              where b.AvgProductCost>0
 
-	                              update BizCombinationSplit set OutStoreUserID=@UserID,OutStoreDate=getdate() where RecordID=@RecordID
+	                              update BizCombinationSplit set OutStoreUserID=@UserID,OutStoreDate=getdate() where RecordID=@RecordID and isnull(OutStoreUserID,'')=''
+	                              if @@rowcount=0
+	                                  raiserror('单据已出库！',16,1)
 
                                   drop table #tableOutIONumber
 
