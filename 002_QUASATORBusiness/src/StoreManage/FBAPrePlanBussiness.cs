@@ -179,7 +179,7 @@ where a.ProductCode=b.ProductCode and a.StoreID=b.StoreID)
 
 --更新占用库存
 insert into BizStore(RecordID,ProductCode,StoreID,Qty)
-select LOWER(REPLACE(NEWID(),'-','')) RecordID,a.ProductCode,a.StoreID,0 Qty from BizeStoreLockInventoryDetail a
+select LOWER(REPLACE(NEWID(),'-','')) RecordID,a.ProductCode,a.StoreID,0 Qty from (select distinct ProductCode,StoreID from BizeStoreLockInventoryDetail) a
 where not exists( select 1 from BizStore b where a.ProductCode=b.ProductCode and a.StoreID=b.StoreID)
 
 update a set a.Unshipped=b.Qty from BizStore a
@@ -670,8 +670,8 @@ where isnull(e.ProductCode,'')<>'' ";
             #endregion
 
             string PCsql = @"select A.StoreID,b.ProductCode,isnull(A.Qty,0)-isnull(A.Unshipped,0) AvailableStock,isnull(A.Qty,0) localStockQty,isnull(A.Unshipped,0) Unshipped,B.SKU SellerSKU,B.Qty 
-from ListingSkuRelational b left join (select * from BizStore c where c.StoreID=@StoreID) a on A.ProductCode=B.ProductCode and B.SellerID=@SellerID
-where ISNULL(B.SKU,'')<> '' ";
+from ListingSkuRelational b left join (select * from BizStore c where c.StoreID=@StoreID) a on A.ProductCode=B.ProductCode
+where ISNULL(B.SKU,'')<> '' and B.SellerID=@SellerID ";
 
             // A second lookup lists every product mapped to each SKU on the page, with stock in
             // the chosen warehouse.
@@ -1009,7 +1009,7 @@ select n.StoreID,n.ProductCode,isnull(n.Qty,0)-isnull(n.Unshipped,0) AvailableSt
 isnull(n.Qty,0) localStockQty,isnull(n.Unshipped,0) Unshipped,b.SellerSku,C.Qty  from FBAPrePlanDetail b
 left join FBAPrePlan a on a.RecordID=b.PRecordID
 left join ListingSkuRelational c on c.SKU=b.SellerSku and c.SellerID=a.SellerID and c.Site='amazon'
-left join (select * from BizStore m where m.StoreID=@StoreID) n on n.ProductCode=B.ProductCode and c.SellerID=a.SellerID
+left join (select * from BizStore m where m.StoreID=@StoreID) n on n.ProductCode=c.ProductCode and c.SellerID=a.SellerID
 where a.RecordID=@RecordID";
 
             List<ShowFBAPrePlanDetail> ShowList = ds.Tables[0].ToDataList<ShowFBAPrePlanDetail>();
