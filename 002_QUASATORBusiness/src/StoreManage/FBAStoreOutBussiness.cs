@@ -137,7 +137,14 @@ namespace QUASATOR.Business.StoreManage
                         lsPams.Add(new SugarParameter("@Status" + i, request.Status[i].Trim()));
                     }
                 }
-                sbwhere.Append(string.Format(" and c.ShipmentStatus in({0})", string.Join(",", vals.ToArray())));
+                if (vals.Count > 0)
+                {
+                    sbwhere.Append(string.Format(" and c.ShipmentStatus in({0})", string.Join(",", vals.ToArray())));
+                }
+                else
+                {
+                    sbwhere.Append(" and C.ShipmentStatus in('DELETED') ");
+                }
             }
             else
             {
