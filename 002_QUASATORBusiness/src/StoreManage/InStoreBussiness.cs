@@ -183,16 +183,16 @@ namespace QUASATOR.Business.StoreManage
             string strWhere = "";
             if (StringHelper.IsNotNull(req.StoreCode))
             {
-                // The store condition goes into the join's ON clause, not WHERE. Products with no
+                // The store condition goes into the joined stock subquery, not the outer WHERE. Products with no
                 // stock row in that store are still listed, with StoreQty 0.
                 strWhere = " and S.StoreID = ''" + EscapeNestedSql(req.StoreCode) + "'' ";
             }
             if (StringHelper.IsNotNull(req.VendorID))
             {
-                strSql += " left join BizProductCandidateVendor b on P.RecordID=b.PRecordID ";
+                strSql += " outer apply (select top 1 c.VendorID from BizProductCandidateVendor c where c.PRecordID=P.RecordID and c.VendorID=''" + EscapeNestedSql(req.VendorID.ToString()) + "'') b ";
             }
-            strSql += " left join BizStore as S on P.ProductCode=S.ProductCode " +
-                     strWhere + " " +
+            strSql += " left join (select S.ProductCode,sum(S.Qty) Qty from BizStore as S where 1=1 " +
+                     strWhere + " group by S.ProductCode) as S on P.ProductCode=S.ProductCode " +
                      " where P.IsValid=''1'' and P.Status !=''2''  ";
 
             string fileds = " P.ProductCode,P.ImageUrl1,P.CName,P.EName,P.Specs,P.UnitCode,P.SellPrice,P.BuyPrice,P.PurchasePriceRMB,P.RecordID,P.VendorID,P.PurchasePriceUSD,Isnull(S.Qty,0) as StoreQty,P.VendorSKU,P.ImageUrl1,P.PurchasePeriodDays ";
@@ -328,6 +328,10 @@ namespace QUASATOR.Business.StoreManage
                                                 new SqlParameter("@StoreID",model.StoreID),
                                                 new SqlParameter("@InputDate",model.InStoreDate),
                                                 new SqlParameter("@InputUserID",model.InputUserID),
+                                                new SqlParameter("@CheckDate",DateTime.Now),
+                                                new SqlParameter("@CheckUserID",model.InputUserID),
+                                                new SqlParameter("@AccountDate",DateTime.Now),
+                                                new SqlParameter("@AccountUserID",model.InputUserID),
                                                 new SqlParameter("@UpdateDate",DateTime.Now),
                                                 new SqlParameter("@UpdateUserID",model.InputUserID),
                                                 new SqlParameter("@Remark",model.Remark),
@@ -356,7 +360,7 @@ namespace QUASATOR.Business.StoreManage
                         new SqlParameter("@Qty",Convert.ToDecimal(detail.Qty)),
                         new SqlParameter("@Price",price),
                         new SqlParameter("@CurrencyCode","003"),
-                        new SqlParameter("@SumPrice",System.Data.SqlDbType.BigInt),
+                        new SqlParameter("@SumPrice",price * Convert.ToDecimal(detail.Qty)),
                         new SqlParameter("@BegQty",Convert.ToDecimal(BegQty)),
                         new SqlParameter("@EndQty",Convert.ToDecimal(BegQty)+ Convert.ToDecimal(detail.Qty))
                        };
@@ -780,7 +784,7 @@ and (select sum(qty) from BizStoreIODetail where IORecordID=b.RecordID)>0
 
             //更新库存
             string sql_del2 = " update d set d.Qty=ISNULL(d.Qty,0)-ISNULL(c.Qty,0),d.QtyBad=ISNULL(d.QtyBad,0)-ISNULL(c.QtyBad,0),UpdateDate=GETDATE() ,UpdateUserID=@userID from BizStore d " +
-                               " inner join (select a.Qty,a.QtyBad,a.ProductCode,b.StoreID from BizStoreIODetail a inner join BizStoreIO b on a.IORecordID = b.RecordID where b.IONumber=@ioNumber) c" +
+                               " inner join (select sum(a.Qty) Qty,sum(a.QtyBad) QtyBad,a.ProductCode,b.StoreID from BizStoreIODetail a inner join BizStoreIO b on a.IORecordID = b.RecordID where b.IONumber=@ioNumber group by a.ProductCode,b.StoreID) c" +
                                " on d.ProductCode=c.ProductCode and d.StoreID=c.StoreID ";
             SqlParameter[] sql_del2_parameters ={
                       new SqlParameter("@ioNumber",ioNumber),
@@ -791,7 +795,7 @@ and (select sum(qty) from BizStoreIODetail where IORecordID=b.RecordID)>0
             //更新入库日期大于此周期的数据【期初、期末】库存信息
             string sql_upper = @"declare @accountDate datetime,@StoreID char(32)
                                 select @accountDate = AccountDate,@StoreID =StoreID from BizStoreIO where IONumber=@ioNumber
-                                update a set a.BegQty=a.BegQty-(select c.Qty from BizStoreIODetail c inner join BizStoreIO d on c.IORecordID = d.RecordID where d.IONumber=@ioNumber and c.ProductCode=a.ProductCode),a.EndQty=a.EndQty-(select c.Qty from BizStoreIODetail c inner join BizStoreIO d on c.IORecordID = d.RecordID where d.IONumber=@ioNumber and c.ProductCode=a.ProductCode) 
+                                update a set a.BegQty=a.BegQty-(select sum(c.Qty) from BizStoreIODetail c inner join BizStoreIO d on c.IORecordID = d.RecordID where d.IONumber=@ioNumber and c.ProductCode=a.ProductCode),a.EndQty=a.EndQty-(select sum(c.Qty) from BizStoreIODetail c inner join BizStoreIO d on c.IORecordID = d.RecordID where d.IONumber=@ioNumber and c.ProductCode=a.ProductCode) 
                                 from BizStoreIODetail a inner join BizStoreIO b on a.IORecordID = b.RecordID
                                 where b.AccountDate>@accountDate and b.StoreID=@StoreID 
                                 and a.BegQty is not null and a.EndQty is not null
