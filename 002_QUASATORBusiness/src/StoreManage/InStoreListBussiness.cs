@@ -381,9 +381,9 @@ namespace QUASATOR.Business.StoreManage
                 var storeIOTable = ds.Tables["BizStoreIO"];
                 var storeIODetailTable = ds.Tables["BizStoreIODetail"];
                 var iorDecordID = DefaultFunction.GetGuid();
-                // The IsCanceled check stops a receipt from being reversed twice. This method does
-                // not require the receipt to be approved or posted.
-                if (storeIOTable != null && storeIOTable.Rows.Count > 0 && storeIOTable.Rows[0]["IsCanceled"].ToString().Trim() != "1")
+                // The IsCanceled check stops a receipt from being reversed twice. Only posted
+                // receipts can be reversed.
+                if (storeIOTable != null && storeIOTable.Rows.Count > 0 && storeIOTable.Rows[0]["IsCanceled"].ToString().Trim() != "1" && StringHelper.IsNotNull(storeIOTable.Rows[0]["AccountUserID"].ToString().Trim()))
                 {
                     var storeIOData = storeIOTable.Rows[0];
 
