@@ -78,15 +78,18 @@ namespace QUASATOR.Business.StoreManage
             string storeIONoteRecordID = string.Empty;
 
             //1.创建收货单
-            string sqlNote = $@"insert BizReceivingNote(RecordID,RNNumber,StoreID,InputUserID,InputDate,UpdateUserID,UpdateDate,CheckUserID,CheckDate,AccountUserID,AccountDate,Remark)
-                                select @RecordID,@RNNumber,@StoreID,@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),''";
+            string sqlNote = $@"declare @MaxRNNumber varchar(50), @NextSeq varchar(10)
+                                select @MaxRNNumber=MAX(RNNumber) from BizReceivingNote with(updlock,holdlock) where RNNumber LIKE @RNPrefix+'%'
+                                set @NextSeq = case when isnull(rtrim(@MaxRNNumber),'')='' then '1' else cast(cast(right(rtrim(@MaxRNNumber),6) as int)+1 as varchar(10)) end
+                                insert BizReceivingNote(RecordID,RNNumber,StoreID,InputUserID,InputDate,UpdateUserID,UpdateDate,CheckUserID,CheckDate,AccountUserID,AccountDate,Remark)
+                                select @RecordID,@RNPrefix+right('00000'+@NextSeq,case when len(@NextSeq)>6 then len(@NextSeq) else 6 end),@StoreID,@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),''";
             string noteRecordID = DefaultFunction.GetGuid();
-            // The number is read from the current maximum before the transaction starts. Two
-            // receipts in the same month can read the same maximum and produce the same number.
+            // Only the year-month prefix of this number is used; the sequence is taken from the
+            // current maximum under lock inside the transaction.
             string RNNumber = GetNewRNNumber();
             SqlParameter[] paraNote = new SqlParameter[]{
                 new SqlParameter("@RecordID",noteRecordID),
-                new SqlParameter("@RNNumber",RNNumber),
+                new SqlParameter("@RNPrefix",RNNumber.Substring(0, 6)),
                 new SqlParameter("@StoreID",model.StoreID),
                 new SqlParameter("@UserID",userId),
                 };
@@ -128,20 +131,20 @@ namespace QUASATOR.Business.StoreManage
             // this row again by these two values and by SourceNO equal to RNNumber, so all three
             // must stay in step.
             string sqlIO = $@"insert BizStoreIO(RecordID,IONumber,IOType,DoType,StoreID,SourceNO,InputUserID,InputDate,UpdateUserID,UpdateDate,CheckUserID,CheckDate,AccountUserID,AccountDate,Remark)
-                                 select @RecordID,@IONumber,'0','70',@StoreID,@SourceNO,@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),'收货单入库.'+ Cast(getdate() as varchar)";
+                                 select @RecordID,@IONumber,'0','70',@StoreID,(select RNNumber from BizReceivingNote where RecordID=@RNRecordID),@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),@UserID,getdate(),'收货单入库.'+ Cast(getdate() as varchar)";
             SqlParameter[] paraIO = new SqlParameter[]{
                 new SqlParameter("@RecordID",storeIONoteRecordID),
                 new SqlParameter("@IONumber",ioNumber),
                 new SqlParameter("@StoreID",model.StoreID),//仓库ID
                 new SqlParameter("@UserID",userId),
-                new SqlParameter("@SourceNO",RNNumber)
+                new SqlParameter("@RNRecordID",noteRecordID)
                 };
             lstSql.Add(new ExcuteData(sqlIO, paraIO));
 
 
             //插入收货入库明细
             string sqlIODetail = @"insert into BizStoreIODetail(RecordID,IORecordID,ProductCode,Qty,SourceID,OrderDtlRecordID,BegQty,EndQty,Price,SumPrice,CurrencyCode,AvgProductCost)
-                                    select lower(replace(newid(),'-','')),@IORecordID,rp.ProductCode,r.Qty*rp.RelativeQty,@RNNumber,r.RecordID,
+                                    select lower(replace(newid(),'-','')),@IORecordID,rp.ProductCode,r.Qty*rp.RelativeQty,(select RNNumber from BizReceivingNote where RecordID=@RNRecordID),r.RecordID,
                                     case when o.RecordID is null then 0 else o.Qty end,
                                     case when o.RecordID is null then r.Qty*rp.RelativeQty else r.Qty*rp.RelativeQty+o.Qty end,
                                     isnull(p.BuyPrice,0),isnull(p.BuyPrice,0)*r.Qty*rp.RelativeQty,'003',
