@@ -80,7 +80,7 @@ namespace QUASATOR.Business.StoreManage
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             return listSMInfo;
         }
