@@ -105,8 +105,8 @@ namespace QUASATOR.Business.StoreManage
                                 left join BizProductItem p on a.ProductCode =p.ProductCode
                                 left join BizStoreIO o on b.SANumber=o.SourceNO and ((o.IOType='0' and a.Type='In') or (o.IOType='1' and a.Type='Out'))
                                 where 1=1 ";
-            // The filters mirror the list query, but here the columns come from the joined tables
-            // without an alias prefix.
+            // The filters mirror the list query, but here the columns shared by the joined tables
+            // carry the order table's alias.
             StringBuilder sbWhere = new StringBuilder(select);
             if (StringHelper.IsNotNull(req.SANumber))
             {
@@ -114,19 +114,19 @@ namespace QUASATOR.Business.StoreManage
             }
             if (StringHelper.IsNotNull(req.Store))
             {
-                sbWhere.Append($" and StoreID like '%{EscapeSql(req.Store.Trim())}%' ");
+                sbWhere.Append($" and b.StoreID like '%{EscapeSql(req.Store.Trim())}%' ");
             }
             if (StringHelper.IsNotNull(req.ProductCode))
             {
-                sbWhere.Append($" and RecordID IN (select PRecordID from BizStoreAdjustDetail WHERE ProductCode like '%{EscapeSql(req.ProductCode.Trim())}%') ");
+                sbWhere.Append($" and b.RecordID IN (select PRecordID from BizStoreAdjustDetail WHERE ProductCode like '%{EscapeSql(req.ProductCode.Trim())}%') ");
             }
             if (StringHelper.IsNotNull(req.InputDateFrom))
             {
-                sbWhere.Append($" and InputDate >= '{EscapeSql(req.InputDateFrom.Trim())}' ");
+                sbWhere.Append($" and b.InputDate >= '{EscapeSql(req.InputDateFrom.Trim())}' ");
             }
             if (StringHelper.IsNotNull(req.InputDateTo))
             {
-                sbWhere.Append($" and InputDate <= '{EscapeSql(req.InputDateTo.Trim())}' ");
+                sbWhere.Append($" and b.InputDate <= '{EscapeSql(req.InputDateTo.Trim())}' ");
             }
             try
             {
@@ -146,8 +146,8 @@ namespace QUASATOR.Business.StoreManage
             // Lines with no parent code are the parent products themselves; every such line must
             // have at least one line naming it as its parent.
             var parentProductDetails = details.Where(x => string.IsNullOrEmpty(x.ParentProductCode)).ToList();
-            // Parent lines fall into the group whose key is null or empty, so their own In and Out
-            // totals must balance as well.
+            // Parent lines are balanced together with the group of their children, so the group
+            // whose key is null or empty is not checked on its own.
             var parentProductCodegroups = details.GroupBy(x => x.ParentProductCode).Select(x => x.Key).ToList();
             foreach (var item in parentProductDetails)
             {
@@ -161,7 +161,11 @@ namespace QUASATOR.Business.StoreManage
             }
             foreach (var parentProductCode in parentProductCodegroups)
             {
-                var thisDetails = details.Where(x => x.ParentProductCode == parentProductCode).ToList();
+                if (string.IsNullOrEmpty(parentProductCode))
+                {
+                    continue;
+                }
+                var thisDetails = details.Where(x => x.ParentProductCode == parentProductCode || (string.IsNullOrEmpty(x.ParentProductCode) && x.ProductCode == parentProductCode)).ToList();
                 // Within each parent group the In total must equal the Out total; for example Out
                 // 5 of the parent against In 3 and In 2 of two children passes.
                 int inQty = thisDetails.Where(x => x.Type == "In").Sum(x => x.Qty);
@@ -178,9 +182,9 @@ namespace QUASATOR.Business.StoreManage
             //系统设置不允许负库存出库
             if (isNegativeOutStore != "1")
             {
-                foreach (var item in details)
+                foreach (var item in details.Where(x => x.Type?.Trim() != "In"))
                 {
-                    // The stock check compares each line's quantity with the current stock of that
+                    // The stock check compares each outbound line's quantity with the current stock of that
                     // product in the chosen store, and it stops at the first product whose
                     // quantity is greater.
                     int inStoreQty = new InStoreListBussiness(tokenResponse).GetProductStoreQty(item.ProductCode.Trim(), model.StoreID.Trim());
