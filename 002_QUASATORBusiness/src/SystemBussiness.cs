@@ -384,16 +384,16 @@ namespace QUASATOR.Business
             if (isRegister)
             {
                 //有权限的都能查看所有账号
-                sql = @" select distinct MarketplaceId," + CountryNameSql + @" CountryName
-                    from Amazon_Account where isvalid in('1','5') order by  SortNo, Inputdate";
+                sql = @" select MarketplaceId," + CountryNameSql + @" CountryName
+                    from Amazon_Account where isvalid in('1','5') group by MarketplaceId order by  min(SortNo), min(Inputdate)";
             }
             else
             {
                 sql = @" if(select ParaValue from SystemParameter where ParaID='IsSetAccountsPer') ='1'  ";
-                sql += " begin select  distinct MarketplaceId," + CountryNameSql + @" CountryName
-                    from Amazon_Account where isvalid in('1','5') and OpreationUser like @UserID order by SortNo,Inputdate end ";
-                sql += @" else begin select  distinct MarketplaceId," + CountryNameSql + @" CountryName
-                      from Amazon_Account where isvalid in('1','5') order by  SortNo,Inputdate end ";
+                sql += " begin select  MarketplaceId," + CountryNameSql + @" CountryName
+                    from Amazon_Account where isvalid in('1','5') and OpreationUser like @UserID group by MarketplaceId order by min(SortNo),min(Inputdate) end ";
+                sql += @" else begin select  MarketplaceId," + CountryNameSql + @" CountryName
+                      from Amazon_Account where isvalid in('1','5') group by MarketplaceId order by  min(SortNo),min(Inputdate) end ";
             }
             return baseBLL.QueryDataTable(sql.ToString(), parameters).ToDataList<SellerIDResponse>();
         }
@@ -851,7 +851,7 @@ and exists ( select * from Amazon_Account where isvalid in('1','5') and Marketpl
         public List<SystemRole> GetRoleList(int companyID, int pageindex, int pageSize, ref int totalcount)
         {
             BaseBLL<SystemRole> baseBLL = new BaseBLL<SystemRole>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr));
-            if (pageindex == -1)
+            if (pageindex != -1)
             {
                 return baseBLL.GetObjectListByPage(u => u.Isvalid == "1" && u.CompanyID == companyID, pageSize, pageindex, ref totalcount);
             }
@@ -1612,7 +1612,7 @@ and exists ( select * from Amazon_Account where isvalid in('1','5') and Marketpl
                     {
                         IsParent = 0;
                     }
-                    else if (productMws.Relationships.Any[0].ToString().IndexOf("VariationChild") > 0)
+                    else if (((XmlElement)productMws.Relationships.Any[0]).OuterXml.IndexOf("VariationChild") > 0)
                     {
                         IsParent = 1;//子体
                     }
@@ -1737,7 +1737,7 @@ and exists ( select * from Amazon_Account where isvalid in('1','5') and Marketpl
                     {
                         IsParent = 0;
                     }
-                    else if (productMws.Relationships.Any[0].ToString().IndexOf("VariationChild") > 0)
+                    else if (((XmlElement)productMws.Relationships.Any[0]).OuterXml.IndexOf("VariationChild") > 0)
                     {
                         IsParent = 1;//子体
                     }
