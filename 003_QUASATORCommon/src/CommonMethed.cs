@@ -289,6 +289,18 @@ namespace QUASATOR.Common
             return cellStyle;
         }
 
+        private static ICellStyle GetSharedCellStyle(IWorkbook workbook, Dictionary<short, ICellStyle> styleCache, ICellStyle cellStyle)
+        {
+            ICellStyle shared;
+            if (!styleCache.TryGetValue(cellStyle.DataFormat, out shared))
+            {
+                shared = workbook.CreateCellStyle();
+                shared.DataFormat = cellStyle.DataFormat;
+                styleCache[cellStyle.DataFormat] = shared;
+            }
+            return shared;
+        }
+
 
 
         /// <summary>
@@ -312,6 +324,8 @@ namespace QUASATOR.Common
                 {
                     workbook = new HSSFWorkbook();
                 }
+                var styleCache = new Dictionary<short, ICellStyle>();
+                ICellStyle workStyle = workbook.CreateCellStyle();
                 foreach (var item in input.ExportData)
                 {
                     // Sheet names come straight from the keys. NPOI rejects duplicate or invalid
@@ -336,10 +350,12 @@ namespace QUASATOR.Common
                         row = sheet.CreateRow(k);
                         for (j = 0; j < item.Value.Columns.Count; j++)
                         {
-                            // A new style and data format are created for every cell. The style is
+                            // One working style is reset for every cell, and cells that end with
+                            // the same format share one workbook style. The style is
                             // attached only when some rule sets Type, so unmatched cells keep the
                             // workbook default.
-                            ICellStyle cellStyle = workbook.CreateCellStyle();//储存样式
+                            ICellStyle cellStyle = workStyle;//储存样式
+                            cellStyle.DataFormat = 0;
                             string Type = "";
 
 
@@ -533,6 +549,10 @@ namespace QUASATOR.Common
                                 }
 
                             }
+                            if (!string.IsNullOrEmpty(Type))
+                            {
+                                cellStyle = GetSharedCellStyle(workbook, styleCache, cellStyle);
+                            }
                             // Translated columns are checked first. They are always written as
                             // text and never receive the rule style, even when Type is set.
                             if (input.NeedTransColumnList != null && input.NeedTransColumnList.Contains(item.Value.Columns[j].ColumnName))
@@ -698,6 +718,8 @@ namespace QUASATOR.Common
                     // Each entry gets its own workbook, so the key names both the only sheet and
                     // the file.
                     sheet = workbook.CreateSheet(item.Key);
+                    var styleCache = new Dictionary<short, ICellStyle>();
+                    ICellStyle workStyle = workbook.CreateCellStyle();
                     IRow row0 = sheet.CreateRow(0);
 
                     for (j = 0; j < item.Value.Columns.Count; j++)
@@ -713,7 +735,8 @@ namespace QUASATOR.Common
                         row = sheet.CreateRow(k);
                         for (j = 0; j < item.Value.Columns.Count; j++)
                         {
-                            ICellStyle cellStyle = workbook.CreateCellStyle();//储存样式
+                            ICellStyle cellStyle = workStyle;//储存样式
+                            cellStyle.DataFormat = 0;
                             string Type = "";
 
                             // The rule evaluation and cell writing below follow the same rules as
@@ -867,6 +890,10 @@ namespace QUASATOR.Common
 
                                 }
 
+                            }
+                            if (!string.IsNullOrEmpty(Type))
+                            {
+                                cellStyle = GetSharedCellStyle(workbook, styleCache, cellStyle);
                             }
 
                             if (input.NeedTransColumnList != null && input.NeedTransColumnList.Contains(item.Value.Columns[j].ColumnName))
@@ -1031,7 +1058,9 @@ namespace QUASATOR.Common
                 }
                 // Finish writes the zip central directory. Without it, the archive cannot be read.
                 objZipStream.Finish();
+                objZipStream.IsStreamOwner = false;
                 objZipStream.Close();
+                zipFileStream.Seek(0, SeekOrigin.Begin);
 
                 return zipFileStream;
 
