@@ -276,6 +276,7 @@ namespace QUASATOR.Common.Excel
                             if (IsHyperLinkValueCol(data.Columns[j].ColumnName, hyperLinkColValue))
                             {
                                 hyperLinkCount++;
+                                if (j + hyperLinkCount >= data.Columns.Count) break;
                             }
                             // The header is written from the shifted source column, so it stays
                             // aligned with the data cells below it.
@@ -306,6 +307,7 @@ namespace QUASATOR.Common.Excel
                             if (IsHyperLinkValueCol(data.Columns[j].ColumnName, hyperLinkColValue))
                             {
                                 hyperLinkCount++;
+                                if (j + hyperLinkCount >= data.Columns.Count) break;
                             }
                             if (data.Columns[j + hyperLinkCount].DataType == typeof(int))
                             {
@@ -577,17 +579,20 @@ namespace QUASATOR.Common.Excel
 
                         if (isFirstRowColumn)
                         {
-                            for (int i = firstRow.FirstCellNum; i < cellCount; ++i)
+                            for (int i = 0; i < cellCount; ++i)
                             {
-                                // Null header cells are skipped. This leaves fewer columns than
-                                // cellCount, so data in later cells can index past the last
-                                // column.
+                                // Null header cells get an unnamed column, so every cell index
+                                // below cellCount has a matching column.
                                 if (firstRow.GetCell(i) != null)
                                 {
                                     // Header cells must be text cells, and duplicate names make
                                     // Columns.Add throw.
                                     DataColumn column = new DataColumn(firstRow.GetCell(i).StringCellValue.Trim());
                                     data.Columns.Add(column);
+                                }
+                                else
+                                {
+                                    data.Columns.Add(new DataColumn());
                                 }
                             }
                             // Data starts one row after FirstRowNum, which assumes the header is
@@ -633,9 +638,9 @@ namespace QUASATOR.Common.Excel
                                             else
                                             {
                                                 // Any non-numeric result is read as a string.
-                                                // Boolean or error results give a null StringValue,
-                                                // and Trim then throws.
-                                                dataRow[j] = cValue.StringValue.Trim();
+                                                // Boolean results give their text, and error
+                                                // results an empty string.
+                                                dataRow[j] = cValue.CellType == CellType.Boolean ? cValue.BooleanValue.ToString() : (cValue.StringValue ?? string.Empty).Trim();
                                             }
                                             break;
                                         case CellType.String:
@@ -725,9 +730,8 @@ namespace QUASATOR.Common.Excel
                         {
                             for (int i = firstRow.FirstCellNum; i < cellCount; ++i)
                             {
-                                // Unlike the file reader, null header cells are not skipped here.
-                                // A gap in row 0 throws NullReferenceException.
-                                DataColumn column = new DataColumn(firstRow.GetCell(i).StringCellValue);
+                                // A null header cell gets an unnamed column.
+                                DataColumn column = firstRow.GetCell(i) == null ? new DataColumn() : new DataColumn(firstRow.GetCell(i).StringCellValue);
                                 data.Columns.Add(column);
                             }
                             startRow = sheet.FirstRowNum + 1;
@@ -768,7 +772,7 @@ namespace QUASATOR.Common.Excel
                                             }
                                             else
                                             {
-                                                dataRow[j] = cValue.StringValue;
+                                                dataRow[j] = cValue.CellType == CellType.Boolean ? (object)cValue.BooleanValue : (object)cValue.StringValue ?? DBNull.Value;
                                             }
                                             break;
                                         case CellType.String:
