@@ -107,7 +107,7 @@ namespace QUASATOR.Common
                 curContext.Response.AddHeader("content-disposition", "attachment;filename=" + HttpUtility.UrlEncode(FileName, Encoding.UTF8) + ".xls");
                 curContext.Response.ContentType = "application/vnd.ms-excel";
                 curContext.Response.ContentEncoding = System.Text.Encoding.UTF8;
-                curContext.Response.Charset = "GB2312";
+                curContext.Response.Charset = "utf-8";
 
                 stringWrite = new System.IO.StringWriter();
                 htmlWrite = new HtmlTextWriter(stringWrite);
@@ -260,9 +260,10 @@ namespace QUASATOR.Common
                     MyCMD.CommandText = SqlStr;
                     MyCMD.ExecuteNonQuery();
                 }
-                catch (Exception eeeee)
+                catch (Exception)
                 {
-                    string errorInfor = eeeee.Message;
+                    MyCn.Close();
+                    throw;
                 }
             }
 
@@ -419,9 +420,10 @@ namespace QUASATOR.Common
                     MyCMD.CommandText = SqlStr;
                     MyCMD.ExecuteNonQuery();
                 }
-                catch (Exception eeeee)
+                catch (Exception)
                 {
-                    string errorInfor = eeeee.Message;
+                    MyCn.Close();
+                    throw;
                 }
             }
 
