@@ -83,6 +83,8 @@ namespace QUASATOR.DAL
                 }
                 catch (Exception)
                 {
+                    if ((DateTime.Now - startTime).TotalSeconds > StaySeconds)
+                        throw;
                     continue;
                 }
             }
