@@ -35,7 +35,7 @@ namespace QUASATOR.DAL.EntitySaveHelper
                 object[] arr = i.GetCustomAttributes(attr, false);
                 if (arr == null || arr.Length == 0)
                 {
-                    params1.Add(new SqlParameter(ParameterPrefix(i.Name), i.GetValue(model, null)));
+                    params1.Add(new SqlParameter(ParameterPrefix(i.Name), i.GetValue(model, null) ?? DBNull.Value));
                     // The comma goes before every column except the first, so a type whose
                     // properties all carry AutoGrow gives "INSERT INTO [T] () VALUES ()".
                     if (withComma)
@@ -75,7 +75,7 @@ namespace QUASATOR.DAL.EntitySaveHelper
                 // A parameter is added for every property, including keys, AutoGrow and read-only
                 // ones, because the WHERE clause needs the key values and it is harmless to pass
                 // extra ones.
-                params1.Add(new SqlParameter(ParameterPrefix(i.Name), i.GetValue(model, null)));
+                params1.Add(new SqlParameter(ParameterPrefix(i.Name), i.GetValue(model, null) ?? DBNull.Value));
                 object[] arr = i.GetCustomAttributes(attr, false);
                 object[] arrPk = i.GetCustomAttributes(pk, false);
 
