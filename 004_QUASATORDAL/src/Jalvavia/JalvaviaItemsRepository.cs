@@ -39,7 +39,7 @@ namespace QUASATOR.DAL.Jalvavia
                       .Where((st, sc) => sc.IsValid == "1");
 
             if (!isAdmin)
-                query = query.Where((st, sc) => SqlFunc.Contains(sc.OpreationUser, "," + currentUserId));
+                query = query.Where((st, sc) => SqlFunc.Contains(sc.OpreationUser + ",", "," + currentUserId + ","));
 
             query = query.WhereIF(sellerIds?.Count > 0, (st, sc) => sellerIds.Contains(sc.SellerID))
                          .WhereIF(!string.IsNullOrEmpty(marketplaceName), (st, sc) => sc.MarketplaceName.Contains(marketplaceName))
@@ -166,8 +166,8 @@ namespace QUASATOR.DAL.Jalvavia
                             FROM dbo.ListingSkuRelational AS a
                                 LEFT JOIN BizProductItem AS b
                                     ON a.ProductCode = b.ProductCode
-                                LEFT JOIN BizProductCandidateVendor AS c
-                                    ON b.RecordID = c.PRecordID
+                                OUTER APPLY (SELECT TOP 1 * FROM BizProductCandidateVendor
+                                    WHERE PRecordID = b.RecordID) AS c
                             WHERE 1=1 
                                   AND b.IsValid = '1'
                                   AND b.Status = '0' ";
