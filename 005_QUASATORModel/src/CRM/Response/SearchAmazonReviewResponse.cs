@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Net;
 using System.Text.RegularExpressions;
 
 namespace QUASATOR.Model.CRM.Response
@@ -107,7 +108,7 @@ namespace QUASATOR.Model.CRM.Response
                     // skipped when the old title is the empty string.
                     if (OldChangedTitle != "" && Title!= OldChangedTitle)
                     {
-                        str += "<br/>" + $"标题从{OldChangedTitle} 改为 {Title}";
+                        str += "<br/>" + $"标题从{WebUtility.HtmlEncode(OldChangedTitle)} 改为 {WebUtility.HtmlEncode(Title)}";
                     }
 
                     return (str);
