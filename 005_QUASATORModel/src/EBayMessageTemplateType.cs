@@ -11,7 +11,7 @@ namespace QUASATOR.Model
         /// <summary>
         /// 主键
         /// </summary>
-        [SugarColumn(IsIdentity = true, ColumnName = "ID")]
+        [SugarColumn(IsPrimaryKey = true, IsIdentity = true, ColumnName = "ID")]
         public int ID { get; set; }
         /// <summary>
         /// 类型名称
