@@ -24,6 +24,7 @@ namespace QUASATOR.Model.StoreManage
         public string VendorID { set; get; }
         public string StoreID { set; get; }
         public string InputUserID { set; get; }
+        [SugarColumn(IsIgnore = true)]
         public string InputDate { set; get; }
         public string UpdateUserID { set; get; }
         public DateTime? UpdateDate { set; get; }
