@@ -127,7 +127,7 @@ namespace QUASATOR.WebApi.Controllers
             TimeSpan sp = et.Subtract(st);
             int days = sp.Days;
             List<string> searchs = new List<string>();
-            for (int i = 1; i <= days; i++)
+            for (int i = (request.EndReportDate == DateTime.Now.ToString("yyyy-MM-dd") || request.EndReportDate == DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd")) ? 1 : 0; i <= days; i++)
             {
                 searchs.Add(DateTime.Parse(request.EndReportDate).AddDays(-i).ToString("yyyy-MM-dd"));
             }
@@ -255,14 +255,14 @@ namespace QUASATOR.WebApi.Controllers
                 Currency = CurrencyHelper.GetCurrencySymboByCurrencyID(request.Currency),
                 TodayDate = date,
                 LastDate = lastdate,
-                LastACoS = Costtoday,
-                ACoS = Costlastdate,
+                LastACoS = acoslastdate,
+                ACoS = acos,
                 TodaySalesQty = SalesQtytoday,
                 LastSalesQty = SalesQtylastdate,
                 TodaySalesAmount = SalesAmounttoday,
                 LastSalesAmount = SalesAmountlastdate,
-                TodayLastCost = acos,
-                LastCost = acoslastdate,
+                TodayLastCost = Costtoday,
+                LastCost = Costlastdate,
                 LastWeekDate = lasweekdate,
                 LastWeekACoS = aosweek,
                 LastWeekSalesQty = SalesQtylastweek,
