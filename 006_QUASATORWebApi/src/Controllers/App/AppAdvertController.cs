@@ -97,7 +97,7 @@ namespace QUASATOR.WebApi.Controllers.App
             if ((dt != null && dt.Tables.Count > 0) || (sitedaydt != null && sitedaydt.Tables.Count > 0))
             {
                 #region AUTO
-                if (dt != null)
+                if (dt != null && dt.Tables.Count > 1)
                 {
                     DataTable dtFind = dt.Tables[0];
                     DataTable dtTotal = dt.Tables[1];
@@ -122,16 +122,16 @@ namespace QUASATOR.WebApi.Controllers.App
                                             acos = (decimal.Parse(dtFind.Rows[i]["Cost"].ToString()) / decimal.Parse(dtFind.Rows[i]["SalesAmount"].ToString()) * 100).ToString("0.##");
                                         }
                                         returnjson.Data.ReportDateList.Add(DateTime.Parse(dtFind.Rows[i]["ReportDate"].ToString()).ToString("MM/dd"));
-                                        returnjson.Data.SalesAmountList.Add(decimal.Parse(dtFind.Rows[i]["SalesAmount"].ToString()).ToString("0.##"));
+                                        returnjson.Data.SalesAmountList.Add(decimal.Parse(StringHelper.NullToString(dtFind.Rows[i]["SalesAmount"].ToString(), "0")).ToString("0.##"));
                                         returnjson.Data.SalesQtyList.Add(Convert.ToInt32(dtFind.Rows[i]["SalesQty"].ToString()).ToString());
-                                        returnjson.Data.CostList.Add(decimal.Parse(dtFind.Rows[i]["Cost"].ToString()).ToString("0.##"));
+                                        returnjson.Data.CostList.Add(decimal.Parse(StringHelper.NullToString(dtFind.Rows[i]["Cost"].ToString(), "0")).ToString("0.##"));
                                         returnjson.Data.ACoSList.Add(acos.ToString());
                                     }
                                     else
                                     {
-                                        Cost += decimal.Parse(dtFind.Rows[i]["Cost"].ToString());
+                                        Cost += decimal.Parse(StringHelper.NullToString(dtFind.Rows[i]["Cost"].ToString(), "0"));
                                         SalesQty += Convert.ToInt32(dtFind.Rows[i]["SalesQty"].ToString());
-                                        SalesAmount += decimal.Parse(dtFind.Rows[i]["SalesAmount"].ToString());
+                                        SalesAmount += decimal.Parse(StringHelper.NullToString(dtFind.Rows[i]["SalesAmount"].ToString(), "0"));
                                     }
                                     break;
                                 //30天
