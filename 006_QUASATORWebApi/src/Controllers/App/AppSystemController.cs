@@ -44,11 +44,11 @@ namespace QUASATOR.WebApi.Controllers.App
             else
             {
                 //提升到整型进行加减法
-                int sVersionNumber = Convert.ToInt32(model.VersionNumber.Replace(".", ""));
+                Version sVersionNumber = ParseVersion(model.VersionNumber);
                 //请求App的版本
-                int rVersionNumber = Convert.ToInt32(request.VersionNumber.Replace(".", ""));
+                Version rVersionNumber = ParseVersion(request.VersionNumber);
                 //提升到整型进行加减法
-                int uVersionNumber = Convert.ToInt32(StringHelper.NullToString(model.MinVersionNumber, model.VersionNumber).Replace(".", ""));
+                Version uVersionNumber = ParseVersion(StringHelper.NullToString(model.MinVersionNumber, model.VersionNumber));
                 //是否有新的APP可以升级
                 model.IsUpgrade = sVersionNumber > rVersionNumber;
                 if (model.IsUpgrade)
@@ -144,6 +144,17 @@ namespace QUASATOR.WebApi.Controllers.App
             ret.Data.List = list;
 
             return ret.GetResponse();
+        }
+
+        private static Version ParseVersion(string value)
+        {
+            string[] parts = value.Split('.');
+            int[] n = new int[4];
+            for (int i = 0; i < parts.Length && i < 4; i++)
+            {
+                n[i] = Convert.ToInt32(parts[i]);
+            }
+            return new Version(n[0], n[1], n[2], n[3]);
         }
     }
 }
