@@ -58,6 +58,13 @@ namespace QUASATOR.WebApi.Tests
         }
 
         [Fact]
+        public void ClearToken_is_refused_without_a_sign()
+        {
+            // Any user's login could otherwise be cleared by a caller who has none.
+            Assert.Equal(101, (int)Api.Post("Auth/ClearToken", "{\"UserID\":\"u1\"}")["MessageCode"]);
+        }
+
+        [Fact]
         public void A_stored_token_with_a_valid_sign_reaches_the_action()
         {
             string token = Api.Login();

@@ -64,7 +64,6 @@ namespace QUASATOR.WebApi.Controllers
         /// </summary>
         /// <param name="request"></param>
         /// <returns></returns>
-        [AllowAnonymous]
         [HttpPost]
         public IHttpActionResult ClearToken(LoginRequest request)
         {
