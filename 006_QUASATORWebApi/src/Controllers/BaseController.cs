@@ -66,8 +66,8 @@ namespace QUASATOR.WebApi.Controllers
             else if (dateTypeEnum == DateTypeEnum.LastWeek)
             {
                 //上一周
-                DateTime curweek = DateTime.Now.AddDays(-7);
-                result.Add(curweek.AddDays(1 - Convert.ToInt32(curweek.DayOfWeek.ToString("d"))));
+                DateTime curweek = DateTime.Now.Date.AddDays(-7);
+                result.Add(curweek.AddDays(-((Convert.ToInt32(curweek.DayOfWeek.ToString("d")) + 6) % 7)));
                 result.Add(result[0].AddDays(6));
             }
             else if (dateTypeEnum == DateTypeEnum.ThisMonth)
