@@ -100,9 +100,9 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             {
                 model.PackageHeight = decimal.Parse(request.PackageHeight);
             }
-            model.CName = request.CName.Trim();
-            model.Specs = request.Specs.Trim();
-            model.VendorSKU = request.VendorSKU.Trim();
+            model.CName = request.CName == null ? null : request.CName.Trim();
+            model.Specs = request.Specs == null ? null : request.Specs.Trim();
+            model.VendorSKU = request.VendorSKU == null ? null : request.VendorSKU.Trim();
             model.UnitCode = request.UnitCode;
             if (StringHelper.IsNotNull(request.PurchasePriceRMB))
             {
@@ -128,19 +128,19 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             {
                 model.TaxRebateRate = decimal.Parse(request.TaxRebateRate);
             }
-            model.Brand = request.Brand.Trim();
-            model.Model = request.Model.Trim();
-            model.Material = request.Material.Trim();
-            model.HSCODE = request.HSCODE.Trim();
-            model.CustomsTitleEN = request.CustomsTitleEN.Trim();
-            model.CustomsTitleCN = request.CustomsTitleCN.Trim();
-            model.ProductUse = request.ProductUse.Trim();
+            model.Brand = request.Brand == null ? null : request.Brand.Trim();
+            model.Model = request.Model == null ? null : request.Model.Trim();
+            model.Material = request.Material == null ? null : request.Material.Trim();
+            model.HSCODE = request.HSCODE == null ? null : request.HSCODE.Trim();
+            model.CustomsTitleEN = request.CustomsTitleEN == null ? null : request.CustomsTitleEN.Trim();
+            model.CustomsTitleCN = request.CustomsTitleCN == null ? null : request.CustomsTitleCN.Trim();
+            model.ProductUse = request.ProductUse == null ? null : request.ProductUse.Trim();
             if (StringHelper.IsNotNull(request.DeclaredWeight))
             {
                 model.DeclaredWeight = decimal.Parse(request.DeclaredWeight);
             }
             model.LengthUnitCode = request.LengthUnitCode;
-            model.BoxGauge = request.BoxGauge.Trim();
+            model.BoxGauge = request.BoxGauge == null ? null : request.BoxGauge.Trim();
             if (StringHelper.IsNotNull(request.BoxWeight))
             {
                 model.BoxWeight = decimal.Parse(request.BoxWeight);
@@ -155,7 +155,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             {
                 model.GrossWeight = decimal.Parse(request.GrossWeight);
             }
-            model.EnglishMaterial = request.EnglishMaterial.Trim();
+            model.EnglishMaterial = request.EnglishMaterial == null ? null : request.EnglishMaterial.Trim();
             // The editing user is taken from the token, not from the request, and the token is
             // cast to SystemUser.
             model.UpdateUserID = ((SystemUser)token).UserID;
