@@ -357,10 +357,10 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                     }
                     foreach (DataRow item in dtData.Rows)
                     {
-                        if (showMinPrice)
+                        if (showMinPrice && dtData.Columns.Contains("产品编号"))
                         {
-                            // This relies on the "产品编号" caption being present, which holds only if
-                            // the product code column was selected for export.
+                            // This relies on the "产品编号" caption, which is present only if the
+                            // product code column was selected for export; otherwise the cells stay empty.
                             DataRow[] matchRows = dtMinPrice.Select("ProductCode='" + item["产品编号"].ToString().Trim().Replace("'", "''") + "'");
                             if (matchRows != null && matchRows.Length > 0)
                             {
@@ -374,7 +374,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                                 item["最低价采购供应商"] = matchRows[0]["VendorID"].ToString().Trim();
                             }
                         }
-                        if (showMaxPrice)
+                        if (showMaxPrice && dtData.Columns.Contains("产品编号"))
                         {
                             DataRow[] matchRows = dtMaxPrice.Select("ProductCode='" + item["产品编号"].ToString().Trim().Replace("'", "''") + "'");
                             if (matchRows != null && matchRows.Length > 0)
