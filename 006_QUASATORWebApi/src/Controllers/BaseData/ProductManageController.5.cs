@@ -308,9 +308,8 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                 row["SuggestedSellingPriceUSD"] = DBNull.Value;
             }
 
-           // CostRemark and the other fields trimmed without a null check must be non-null, or
-           // Trim throws.
-           row["CostRemark"] = request.CostRemark.Trim();
+           // CostRemark and the other optional text fields are trimmed only when present.
+           row["CostRemark"] = request.CostRemark?.Trim();
 
 
             //外箱设置
@@ -354,8 +353,8 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             // Volume is length times width times height. For example, 10 × 20 × 5 gives 1000. If
             // any side is missing, the volume is 0.
             row["Volume"] = decimal.Parse(row["Length"].ToString()) * decimal.Parse(row["Width"].ToString()) * decimal.Parse(row["Height"].ToString());
-            row["PageMod"] = request.PageMod.Trim();
-            row["BoxGauge"] = request.BoxGauge.Trim();
+            row["PageMod"] = request.PageMod?.Trim();
+            row["BoxGauge"] = request.BoxGauge?.Trim();
             if (request.PackageLength.HasValue)
             {
                 row["PackageLength"] = request.PackageLength;
@@ -423,16 +422,16 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             }
 
 
-            row["Color"] = request.Color.Trim();
-            row["Material"] = request.Material.Trim();
-            row["PackagingRequireMents"] = request.PackagingRequireMents.Trim();
-            row["ExBatteryInfo"] = request.ExBatteryInfo.Trim();
-            row["UPC"] = request.UPC.Trim();
-            row["EAN"] = request.EAN.Trim();
+            row["Color"] = request.Color?.Trim();
+            row["Material"] = request.Material?.Trim();
+            row["PackagingRequireMents"] = request.PackagingRequireMents?.Trim();
+            row["ExBatteryInfo"] = request.ExBatteryInfo?.Trim();
+            row["UPC"] = request.UPC?.Trim();
+            row["EAN"] = request.EAN?.Trim();
             row["eBayProhibited"] = request.eBayProhibited;
             row["AmazonProhibited"] = request.AmazonProhibited;
-            row["CustomsTitleEN"] = request.CustomsTitleEN.Trim();
-            row["CustomsTitleCN"] = request.CustomsTitleCN.Trim();
+            row["CustomsTitleEN"] = request.CustomsTitleEN?.Trim();
+            row["CustomsTitleCN"] = request.CustomsTitleCN?.Trim();
 
             if (request.DeclaredWeight.HasValue)
             {
@@ -451,18 +450,17 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                 row["DeclaredValue"] = DBNull.Value;
             }
 
-            row["HSCODE"] = request.HSCODE.Trim();
-            row["ProductUse"] = request.ProductUse.Trim();
-            row["EnglishMaterial"] = request.EnglishMaterial.Trim();
-            row["EnglishProductUse"] = request.EnglishProductUse.Trim();
+            row["HSCODE"] = request.HSCODE?.Trim();
+            row["ProductUse"] = request.ProductUse?.Trim();
+            row["EnglishMaterial"] = request.EnglishMaterial?.Trim();
+            row["EnglishProductUse"] = request.EnglishProductUse?.Trim();
             row["Ingredients"] = request.Ingredients;
 
 
 
             DefaultFunction.SetDefaultValueInDataColumn(modelDataSet.Tables["BizProductCandidateVendor"].Columns);
-            // A null candidate vendor list or declared charge list throws here, since neither is
-            // checked before the loop.
-            foreach (BizProductCandidateVendor model in request.CandidateVendorList)
+            // A null candidate vendor list or declared charge list is treated as empty.
+            foreach (BizProductCandidateVendor model in request.CandidateVendorList ?? Enumerable.Empty<BizProductCandidateVendor>())
             {
                 DataRow cvRow = modelDataSet.Tables["BizProductCandidateVendor"].NewRow();
                 modelDataSet.Tables["BizProductCandidateVendor"].Rows.Add(cvRow);
@@ -505,7 +503,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                 cvRow["UpdateTime"] = DateTime.Now;
             }
 
-            foreach (DeclaredCharge model in request.DeclaredChargeList)
+            foreach (DeclaredCharge model in request.DeclaredChargeList ?? Enumerable.Empty<DeclaredCharge>())
             {
                 DataRow cvRow = modelDataSet.Tables["DeclaredCharges"].NewRow();
                 modelDataSet.Tables["DeclaredCharges"].Rows.Add(cvRow);
@@ -533,7 +531,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
 
             // The bundle header row is created only when there are bundle details. Each detail
             // gets SortNo 1, 2, 3 and so on, in request order.
-            if (request.ComboDetailList.Count > 0)
+            if (request.ComboDetailList != null && request.ComboDetailList.Count > 0)
             {
                 DefaultFunction.SetDefaultValueInDataColumn(modelDataSet.Tables["BizComboProduct"].Columns);
 
@@ -667,8 +665,8 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                 row["Certifications"] = request.Certifications;
             }
 
-            // A null IPR list, or a null appendix list on any entry, throws on Count.
-            if (request.IPRInfoList.Count > 0)
+            // A null IPR list, or a null appendix list on any entry, is treated as empty.
+            if (request.IPRInfoList != null && request.IPRInfoList.Count > 0)
             {
                 DefaultFunction.SetDefaultValueInDataColumn(modelDataSet.Tables["BizProductIPRInfo"].Columns);
                 DefaultFunction.SetDefaultValueInDataColumn(modelDataSet.Tables["BizProductIPRAppendix"].Columns);
@@ -689,7 +687,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                     iprRow["UpdateUserID"] = token.UserID;
                     iprRow["UpdateDate"] = DateTime.Now;
 
-                    if (model.Appendixes.Count > 0)
+                    if (model.Appendixes != null && model.Appendixes.Count > 0)
                     {
                         foreach (BizProductIPRAppendix append in model.Appendixes)
                         {
@@ -746,9 +744,9 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                         msg.Add("产品编号长度不能小于2个字符");
                     }
 
-                    // The existence check uses the untrimmed code, while the saved code is
-                    // trimmed, converted to half-width and has its spaces merged.
-                    if (business.ProductExists(model.ProductCode))
+                    // The existence check uses the code as it is saved: trimmed, converted to
+                    // half-width and with its spaces merged.
+                    if (business.ProductExists(InputCheck.RemoveBlankBetweenInput(ToBanJiao(model.ProductCode.Trim()))))
                     {
                         msg.Add("产品编号在系统中已存在");
                     }
@@ -938,8 +936,8 @@ namespace QUASATOR.WebApi.Controllers.BaseData
         {
             List<string> msg = new List<string>();
             // The whole list is walked with no early exit, so every bad child code is reported at
-            // once. A null list throws here.
-            foreach (ComboProductDetail model in comboDetailList)
+            // once. A null list is treated as empty.
+            foreach (ComboProductDetail model in comboDetailList ?? Enumerable.Empty<ComboProductDetail>())
             {
                 ProductManageBussiness business = new ProductManageBussiness(token);
 
