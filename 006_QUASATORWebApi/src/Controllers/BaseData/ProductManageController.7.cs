@@ -257,7 +257,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                 // The public URL must mirror the storage key exactly; only the file-name segment
                 // is URL-encoded because it may hold spaces or non-ASCII characters, while the
                 // CompanyID and folder parts are used as they stand.
-                string url = "https://product-files.example/" + token.CompanyID.ToString() + "/ProductItem/" + HttpUtility.UrlEncode(fileNeedUpload, System.Text.Encoding.UTF8);
+                string url = "https://product-files.example/" + token.CompanyID.ToString() + "/ProductItem/" + Uri.EscapeDataString(fileNeedUpload);
 
                 response.Data = new BizProductIPRAppendix()
                 {
