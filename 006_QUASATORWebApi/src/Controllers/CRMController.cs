@@ -859,13 +859,12 @@ namespace QUASATOR.WebApi.Controllers
                     if (QUASATOR.Common.StringHelper.IsNotNull(request.MailAccounts.Password))
                     {
                         request.MailAccounts.Password = QUASATOR.Common.DefaultFunction.DESEncrypt(request.MailAccounts.Password, QUASATOR.Common.SettingConfigHelper.GetSettingConfig("ScretKey"));
-                        // Rows are matched on both SellerID and Account. Changing the address,
-                        // therefore, updates no row and reports failure.
-                        data = business.UpdateQzObjectColumns(request.MailAccounts, u => u.SellerID == request.MailAccounts.SellerID && u.Account == request.MailAccounts.Account, w => new { w.Account, w.Password, w.ImapServer, w.ImapPort, w.UserSSL, w.Signature, w.Type, w.MailUID }) > 0;
+                        // Rows are matched on SellerID only, so the address itself can be changed.
+                        data = business.UpdateQzObjectColumns(request.MailAccounts, u => u.SellerID == request.MailAccounts.SellerID, w => new { w.Account, w.Password, w.ImapServer, w.ImapPort, w.UserSSL, w.Signature, w.Type, w.MailUID }) > 0;
                     }
                     else
                     {
-                        data = business.UpdateQzObjectColumns(request.MailAccounts, u => u.SellerID == request.MailAccounts.SellerID && u.Account == request.MailAccounts.Account, w => new { w.Account, w.ImapServer, w.ImapPort, w.UserSSL, w.Signature, w.Type, w.MailUID }) > 0;
+                        data = business.UpdateQzObjectColumns(request.MailAccounts, u => u.SellerID == request.MailAccounts.SellerID, w => new { w.Account, w.ImapServer, w.ImapPort, w.UserSSL, w.Signature, w.Type, w.MailUID }) > 0;
                     }
                     var busimailsend = new BaseBLL<MailSendTask>(QUASATOR.Common.DefaultFunction.ToDBConneactionDESDecrype(reqToken.DBconnstr), false);
                     // Pending send tasks (MailStatus 0 or 9) are repointed to this address. The
@@ -874,7 +873,7 @@ namespace QUASATOR.WebApi.Controllers
                     {
                         MailFrom = request.MailAccounts.Account,
                         MailFromName = request.MailAccounts.Account
-                    }, u => u.SellerID == emailinfo.Account && u.MailFrom == request.MailAccounts.Account && (u.MailStatus == 0 || u.MailStatus == 9), c => new { c.MailFrom, c.MailFromName });
+                    }, u => u.SellerID == request.MailAccounts.SellerID && u.MailFrom == emailinfo.Account && (u.MailStatus == 0 || u.MailStatus == 9), c => new { c.MailFrom, c.MailFromName });
                 }
             }
             else if (request.OperateType == OperateTypeEnum.Delete)
