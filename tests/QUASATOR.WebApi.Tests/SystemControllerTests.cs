@@ -24,6 +24,17 @@ namespace QUASATOR.WebApi.Tests
         }
 
         [Fact]
+        public void The_developer_drop_list_is_enabled_only_for_those_who_may_pick_others()
+        {
+            TokenResponse boss = Api.User();
+            boss.IsRegister = true;
+
+            Assert.False((bool)Api.Post("commonData/IsNeedDisableDevpDropList", "{}", Api.StoreToken(boss))["Data"]);
+            Assert.False((bool)Api.Post("commonData/IsNeedDisableDevpDropList", "{}", Api.Login("601408"))["Data"]);
+            Assert.True((bool)Api.Post("commonData/IsNeedDisableDevpDropList", "{}", Api.Login())["Data"]);
+        }
+
+        [Fact]
         public void A_user_cannot_delete_himself()
         {
             TokenResponse user = Api.User("901101");

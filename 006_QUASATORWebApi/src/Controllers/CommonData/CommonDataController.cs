@@ -117,9 +117,9 @@ namespace QUASATOR.WebApi.Controllers.CommonData
                 throw new TokenException("");
 
 
-            // This is true for the register flag or privilege 601408, matching the branch in the
+            // This is false for the register flag or privilege 601408, matching the branch in the
             // developer list.
-            response.Data = tokenResponse.IsRegister || tokenResponse.authPrivilege.Contains("601408") ? true : false;
+            response.Data = tokenResponse.IsRegister || tokenResponse.authPrivilege.Contains("601408") ? false : true;
 
             return response.GetResponse();
         }
