@@ -459,8 +459,10 @@ namespace QUASATOR.WebApi.Controllers.Listing
                 returnResponse.Data.Total = dataList.Total;
                 returnResponse.Data.List = dataList.List;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                returnResponse.MessageCode = 4002;
+                returnResponse.MessageContent = ex.ToString();
             }
             return returnResponse.GetResponse();
         }
@@ -2141,7 +2143,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 MainImageURL = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //Swatch Image
@@ -2154,7 +2156,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 SwatchImageURL = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL1
@@ -2167,7 +2169,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL1 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL2
@@ -2180,7 +2182,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL2 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL3
@@ -2193,7 +2195,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL3 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL4
@@ -2206,7 +2208,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL4 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL5
@@ -2219,7 +2221,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL5 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL6
@@ -2232,7 +2234,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL6 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL7
@@ -2245,7 +2247,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL7 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             //OtherImageURL8
@@ -2258,7 +2260,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                                 byte[] bytes = Convert.FromBase64String(returnImageStr);
                                 MemoryStream memoryStream = new MemoryStream(bytes);
                                 string dateStr2 = System.DateTime.Now.ToString("yyMMddhhmmss");
-                                string nameString = dateStr2 + "." + base64[0].Split(';')[0].Split('/')[1];
+                                string nameString = dateStr2 + Guid.NewGuid().ToString("N") + "." + base64[0].Split(';')[0].Split('/')[1];
                                 OtherImageURL8 = ImageUpLoadHelper.Upload(System.String.Format("listingupload/{0}/{1}", System.DateTime.Now.ToString("yyyy-MM-dd"), tokenResponse.CompanyID), nameString, memoryStream); //上传图片连接
                             }
                             if (!string.IsNullOrEmpty(MainImageURL))
