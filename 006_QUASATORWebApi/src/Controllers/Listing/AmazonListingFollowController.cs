@@ -188,6 +188,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
             }
             catch (Exception)
             {
+                throw;
             }
             //处理返回流
             HttpResponseMessage result = new HttpResponseMessage(HttpStatusCode.OK);
@@ -331,6 +332,10 @@ namespace QUASATOR.WebApi.Controllers.Listing
                         sbExceptionMsg.Append("Quantity:必须为大于0的整数. \\n");
                     }
                 }
+                else
+                {
+                    sbExceptionMsg.Append("Quantity:必须为大于0的整数. \\n");
+                }
             }
             return sbExceptionMsg;
         }
@@ -386,20 +391,32 @@ namespace QUASATOR.WebApi.Controllers.Listing
                             iven.InputDate = System.DateTime.Now;
                             iven.InputUserID = tokenResponse.UserID;
                             iven.supplier_declared_dg_hz_regulation1 = reader["supplier_declared_dg_hz_regulation1"].Equals(DBNull.Value) ? string.Empty : reader["supplier_declared_dg_hz_regulation1"].ToString();
-                            iven.Price = reader["Price"].Equals(DBNull.Value) ? 0 : Convert.ToDecimal(reader["Price"].ToString());
+                            decimal priceValue;
+                            iven.Price = reader["Price"].Equals(DBNull.Value) || !decimal.TryParse(reader["Price"].ToString(), out priceValue) ? 0 : priceValue;
                             if (!string.IsNullOrEmpty(reader["Quantity"].ToString().Trim()))
                             {
-                                iven.Quantity = Convert.ToInt32(reader["Quantity"].ToString());
+                                int quantityValue;
+                                if (int.TryParse(reader["Quantity"].ToString(), out quantityValue)) { iven.Quantity = quantityValue; }
                             }
                             if (!string.IsNullOrEmpty(reader["HandingTime"].ToString().Trim()))
                             {
-                                iven.HandlingTime = Convert.ToInt32(reader["HandingTime"].ToString());
+                                int handlingTimeValue;
+                                if (int.TryParse(reader["HandingTime"].ToString(), out handlingTimeValue)) { iven.HandlingTime = handlingTimeValue; }
                             }
+                            bool batteriesValid = true;
                             if (!string.IsNullOrEmpty(reader["batteries_required"].ToString().Trim()))
                             {
-                                iven.batteries_required = Convert.ToBoolean(reader["batteries_required"].ToString());
+                                bool batteriesValue;
+                                if (bool.TryParse(reader["batteries_required"].ToString(), out batteriesValue)) { iven.batteries_required = batteriesValue; }
+                                else { batteriesValid = false; }
                             }
-                            if (!ValidInfo(iven, reader))
+                            bool isValidRow = ValidInfo(iven, reader);
+                            if (!batteriesValid)
+                            {
+                                isValidRow = false;
+                                iven.ErrorMessage += "batteries_required 必须为 true 或 false;";
+                            }
+                            if (!isValidRow)
                             {
                                 errCount++;
                                 list.Add(iven);
@@ -419,7 +436,16 @@ namespace QUASATOR.WebApi.Controllers.Listing
                             try
                             {
                                 int result = new QUASATOR.Business.Listing.Amazon_InventoryLoaderBussiness(tokenResponse).SaveAmazonListingFollow(iven);
-                                successCount++;
+                                if (result > 0)
+                                {
+                                    successCount++;
+                                }
+                                else
+                                {
+                                    errCount++;
+                                    iven.ErrorMessage += "保存失败";
+                                    list.Add(iven);
+                                }
                             }
                             catch (Exception exc)
                             {
