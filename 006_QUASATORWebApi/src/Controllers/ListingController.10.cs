@@ -197,7 +197,7 @@ namespace QUASATOR.WebApi.Controllers
                     {
                         if (itemstr != "")
                         {
-                            var tempfile = path + @"\" + itemstr;
+                            var tempfile = path + @"\" + Path.GetFileName(itemstr);
 
                             if (File.Exists(tempfile))      //文件必须存在
                             {
@@ -627,8 +627,11 @@ namespace QUASATOR.WebApi.Controllers
                 response.Data.Total = listRes.Total;
                 response.Data.List = listRes.List;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                response.MessageCode = 4002;
+                response.MessageContent = ex.ToString();
+                LogHelper.LogError(ProjectName + "GetAmazonListingList", tokenResponse, "亚马逊listing manage管理", "", "", ex.ToString());
             }
 
             return response.GetResponse();
