@@ -310,7 +310,7 @@ namespace QUASATOR.WebApi.Controllers
             }
             catch (Exception)
             {
-
+                throw;
             }
             var result = new HttpResponseMessage(HttpStatusCode.OK);
             result.Content = new StreamContent(fileStream);
@@ -448,12 +448,21 @@ namespace QUASATOR.WebApi.Controllers
                                 {
                                     AmazonInventoryLoader.handling_time = importHandlingTime;
                                 }
+                                bool batteriesValid = true;
                                 if (!string.IsNullOrEmpty(reader["batteries_required"].ToString().Trim()))
                                 {
-                                    AmazonInventoryLoader.batteries_required = Convert.ToBoolean(reader["batteries_required"].ToString());
+                                    bool importBatteries;
+                                    if (bool.TryParse(reader["batteries_required"].ToString(), out importBatteries)) { AmazonInventoryLoader.batteries_required = importBatteries; }
+                                    else { batteriesValid = false; }
                                 }
                                 //检查数据的真实性
-                                if (!ValidInfo(AmazonInventoryLoader, reader))
+                                bool isValidRow = ValidInfo(AmazonInventoryLoader, reader);
+                                if (!batteriesValid)
+                                {
+                                    isValidRow = false;
+                                    AmazonInventoryLoader.errorMessage += "batteries_required 必须为 true 或 false;";
+                                }
+                                if (!isValidRow)
                                 {
                                     errorCount++;
                                     noImportLists.Add(AmazonInventoryLoader);
@@ -474,7 +483,16 @@ namespace QUASATOR.WebApi.Controllers
                                         try
                                         {
                                             int data = new ListingBussiness(_token).SaveAmazonListingFollow(AmazonInventoryLoader);
-                                            successCount++;
+                                            if (data > 0)
+                                            {
+                                                successCount++;
+                                            }
+                                            else
+                                            {
+                                                errorCount++;
+                                                AmazonInventoryLoader.errorMessage += "保存失败";
+                                                noImportLists.Add(AmazonInventoryLoader);
+                                            }
                                         }
                                         catch (Exception ex)
                                         {
