@@ -229,11 +229,13 @@ namespace AmazonSPAPISDK.Util
                 {
                     using (FileStream writer = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite))
                     {
-                        // A document without encryption details is plain, and gzip only when the
-                        // reply names it.
+                        // Decompression is applied only when the reply names "gzip", compared
+                        // case-insensitively and with spaces trimmed.
+                        bool isCompress = document.compressionAlgorithm != null && document.compressionAlgorithm.ToLower().Trim() == "gzip" ? true : false;
+                        // A document without encryption details is plain.
                         if (document.encryptionDetails == null)
                         {
-                            if (document.compressionAlgorithm != null && document.compressionAlgorithm.ToLower().Trim() == "gzip")
+                            if (isCompress)
                                 using (GZipStream gzip = new GZipStream(reader, CompressionMode.Decompress)) gzip.CopyTo(writer);
                             else
                                 reader.CopyTo(writer);
@@ -247,9 +249,6 @@ namespace AmazonSPAPISDK.Util
                         {
                             cipherModeStr = document.encryptionDetails.standard;
                         }
-                        // Decompression is applied only when the reply names "gzip", compared
-                        // case-insensitively and with spaces trimmed.
-                        bool isCompress = document.compressionAlgorithm != null && document.compressionAlgorithm.ToLower().Trim() == "gzip" ? true : false;
                         CryptoHelper.DecryptStringFromBytes_Aes(cipherModeStr, isCompress, reader, writer, Key, IV);
                     }
                 }

@@ -158,61 +158,61 @@ namespace QUASATOR.Business.AmazonPPC
                         // Style 120 renders ReportDate as 'yyyy-mm-dd hh:mi:ss'. The bounds are
                         // written in that exact form so the string comparison orders the same way
                         // as the dates.
-                        tempCondition.Add("Convert(varchar,ReportDate,120) =''" + dateTime.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) =''" + dateTime.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.YesterDay:
-                        tempCondition.Add("Convert(varchar,ReportDate,120) =''" + dateTime.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) =''" + dateTime.AddDays(-1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Last3Days:
                         // The range includes today, so three days start two days back. On day 10
                         // the window starts on day 8. The 7, 14 and 30 day cases follow the same
                         // rule.
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + dateTime.AddDays(-2).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Last7Days:
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + dateTime.AddDays(-6).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Last14Days:
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + dateTime.AddDays(-13).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Last30Days:
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + dateTime.AddDays(-29).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.LastWeek:
                         // This covers the previous full Monday-to-Sunday week before the current
                         // week's Monday, so today is never included.
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + NowWeekFirstDay.AddDays(-7).Date.ToString("yyyy-MM-dd") +
-                            " 00:00:00'' and Convert(varchar,ReportDate,120) <= ''" + NowWeekFirstDay.AddDays(-1).Date.ToString("yyyy-MM-dd") +
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + NowWeekFirstDay.AddDays(-7).Date.ToString("yyyy-MM-dd") +
+                            " 00:00:00'' and Convert(varchar,b.ReportDate,120) <= ''" + NowWeekFirstDay.AddDays(-1).Date.ToString("yyyy-MM-dd") +
                             " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.ThisMonth:
                         // AddDays(1 - Day) moves back to day 1 of the current month.
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(1 - dateTime.Day).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + dateTime.AddDays(1 - dateTime.Day).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.LastMonth:
                         // This runs from the first day of the previous month to the day before the
                         // current month's first day. On day 15, AddDays(-14) reaches day 1, and
                         // AddDays(-15) reaches the last day of the previous month.
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") +
-                            " 00:00:00'' and Convert(varchar,ReportDate,120) <=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day)).AddMonths(-1).Date.ToString("yyyy-MM-dd") +
+                            " 00:00:00'' and Convert(varchar,b.ReportDate,120) <=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day) - 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Weekuntil:
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + NowWeekFirstDay.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + NowWeekFirstDay.Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Monthuntil:
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + dateTime.AddDays(1 - Convert.ToInt32(dateTime.Day)).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Yeatuntil:
-                        tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + new DateTime(dateTime.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
+                        tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + new DateTime(dateTime.Year, 1, 1).Date.ToString("yyyy-MM-dd") + " 00:00:00''");
                         break;
                     case StatisticsTimeTypeEnum.Custom:
                         if (StringHelper.IsNotNull(req.StartStatisticsTime))
                         {
-                            tempCondition.Add("Convert(varchar,ReportDate,120) >=''" + SqlText(req.StartStatisticsTime) + " 00:00:00'' ");
+                            tempCondition.Add("Convert(varchar,b.ReportDate,120) >=''" + SqlText(req.StartStatisticsTime) + " 00:00:00'' ");
                         }
                         if (StringHelper.IsNotNull(req.EndStatisticsTime))
                         {
-                            tempCondition.Add("Convert(varchar,ReportDate,120)  <=''" + SqlText(req.EndStatisticsTime) + " 00:00:00'' ");
+                            tempCondition.Add("Convert(varchar,b.ReportDate,120)  <=''" + SqlText(req.EndStatisticsTime) + " 00:00:00'' ");
                         }
                         break;
                 }
@@ -282,7 +282,7 @@ namespace QUASATOR.Business.AmazonPPC
             }
             if (tempCondition.Count > 0)
             {
-                strtempsql.Append(" where " + string.Join(" and ", tempCondition.ToArray()).Replace("ReportDate,120)", "b.ReportDate,120)"));
+                strtempsql.Append(" where " + string.Join(" and ", tempCondition.ToArray()));
             }
             strtempsql.Append(" )as g group by g.ProfileId,g.campaignId ");
             strtempsql.Append(" union all ");

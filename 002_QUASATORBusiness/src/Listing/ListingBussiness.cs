@@ -32,11 +32,6 @@ namespace QUASATOR.Business.Listing
             return (value ?? string.Empty).Replace("'", "''''");
         }
 
-        private static string ToNumberList(string value)
-        {
-            return string.Join(",", (value ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => long.Parse(s.Trim())));
-        }
-
         private static bool IsSafeSortClause(string sort)
         {
             return sort != null && Regex.IsMatch(sort.Trim(), @"^[\w\.\[\]]+(\s+(asc|desc))?(\s*,\s*[\w\.\[\]]+(\s+(asc|desc))?)*$", RegexOptions.IgnoreCase);
@@ -2691,7 +2686,7 @@ DECLARE @OperationLog NVARCHAR(4000)--操作日志
             }
             if (transferParams.ContainsKey("Flagged") && transferParams["Flagged"].ToString().Trim() != "")
             {
-                builder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + ToNumberList(transferParams["Flagged"].ToString()) + ") '\n");
+                builder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + string.Join(",", UIHelper.strToListInt(transferParams["Flagged"].ToString())) + ") '\n");
             }
             builder.Append("set @ExecSql = '" + string.Format(Sql, "top ' + str(" + transferParams["PageSize"].ToString() + ") + '", field) + "'\n");
             //如果是第一页

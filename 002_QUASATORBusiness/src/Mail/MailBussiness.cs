@@ -303,19 +303,7 @@ namespace QUASATOR.Business.Mail
                 }
                 else
                 {
-                    if (req.BoxID != null)
-                    {
-                        templatelist = bll_MailTemplate.GetObjectListByPage(w => w.TemplateID > 0 && w.BoxID == req.BoxID, req.PageSize, req.PageNum, ref Total).ToList();
-                    }
-                    else
-                    {
-                        templatelist = bll_MailTemplate.GetObjectListByPage(w => w.TemplateID > 0, req.PageSize, req.PageNum, ref Total).ToList();
-                    }
-
-                    if (req.BoxID != null)
-                    {
-                        templatelist = templatelist.Where(w => w.BoxID == req.BoxID).ToList();
-                    }
+                    templatelist = bll_MailTemplate.GetObjectListByPage(w => w.TemplateID > 0 && (req.BoxID == null || w.BoxID == req.BoxID), req.PageSize, req.PageNum, ref Total).ToList();
 
                     result.Total = Total;
                 }

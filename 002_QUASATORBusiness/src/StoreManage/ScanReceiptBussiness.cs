@@ -162,7 +162,6 @@ namespace QUASATOR.Business.StoreManage
                                     where r.PRecordID=@RNRecordID";
             SqlParameter[] paraIODetail = new SqlParameter[]{
                 new SqlParameter("@IORecordID",storeIONoteRecordID),
-                new SqlParameter("@RNNumber",RNNumber),
                 new SqlParameter("@StoreID",model.StoreID),
                 new SqlParameter("@RNRecordID",noteRecordID)
                 };
