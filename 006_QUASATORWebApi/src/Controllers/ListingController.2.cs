@@ -129,6 +129,7 @@ namespace QUASATOR.WebApi.Controllers
                     {
                         returnResponse.MessageCode = (int)MessageCodeEnum.ParamsError;
                         returnResponse.MessageContent = "请下载最新模板";
+                        continue;
                     }
 
                     // The price-and-stock import refuses files that carry a SalePrice column. Sale
@@ -222,15 +223,17 @@ namespace QUASATOR.WebApi.Controllers
                                     errorResponse.SKU = dr["SKU"].ToString();
 
 
-                                    if (!string.IsNullOrEmpty(dr["Quantity"].ToString()) && Convert.ToInt32(dr["Quantity"].ToString()) > 0)
+                                    int parsedQuantity;
+                                    if (!string.IsNullOrEmpty(dr["Quantity"].ToString()) && int.TryParse(dr["Quantity"].ToString(), out parsedQuantity) && parsedQuantity > 0)
                                     {
-                                        errorResponse.Quantity = Convert.ToInt32(dr["Quantity"].ToString());
+                                        errorResponse.Quantity = parsedQuantity;
                                     }
 
 
-                                    if (!string.IsNullOrEmpty(dr["Price"].ToString()) && Convert.ToDecimal(dr["Price"]) > 0)
+                                    decimal parsedPrice;
+                                    if (!string.IsNullOrEmpty(dr["Price"].ToString()) && decimal.TryParse(dr["Price"].ToString(), out parsedPrice) && parsedPrice > 0)
                                     {
-                                        errorResponse.Price = Convert.ToDecimal(dr["Price"].ToString());
+                                        errorResponse.Price = parsedPrice;
                                     }
                                     if (!rs)
                                     {
@@ -569,6 +572,7 @@ DEALLOCATE C1
                     {
                         returnResponse.MessageCode = (int)MessageCodeEnum.ParamsError;
                         returnResponse.MessageContent = "请下载最新模板";
+                        continue;
                     }
 
                     // Mirror rule: the sale price import refuses files that contain a Quantity
@@ -657,9 +661,10 @@ DEALLOCATE C1
                                     errorResponse.SKU = dr["SKU"].ToString();
                                     errorResponse.Quantity = null;
 
-                                    if (!string.IsNullOrEmpty(dr["Price"].ToString()) && Convert.ToDecimal(dr["Price"]) > 0)
+                                    decimal parsedPrice;
+                                    if (!string.IsNullOrEmpty(dr["Price"].ToString()) && decimal.TryParse(dr["Price"].ToString(), out parsedPrice) && parsedPrice > 0)
                                     {
-                                        errorResponse.Price = Convert.ToDecimal(dr["Price"].ToString());
+                                        errorResponse.Price = parsedPrice;
                                     }
                                     if (!rs)
                                     {
