@@ -21,6 +21,13 @@ namespace QUASATOR.WebApi.Tests
         }
 
         [Fact]
+        public void Saving_follow_sell_alert_counts_needs_the_list_module()
+        {
+            Assert.Equal(2000, (int)Api.Post("web/listing/SaveAmazonPreventFollowSellList", "{}", Api.Login("30150401"))["MessageCode"]);
+            Assert.NotEqual(2000, (int)Api.Post("web/listing/SaveAmazonPreventFollowSellList", "{}", Api.Login())["MessageCode"]);
+        }
+
+        [Fact]
         public void Marking_listings_needs_a_selection_on_either_controller()
         {
             // api/web/listing/UpListingFlage is AmazonListingController's; ListingController's

@@ -237,6 +237,7 @@ namespace QUASATOR.WebApi.Controllers
         /// <param name="request"></param>
         /// <returns></returns>
         [Route("SaveAmazonPreventFollowSellList")]
+        [ModulePrivilegeAuthorize(ModulesID = "30150401")]
         [HttpPost]
         public IHttpActionResult SaveAmazonPreventFollowSellList(GetAmazonPreventFollowSellListRequest request)
         {
@@ -437,10 +438,15 @@ namespace QUASATOR.WebApi.Controllers
                                     }
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-
-
+                                LogHelper.LogError(ProjectName + "ImportAmazonPreventFollowSellList ex", TokenRsp, "Amazon 跟卖提醒 导入", "", "", ex.ToString());
+                                var dr = dtSubmitInfo.NewRow();
+                                dr["sku"] = row["sku"];
+                                dr["asin"] = row["asin"];
+                                dr["offercount"] = row["offercount"];
+                                dr["Errorinfo"] = ex.Message;
+                                dtSubmitInfo.Rows.Add(dr);
                             }
                         }
                         res.MessageCode = 2000;
