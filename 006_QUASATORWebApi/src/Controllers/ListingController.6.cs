@@ -173,9 +173,9 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            // The file name is the current time to the second in yyMMddhhmmss
-                            // form, using the 12-hour hh, plus the extension from the header.
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            // The file name is the current time to the second in yyMMddHHmmss
+                            // form, a unique suffix, plus the extension from the header.
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             // Uploads go to listingupload/{today as yyyy-MM-dd}/{CompanyID}. The
                             // returned value replaces the data URI, so only that value reaches the
                             // model.
@@ -201,7 +201,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             SwatchImageURL = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -221,7 +221,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL1 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -241,7 +241,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL2 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -261,7 +261,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL3 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -281,7 +281,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL4 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -301,7 +301,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL5 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -321,7 +321,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL6 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -341,7 +341,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL7 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
@@ -361,7 +361,7 @@ namespace QUASATOR.WebApi.Controllers {
 
                             var base64Res = Convert.FromBase64String(imagestr);
                             Stream stream = new MemoryStream(base64Res);
-                            string stfName = DateTime.Now.ToString("yyMMddhhmmss") + "." + ext;
+                            string stfName = DateTime.Now.ToString("yyMMddHHmmss") + Guid.NewGuid().ToString("N") + "." + ext;
                             OtherImageURL8 = QUASATOR.Common.ImageUpLoadHelper.Upload(string.Format("listingupload/{0}/{1}", DateTime.Now.ToString("yyyy-MM-dd"), u.CompanyID), stfName, stream);
                         }
 
