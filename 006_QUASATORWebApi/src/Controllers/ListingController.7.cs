@@ -94,11 +94,15 @@ namespace QUASATOR.WebApi.Controllers
                         item.ShippingFee = Math.Round(ShippingFee * item.weight, 2);
                         item.RailwayFee = Math.Round(RailwayFee * item.weight, 2);
 
+                        if (item.Rate == 0)
+                            continue;
                         item.ExpressFeeFC = Math.Round(ExpressFee * item.weight / item.Rate, 2);
                         item.SpecialLineFeeFC = Math.Round(SpecialLineFee * item.weight / item.Rate, 2);
                         item.ShippingFeeFC = Math.Round(ShippingFee * item.weight / item.Rate, 2);
                         item.RailwayFeeFC = Math.Round(RailwayFee * item.weight / item.Rate, 2);
 
+                        if (item.Price != 0)
+                        {
                         //计算利润率=1-国际运费/汇率-进货价-FBA费（仓储费）-其他费用-转仓费-广告费用-汇率折损占比-佣金率/市场价。
                         item.ExpressProfitRate = Math.Round((1 - (ExpressFee * item.weight / item.Rate
                               + item.BuyPriceFC + item.FulfillmentFee
@@ -143,6 +147,7 @@ namespace QUASATOR.WebApi.Controllers
                               + item.BuyPriceFC + item.FulfillmentFee
                               + item.StorageFee + item.OthersFee + item.TransferFee) / item.Price -
                               (item.ExchangeRateLosses + item.AdvertiseFeeRate + item.VATRate) / 100 - item.CommissionRate) * item.Price, 2);
+                        }
 
                         //计算销售价 销售价= (快递额/汇率+进货价+FBA费（仓储费）+其他费用+转仓费)/(1-（汇率折损占比+广告费用+VAT税费率+期望利润率）/100-佣金率)
                         item.ExpressSalePrice = Math.Round((ExpressFee * item.weight / item.Rate
@@ -195,8 +200,11 @@ namespace QUASATOR.WebApi.Controllers
 
 
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                response.MessageCode = (int)ResultsCode.Unsuccessful;
+                response.MessageContent = ex.Message;
+            }
 
             return response.GetResponse();
         }
@@ -292,6 +300,8 @@ namespace QUASATOR.WebApi.Controllers
                         {
                             for (int l = 0; l < dt.Rows.Count; l++)
                             {
+                                if (string.IsNullOrEmpty(dt.Rows[l]["SellerSKU"].ToString()))
+                                    continue;
                                 FBAProductSalePrice m = new FBAProductSalePrice();
                                 m.SellerId = dt.Rows[l]["SellerId"].ToString(); ;
                                 m.SellerSKU = dt.Rows[l]["SellerSKU"].ToString(); ;
