@@ -424,8 +424,8 @@ namespace QUASATOR.WebApi.Controllers
         /// <summary>
         /// Same flow as checkData, but for the Chinese template. It also writes salesperson, unit
         /// weight and packing notes. The platform switch here has no jalvavia case, so jalvavia
-        /// imports find no shops. The catch block swallows every exception, so a failure leaves the
-        /// response untouched.
+        /// imports find no shops. The catch block reports any exception as a 4002 failure in the
+        /// response.
         /// </summary>
         private static void checkDataV2(ReturnResponse<BaseResponse> response, TokenResponse tokenResponse, bool UseUpshipOrder, bool IsExists, DataTable ExcelDataTable)
         {
@@ -673,9 +673,10 @@ namespace QUASATOR.WebApi.Controllers
                 response.MessageCode = 2000;
                 response.MessageContent = "导入成功" + successNum + "条,失败" + errorNum + "条！<br/>" + errorMsg.ToString();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                response.MessageCode = 4002;
+                response.MessageContent = "导入失败:" + ex.ToString();
             }
         }
 
