@@ -1489,8 +1489,8 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
         public int SetAmazonNewMonitorState(SetAmazonNewMonitorStateRequest request)
         {
             BaseBLL<object> BLL = new BaseBLL<object>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
-            string sql = " UPDATE Amazon_NewMonitor SET Status = " + request.Status.ToString() + " WHERE RecordID IN ('" + string.Join("','", request.RecordIDList.Select(o => SqlText(o))) + "') ";
-            return BLL.ExecuteNonQuery(sql);
+            string sql = " UPDATE Amazon_NewMonitor SET Status = " + request.Status.ToString() + " WHERE RecordID IN ('" + string.Join("','", request.RecordIDList.Select(o => SqlText(o))) + "') AND CompanyID = @CompanyID ";
+            return BLL.ExecuteNonQuery(sql, new SugarParameter[] { new SugarParameter("@CompanyID", request.CompanyID) });
         }
 
         /// <summary>
@@ -1594,11 +1594,12 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
         public int AddAmazonNewMonitorRemark(AddAmazonNewMonitorRequest request)
         {
             BaseBLL<object> BLL = new BaseBLL<object>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
-            string sql = " UPDATE Amazon_NewMonitor SET Remark = @Remark WHERE RecordID = @RecordID ";
+            string sql = " UPDATE Amazon_NewMonitor SET Remark = @Remark WHERE RecordID = @RecordID AND CompanyID = @CompanyID ";
             SugarParameter[] parameters = new SugarParameter[]
                 {
                       new SugarParameter("@Remark", request.Remark),
                        new SugarParameter("@RecordID", request.RecordID),
+                       new SugarParameter("@CompanyID", request.CompanyID),
                 };
             try
             {

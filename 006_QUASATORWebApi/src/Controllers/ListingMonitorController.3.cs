@@ -177,6 +177,7 @@ namespace QUASATOR.WebApi.Controllers
             {
                 throw new Common.Method.TokenException("");
             }
+            request.CompanyID = token.CompanyID;
             if (request.Status >= 0)
             {
                 new ListingMonitorBussiness().SetAmazonNewMonitorState(request);
@@ -338,6 +339,7 @@ namespace QUASATOR.WebApi.Controllers
             {
                 throw new Common.Method.TokenException("");
             }
+            request.CompanyID = token.CompanyID;
             //判断关键字是否为空
             if (StringHelper.IsNull(request.RecordID))
             {
