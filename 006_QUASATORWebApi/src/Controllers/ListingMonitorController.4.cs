@@ -192,9 +192,16 @@ namespace QUASATOR.WebApi.Controllers
                     #endregion
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                LogHelper.LogError(Request.RequestUri.AbsoluteUri, token, "Amazon 关键词监控", "导出关键词排名", ("参数:" + JsonConvert.SerializeObject(request)), ex.ToString());
+                throw;
+            }
 
+            if (!System.IO.File.Exists(filepath))
+            {
+                return new HttpResponseMessage(HttpStatusCode.NoContent);
+            }
             file = System.IO.File.OpenRead(filepath);
             HttpResponseMessage result = new HttpResponseMessage(HttpStatusCode.OK);
             result.Content = new StreamContent(file);
