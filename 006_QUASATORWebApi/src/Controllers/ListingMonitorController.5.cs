@@ -726,9 +726,10 @@ namespace QUASATOR.WebApi.Controllers
                 DataTable dataTable = newBussiness.ExportAmazon_PreventFollowSellList(request);
                 stream = NPOIHelper.ExcelStream(dataTable, "Sheet1", true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogHelper.LogError(Request.RequestUri.AbsoluteUri, tokenResponse, "Amazon 跟卖提醒", "导出", "参数:" + JsonConvert.SerializeObject(request), ex.ToString());
+                return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
 
             HttpResponseMessage result = new System.Net.Http.HttpResponseMessage(HttpStatusCode.OK);
