@@ -685,11 +685,11 @@ namespace QUASATOR.WebApi.Controllers
                         }
                         else if (value < value2)
                         {
-                            item["ChangeTrend"] = string.Format("上升 {0} 位", value2 - value);
+                            item["ChangeTrend"] = string.Format("下降 {0} 位", value2 - value);
                         }
                         else
                         {
-                            item["ChangeTrend"] = string.Format("下降 {0} 位", (value2 - value) * -1);
+                            item["ChangeTrend"] = string.Format("上升 {0} 位", (value2 - value) * -1);
                         }
                     }
                     else
