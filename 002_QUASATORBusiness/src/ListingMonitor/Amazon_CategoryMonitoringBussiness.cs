@@ -405,9 +405,8 @@ end
             strSql.Append("select  top 1 ID,RecordID,CompanyID,MarketPlaceName,URL,CategoryName,IsValid,InputUserID,InputDateTime,Status,UpdateUserID,UpdateTime,LastTime,ErrorMessage,ErrorDateTime,ErrorCount from Amazon_CategoryMonitoring ");
             strSql.Append(" where RecordID=@RecordID and CompanyID=@CompanyID ");
             var param = new SugarParameter[] { new SugarParameter("@RecordID", RecordID), new SugarParameter("@CompanyID", CompanyID) };
-            // First() throws when no row matches the RecordID and company, so callers get an
-            // exception instead of null.
-            return bll.GetDataSetAll(strSql.ToString(), param).Tables[0].ToDataList<Amazon_CategoryMonitoring>().First();
+            // Null when no row matches the RecordID and company.
+            return bll.GetDataSetAll(strSql.ToString(), param).Tables[0].ToDataList<Amazon_CategoryMonitoring>().FirstOrDefault();
         }
 
 

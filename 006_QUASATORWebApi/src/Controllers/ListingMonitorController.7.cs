@@ -38,6 +38,11 @@ namespace QUASATOR.WebApi.Controllers
             {
                 DateTime.TryParse(request.EndDateStr, out enddate);
             }
+            if (new Business.ListingMonitor.Amazon_CategoryMonitoringBussiness().getCategoryModel(tokenRes.CompanyID, request.RecordID) == null)
+            {
+                response.MessageCode = 4002;
+                return response.GetResponse();
+            }
             var result = new Business.ListingMonitor.Amazon_CategoryMonitoringBussiness().getHightChart(request.RecordID, request.ASIN, startdate, enddate);
 
             Hashtable HightChart = new Hashtable();
