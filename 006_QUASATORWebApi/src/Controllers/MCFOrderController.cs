@@ -206,6 +206,12 @@ namespace QUASATOR.WebApi.Controllers
             sqlParams.Add("OrderType", "MCF");
 
             sqlParams.Add("SellerID", QUASATOR.Common.StringHelper.NullToString(request.SellerID));
+            if (QUASATOR.Common.StringHelper.NullToString(request.SellerID) == "")
+            {
+                var lst = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
+                var SellerIDs = string.Join("'',''", lst?.Select(n => n.SellerID).ToArray());
+                sqlParams["SellerID"] = SellerIDs;
+            }
             sqlParams.Add("SearchColumns", QUASATOR.Common.StringHelper.NullToString(request.SearchColumns));
             sqlParams.Add("SearchWords", QUASATOR.Common.StringHelper.NullToString(request.SearchWords));
             sqlParams.Add("MFCFulfillmentAction", request.IsHoldOrder ? "Hold" : "Ship");
