@@ -364,7 +364,7 @@ namespace QUASATOR.WebApi.Controllers.PurchaseManage
             if (tokenResponse.authPrivilege.Contains("201810") && !tokenResponse.IsRegister)
                 request.IsOnlySelf = tokenResponse.UserID;
             request.IsMultiLevelAudit = new PurchasePlanBussiness(tokenResponse).GetIsMutilLevelAudit();
-            request.cbStop = request.cbStop == "" ? "1" : "0";
+            request.cbStop = String.IsNullOrEmpty(request.cbStop) ? "1" : "0";
             var model = request.EntityMapper<QueryPurchasePlan, QueryPurchasePlanRequest>();
             DataTable dt = new PurchasePlanBussiness(tokenResponse).ExportPurchasePlan(model);
 
