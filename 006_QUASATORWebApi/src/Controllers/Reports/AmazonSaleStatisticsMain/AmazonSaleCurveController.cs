@@ -57,11 +57,16 @@ namespace QUASATOR.WebApi.Controllers.Reports.AmazonSaleStatisticsMain
             }
 
             bool IsAllStoreQueryFlag = false;//是否全部店铺查询标记
+            var sellerIDList = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
+            var allowedSellerIDList = sellerIDList.Select(x => x.SellerID).ToList();
             if (input.SellerIDList == null || input.SellerIDList.Count == 0)
             {
                 IsAllStoreQueryFlag = true;//全部店铺查询标记 为true
-                var sellerIDList = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
-                input.SellerIDList = sellerIDList.Select(x => x.SellerID).ToList();
+                input.SellerIDList = allowedSellerIDList;
+            }
+            else
+            {
+                input.SellerIDList = input.SellerIDList.Where(x => allowedSellerIDList.Contains(x)).ToList();
             }
             if (input.SellerIDList == null || input.SellerIDList.Count == 0)
             {
