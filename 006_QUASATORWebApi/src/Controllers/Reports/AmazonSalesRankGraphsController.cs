@@ -51,13 +51,11 @@ namespace QUASATOR.WebApi.Controllers.Reports
 			{
 				foreach (var item in tempDate)
 				{
-					var categoryID = item.RankCategory.Trim();
 					string RankCategoryName = item.RankCategoryName.Trim();
 
-					// Rows are matched on the trimmed category id, so a stored RankCategory with
-					// padding whitespace would match nothing and that category would produce no
-					// series.
-					var outputList2 = outputList.Where(s => s.RankCategory == categoryID).ToList();
+					// Rows are matched on the category id as stored, so a RankCategory with
+					// padding whitespace still matches its own rows and produces a series.
+					var outputList2 = outputList.Where(s => s.RankCategory == item.RankCategory).ToList();
 					if (outputList2 != null && outputList2.Count() > 0)
 					{
 						Hashtable hash2 = new Hashtable();
