@@ -85,7 +85,8 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
             }
             // This builds a comma-separated list of SQL-quoted literals, with embedded quotes
             // doubled. For example, A and O'B become 'A','O''B'. Blank entries are skipped, and
-            // values are appended to any Store text already on input.
+            // any Store text already on input is discarded first.
+            input.Store = null;
             foreach (var store in input.StoreList)
             {
                 if (!string.IsNullOrEmpty(store.Trim()))
@@ -190,6 +191,14 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
                     }
 
                 }
+                var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.SystemParameter,
+                        "IsAmzProductLister");
+                if (!userInfo.IsRegister && isAmzProductLister == "1"
+                    && !userInfo.authPrivilege.Contains("301007") && userInfo.authPrivilege.Contains("301002"))
+                {
+                    input.ListerList = new List<string>();
+                    input.ListerList.Add(userInfo.UserID);
+                }
                 // IsExport is set before the query so the business layer returns the export table
                 // set instead of a page.
                 input.IsExport = true;
@@ -198,6 +207,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
                 // GetDataTable runs only when at least one permitted store remains.
                 if (input.StoreList != null && input.StoreList.Count > 0)
                 {
+                    input.Store = null;
                     foreach (var store in input.StoreList)
                     {
                         if (!string.IsNullOrEmpty(store.Trim()))
@@ -427,11 +437,20 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
                     }
 
                 }
+                var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.SystemParameter,
+                        "IsAmzProductLister");
+                if (!userInfo.IsRegister && isAmzProductLister == "1"
+                    && !userInfo.authPrivilege.Contains("301007") && userInfo.authPrivilege.Contains("301002"))
+                {
+                    input.ListerList = new List<string>();
+                    input.ListerList.Add(userInfo.UserID);
+                }
                 input.IsExport = true;
                 var ds = new DataSet();
                 DataTable dt = new DataTable();
                 if (input.StoreList != null && input.StoreList.Count > 0)
                 {
+                    input.Store = null;
                     foreach (var store in input.StoreList)
                     {
                         if (!string.IsNullOrEmpty(store.Trim()))
