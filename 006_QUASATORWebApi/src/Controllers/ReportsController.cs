@@ -427,7 +427,7 @@ namespace QUASATOR.WebApi.Controllers
             result.Content.Headers.ContentType = new MediaTypeHeaderValue("application/vnd.ms-excel");
             result.Content.Headers.ContentDisposition = new ContentDispositionHeaderValue("attachment");
             result.Content.Headers.Add("Access-Control-Expose-Headers", "Content-Disposition");
-            result.Content.Headers.ContentDisposition.FileName = strFileName + ".csv";
+            result.Content.Headers.ContentDisposition.FileName = strFileName + ".xls";
             return result;
         }
         #endregion
@@ -715,7 +715,7 @@ namespace QUASATOR.WebApi.Controllers
             catch (Exception ex)
             {
                 LogHelper.LogError(HttpContext.Current.Request.Url.LocalPath + "/btnRequest_Click", tokenResponse, "订单利润明细（实时）", "btnRequest", "生成报表", ex.Message);
-                response.MessageCode = (int)ResponseCode.Code.Success;
+                response.MessageCode = (int)ResponseCode.Code.Failed;
                 response.MessageContent = ex.Message;
             }
 
@@ -805,7 +805,7 @@ namespace QUASATOR.WebApi.Controllers
             catch (Exception ex)
             {
                 LogHelper.LogError(HttpContext.Current.Request.Url.LocalPath + "/btnRequestV2_Click", tokenResponse, "订单利润明细（实时）", "btnRequestV2", "生成报表V2", ex.Message);
-                response.MessageCode = (int)ResponseCode.Code.Success;
+                response.MessageCode = (int)ResponseCode.Code.Failed;
                 response.MessageContent = ex.Message;
             }
 
