@@ -1247,7 +1247,7 @@ namespace QUASATOR.WebApi.Controllers
             var queryResponse = new Business.StoreManage.FBAInventory(token).GetFBAFNSKULabelTemplateInfo(request);
             var filename = queryResponse.Name + "_" + token.CompanyID + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
-            var bytes = new UnicodeEncoding().GetBytes(queryResponse.ContentData);
+            var bytes = Encoding.UTF8.GetBytes(queryResponse.ContentData);
             System.IO.MemoryStream mapStream = new System.IO.MemoryStream(bytes);
             if (mapStream.Length == 0)
             {
