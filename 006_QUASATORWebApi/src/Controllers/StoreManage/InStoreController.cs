@@ -386,6 +386,7 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
                             row.IORecordID = "abc";
                             row.ProductCode = dr[0].ToString().Trim();
                             row.CName = dr[1].ToString().Trim();
+                            row.Qty = qty;
                             list1.Add(row);
                         }
                     }
