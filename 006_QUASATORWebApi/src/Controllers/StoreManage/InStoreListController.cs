@@ -316,7 +316,7 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
                 response.MessageContent = result.MessageData.ToString();
             }
 
-            return response;
+            return response.GetResponse();
         }
 
 
