@@ -130,9 +130,10 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
         /// </summary>
         /// <param name="Analysislist"></param>
         /// <returns></returns>
+        [NonAction]
         public DataListResponse<BizReceivingNoteResponseModel> AnalysisReceivingNoteList(DataListResponse<BizReceivingNoteResponseModel> Analysislist)
         {
-            // Resolves the token again because this method is public and also reachable on its
+            // Resolves the token again because this method is public and may be called on its
             // own.
             var token = authBussiness.GetTokenResponse(Token());
             if (token == null)
