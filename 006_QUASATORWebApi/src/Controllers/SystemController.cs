@@ -242,14 +242,17 @@ namespace QUASATOR.WebApi.Controllers
             {
                 // Only rows saved by the current user for this module are kept.
                 companyPageColumnSetup = companyPageColumnSetup.Where(u => StringHelper.NullToString(u.ModuleID).Trim() == request.ModuleID.Trim() && u.InputUserID == tokenResponse.UserID).ToList();
+                if (companyPageColumnSetup.Count > 0)
+                {
+                    response.ForEach(f => f.IsDefault = false);
+                }
                 foreach (var item in companyPageColumnSetup)
                 {
-                    // Each pass clears IsDefault on every column before marking its own match, so
-                    // after the outer loop only the column matching the last saved setting stays
-                    // marked. With no saved settings the flags keep the values the query returned.
+                    // IsDefault is cleared once before this loop, and each pass marks its own
+                    // match, so every saved column stays marked.
+                    // With no saved settings the flags keep the values the query returned.
                     response.ForEach(f =>
                     {
-                        f.IsDefault = false;
                         if (StringHelper.NullToString(f.ModuleID).Trim() == StringHelper.NullToString(item.ModuleID).Trim() && f.ColumnName == item.ColumnName)
                         {
                             f.IsDefault = true;
