@@ -26,7 +26,7 @@ namespace QUASATOR.WebApi.Filters
             DateTime currentTime = DateTime.Now;
             currentTime = currentTime.ToUniversalTime();
             long secPart = (currentTime.Ticks - 621355968000000000) / 10000000;
-            string sepToken = QUASATOR.Common.StringExtension.ToAesEncryptCodeKey("sa108");
+            string sepToken = string.Empty;
             operation.parameters.Add(new Parameter()
             {
                 name = "_t",
@@ -42,7 +42,7 @@ namespace QUASATOR.WebApi.Filters
                 @in = "header",
                 description = "签名",
                 required = false,
-                @default = AES256Cipher.AES_encrypt(secPart.ToString(), SettingConfigHelper.GetSettingConfig("SginKey")),
+                @default = string.Empty,
                 type = "string"
             });
             operation.parameters.Add(new Parameter()
