@@ -60,6 +60,7 @@ namespace QUASATOR.WebApi.Reports.CRMReports
             {
                 return response.GetResponse();
             }
+            input.SellerID = null;
             foreach (var item in input.SellerIDList)
             {
                 if (!string.IsNullOrEmpty(item.Trim()))
@@ -111,6 +112,7 @@ namespace QUASATOR.WebApi.Reports.CRMReports
                 DataTable dataTable = new DataTable();
                 if (input.SellerIDList != null && input.SellerIDList.Count > 0)
                 {
+                    input.SellerID = null;
                     foreach (var item in input.SellerIDList)
                     {
                         if (!string.IsNullOrEmpty(item.Trim()))
