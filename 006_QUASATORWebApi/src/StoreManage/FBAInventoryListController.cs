@@ -55,7 +55,16 @@ namespace QUASATOR.WebApi.StoreManage
             }
 
             List<string> listSellerSKU = new List<string>();
-            listSellerSKU.Add(request.SellerSKU);
+            if (!string.IsNullOrEmpty(request.SellerSKU))
+            {
+                foreach (string sku in request.SellerSKU.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    if (!string.IsNullOrWhiteSpace(sku))
+                    {
+                        listSellerSKU.Add(sku.Trim());
+                    }
+                }
+            }
 
             Model.StoreManage.Request.FBAStoreOutShippingDetailRequest fBAStoreOutShippingDetailRequest = new Model.StoreManage.Request.FBAStoreOutShippingDetailRequest();
             fBAStoreOutShippingDetailRequest.PageNum = request.PageNum;
