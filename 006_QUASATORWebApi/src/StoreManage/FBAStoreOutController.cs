@@ -112,6 +112,13 @@ namespace QUASATOR.WebApi.StoreManage
             }
             else
             {
+                List<SellerIDResponse> ownStore = new SystemBussiness(currentuser).GetAllSellerID(currentuser.IsRegister, currentuser.UserID);
+                if (!ownStore.Exists(s => s.SellerID == request.SellerID))
+                {
+                    returnResponse.Data = new DataListResponse<FBAStoreOutShippingDetailResponse>();
+                    returnResponse.Data.List = new List<FBAStoreOutShippingDetailResponse>();
+                    return returnResponse.GetResponse();
+                }
                 storeList.Add(request.SellerID);
             }
 
