@@ -45,13 +45,13 @@ namespace Jalvavia.Domain.Response.Order
         public string Phone { get; set; }
 
         /// <summary>
-        /// Dates in the draft order reply are read as int values.
+        /// Dates in the draft order reply are read as long values.
         /// </summary>
         [Newtonsoft.Json.JsonProperty(PropertyName = "estimatedDeliveryDate")]
-        public int EstimatedDeliveryDate { get; set; }
+        public long EstimatedDeliveryDate { get; set; }
 
         [Newtonsoft.Json.JsonProperty(PropertyName = "estimatedShipDate")]
-        public int EstimatedShipDate { get; set; }
+        public long EstimatedShipDate { get; set; }
 
         [Newtonsoft.Json.JsonProperty(PropertyName = "methodCode")]
         public string MethodCode { get; set; }
@@ -75,10 +75,10 @@ namespace Jalvavia.Domain.Response.Order
         public string Currency { get; set; }
 
         /// <summary>
-        /// Int here, so a JSON amount with a fractional part fails to convert.
+        /// Double here, so a JSON amount with a fractional part converts.
         /// </summary>
         [Newtonsoft.Json.JsonProperty(PropertyName = "amount")]
-        public int Amount { get; set; }
+        public double Amount { get; set; }
     }
 
     public class TaxAmount
@@ -87,7 +87,7 @@ namespace Jalvavia.Domain.Response.Order
         public string Currency { get; set; }
 
         /// <summary>
-        /// Double here, while ChargeAmount.Amount is an int.
+        /// Double here, like ChargeAmount.Amount.
         /// </summary>
         [Newtonsoft.Json.JsonProperty(PropertyName = "amount")]
         public double Amount { get; set; }
@@ -171,10 +171,10 @@ namespace Jalvavia.Domain.Response.Order
         public string ShipMethod { get; set; }
 
         /// <summary>
-        /// An int, while Response.Fulfillment holds the same field as a long.
+        /// A long, as Response.Fulfillment holds the same field.
         /// </summary>
         [Newtonsoft.Json.JsonProperty(PropertyName = "pickUpDateTime")]
-        public int PickUpDateTime { get; set; }
+        public long PickUpDateTime { get; set; }
     }
 
     public class OrderLine
@@ -195,7 +195,7 @@ namespace Jalvavia.Domain.Response.Order
         public OrderLineQuantity OrderLineQuantity { get; set; }
 
         [Newtonsoft.Json.JsonProperty(PropertyName = "statusDate")]
-        public int StatusDate { get; set; }
+        public long StatusDate { get; set; }
 
         [Newtonsoft.Json.JsonProperty(PropertyName = "orderLineStatuses")]
         public OrderLineStatuses OrderLineStatuses { get; set; }
@@ -222,10 +222,10 @@ namespace Jalvavia.Domain.Response.Order
         public string CustomerEmailId { get; set; }
 
         /// <summary>
-        /// Dates in this reply are read as int values.
+        /// The order date in this reply is read as a long value.
         /// </summary>
         [Newtonsoft.Json.JsonProperty(PropertyName = "orderDate")]
-        public int OrderDate { get; set; }
+        public long OrderDate { get; set; }
 
         [Newtonsoft.Json.JsonProperty(PropertyName = "shippingInfo")]
         public ShippingInfo ShippingInfo { get; set; }
