@@ -32,6 +32,17 @@ namespace QUASATOR.WebApi.Tests
             Assert.Equal(2001, (int)Api.Post("InStoreList/DeleteInStore", "{}", Api.Login("501104"))["MessageCode"]);
         }
 
+        [Fact]
+        public void The_list_helpers_of_the_purchase_and_stock_controllers_are_no_actions()
+        {
+            string token = Api.Login();
+            foreach (string path in new[] { "ScanReceipt/AnalysisReceivingNoteList", "InStore/AnalysisInStoreList", "InStoreList/AnalysisInStoreList",
+                "PurchaseInStore/AnalysisInStoreList", "PurchasePlan/AnalysisPurchasePlanList", "PurchaseCheck/AnalysisPurchasePlanList", "EmergencyPurchase/AnalysisPurchasePlanList" })
+            {
+                Assert.StartsWith("No HTTP resource was found", (string)Api.Post(path, "{}", token)["Message"]);
+            }
+        }
+
         [Theory]
         [InlineData("Reports/WarehouseReport/LocalInventoryTotalReport/GetList", "602304")]
         [InlineData("MainPage/GetSaleTop10Data", "401101")]

@@ -69,6 +69,7 @@ namespace QUASATOR.WebApi.Controllers.PurchaseManage
         /// <param name="pageSize"></param>
         /// <param name="EmergencyPurchaselist"></param>
         /// <returns></returns>
+        [NonAction]
         public List<EmergencyPurchase> AnalysisPurchasePlanList(int pageIndex, int pageSize, List<EmergencyPurchase> EmergencyPurchaselist)
         {
             // The token is checked again here because this public method reads the caller's token

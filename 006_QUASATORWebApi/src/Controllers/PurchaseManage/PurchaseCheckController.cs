@@ -53,6 +53,7 @@ namespace QUASATOR.WebApi.Controllers.PurchaseManage
         /// </summary>
         /// <param name="OrderChecklist"></param>
         /// <returns></returns>
+        [NonAction]
         public DataListResponse<BizOrderCheck> AnalysisPurchasePlanList(DataListResponse<BizOrderCheck> OrderChecklist)
         {
             TokenResponse token = authBussiness.GetTokenResponse(Token());

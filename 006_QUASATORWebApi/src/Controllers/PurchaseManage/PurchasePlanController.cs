@@ -59,6 +59,7 @@ namespace QUASATOR.WebApi.Controllers.PurchaseManage
         /// </summary>
         /// <param name="PurchasePlanlist"></param>
         /// <returns></returns>
+        [NonAction]
         public DataListResponse<BizPurchasePlan> AnalysisPurchasePlanList(DataListResponse<BizPurchasePlan> PurchasePlanlist)
         {
             TokenResponse tokenResponse = authBussiness.GetTokenResponse(Token());

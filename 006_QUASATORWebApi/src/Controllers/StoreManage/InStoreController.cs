@@ -56,6 +56,7 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
         /// </summary>
         /// <param name="Analysislist"></param>
         /// <returns></returns>
+        [NonAction]
         public DataListResponse<BizStoreIO> AnalysisInStoreList(DataListResponse<BizStoreIO> Analysislist)
         {
             TokenResponse TR = authBussiness.GetTokenResponse(Token());

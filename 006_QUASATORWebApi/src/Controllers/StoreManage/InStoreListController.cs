@@ -66,6 +66,7 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
         /// </summary>
         /// <param name="Analysislist"></param>
         /// <returns></returns>
+        [NonAction]
         public DataListResponse<BizStoreIO> AnalysisInStoreList(DataListResponse<BizStoreIO> Analysislist)
         {
 
@@ -325,6 +326,7 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
+        [NonAction]
         public BizStoreIO AnalysisInStoreList(BizStoreIO model)
         {
             var token = authBussiness.GetTokenResponse(Token());
