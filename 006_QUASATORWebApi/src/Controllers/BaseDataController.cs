@@ -129,7 +129,7 @@ namespace QUASATOR.WebApi.Controllers
             }
             catch (Exception ex)
             {
-
+                return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
 
             HttpResponseMessage result = new HttpResponseMessage(HttpStatusCode.OK);

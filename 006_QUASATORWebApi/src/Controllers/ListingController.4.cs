@@ -93,8 +93,9 @@ namespace QUASATOR.WebApi.Controllers
             {
                 fileStream = NPOIHelper.ExcelStream(dt, "Sheet1", true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
             HttpResponseMessage result = new HttpResponseMessage(HttpStatusCode.OK);
             result.Content = new StreamContent(fileStream);
@@ -532,6 +533,7 @@ namespace QUASATOR.WebApi.Controllers
             catch (Exception ex)
             {
                 LogHelper.LogError(ProjectName + "ExportAmazonPreventFollowSellList", TokenRsp, "Amazon 跟卖提醒 导入ASIN", "", "", ex.ToString());
+                return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
             HttpResponseMessage result = new HttpResponseMessage(HttpStatusCode.OK);
             result.Content = new StreamContent(fileStream);

@@ -298,13 +298,13 @@ namespace QUASATOR.WebApi.Controllers
             }
             try
             {
-                // Errors while building the workbook are only logged, and the response is built
-                // afterwards in any case.
+                // Errors while building the workbook are logged and answered as an error.
                 stream = NPOIHelper.ExcelStream(dtSource, "Sheet1", true);
             }
             catch (Exception ex)
             {
                 Business.LogHelper.LogError(ProjectName + "btnDown_Click", loginUser, "FBA产品销售价格及利润率", "", "", ex.ToString());
+                return Request.CreateErrorResponse(System.Net.HttpStatusCode.InternalServerError, ex.Message);
             }
 
             HttpResponseMessage result = new HttpResponseMessage(System.Net.HttpStatusCode.OK);

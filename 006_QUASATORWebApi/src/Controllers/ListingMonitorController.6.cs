@@ -136,15 +136,15 @@ namespace QUASATOR.WebApi.Controllers
             // The download name carries the LogID from the request. Other endpoints here use a
             // timestamp instead, so two exports of the same log get the same file name.
             string value = "Amazon_PreventFollowSellLog_" + request.LogID + ".xls";
-            // Any exception from the query or the workbook build is swallowed here. In that case
-            // stream stays null and the response below is still built with status 200.
+            // Any exception from the query or the workbook build is answered as an error.
             try
             {
                 var dataTable = new Business.ListingMonitor.Amazon_PreventFollowSellListNewBussiness().ExportAmazon_PreventFollowSellLogDetailList(request);
                 stream = NPOIHelper.ExcelStream(dataTable, "Sheet1", true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
             HttpResponseMessage httpResponseMessage = new HttpResponseMessage(HttpStatusCode.OK);
             // StreamContent takes over the stream and disposes it with the response. The stream is
@@ -725,9 +725,9 @@ namespace QUASATOR.WebApi.Controllers
             {
                 stream = NPOIHelper.ExcelStream(data, "Sheet1", true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
 
             // The file name contains the current time twice, plus the seconds appended once more.

@@ -365,9 +365,9 @@ namespace QUASATOR.WebApi.Controllers
                 }
                 stream = Common.Excel.NPOIHelper.ExcelStream(DT, "Sheet1", true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
             HttpResponseMessage result = new HttpResponseMessage(HttpStatusCode.OK)
             {

@@ -925,6 +925,7 @@ namespace QUASATOR.WebApi.Controllers.Listing
                 catch (Exception ex)
                 {
                     LogHelper.LogError(ProjectName + "ExportAmazonPriceCheck->GetPriceCheckData", tokenResponse, "Amazon 管理产品->价格检查导出", "", "", ex.ToString());
+                    return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
                 }
                 #endregion
 
