@@ -35,6 +35,10 @@ namespace QUASATOR.WebApi.Controllers
                 input.SellerIDList = allAvailableSellerIDList.Select(x => x.SellerID).ToList();
 
             }
+            else
+            {
+                input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(user).GetAllSellerID(user.IsRegister, user.UserID).Select(s => s.SellerID)).ToList();
+            }
 
             // If the caller can see no sellers at all, an empty response is returned instead of
             // querying with no seller filter.

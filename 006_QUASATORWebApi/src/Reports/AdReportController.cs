@@ -70,11 +70,16 @@ namespace QUASATOR.WebApi.Reports
                 List<SellerIDResponse> workSellerList = new SystemBussiness(currentuser).GetAllSellerID(currentuser.IsRegister, currentuser.UserID);
                 input.SellerIDList = workSellerList.Select(x => x.SellerID).ToList();
             }
+            else
+            {
+                input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(currentuser).GetAllSellerID(currentuser.IsRegister, currentuser.UserID).Select(s => s.SellerID)).ToList();
+            }
             if (input.SellerIDList == null || input.SellerIDList.Count == 0)
             {
                 return returnResponse.GetResponse();
             }
             //账号拼接
+            input.SellerID = null;
             foreach (string sellerID in input.SellerIDList)
             {
                 if (!string.IsNullOrEmpty(sellerID.Trim()))
@@ -131,12 +136,17 @@ namespace QUASATOR.WebApi.Reports
                     List<SellerIDResponse> workSellerList = new SystemBussiness(currentuser).GetAllSellerID(currentuser.IsRegister, currentuser.UserID);
                     input.SellerIDList = workSellerList.Select(x => x.SellerID).ToList();
                 }
+                else
+                {
+                    input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(currentuser).GetAllSellerID(currentuser.IsRegister, currentuser.UserID).Select(s => s.SellerID)).ToList();
+                }
 
                 input.IsExport = true;
                 DataTable result = new DataTable();
                 if (input.SellerIDList != null && input.SellerIDList.Count > 0)
                 {
                     //账号拼接
+                    input.SellerID = null;
                     foreach (string sellerID in input.SellerIDList)
                     {
                         if (!string.IsNullOrEmpty(sellerID.Trim()))
@@ -256,6 +266,10 @@ namespace QUASATOR.WebApi.Reports
                     List<SellerIDResponse> workSellerList = new SystemBussiness(currentuser).GetAllSellerID(currentuser.IsRegister, currentuser.UserID);
                     input.SellerIDList = workSellerList.Select(x => x.SellerID).ToList();
                 }
+                else
+                {
+                    input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(currentuser).GetAllSellerID(currentuser.IsRegister, currentuser.UserID).Select(s => s.SellerID)).ToList();
+                }
 
                 input.IsExport = true;
                 DataTable result = new DataTable();
@@ -264,6 +278,7 @@ namespace QUASATOR.WebApi.Reports
                 if (input.SellerIDList != null && input.SellerIDList.Count > 0)
                 {
                     //账号拼接
+                    input.SellerID = null;
                     foreach (string sellerID in input.SellerIDList)
                     {
                         if (!string.IsNullOrEmpty(sellerID.Trim()))

@@ -56,6 +56,10 @@ namespace QUASATOR.WebApi.Reports.CRMReports
                 List<SellerIDResponse> sellerIDResponses = new SystemBussiness(tokendto).GetAllSellerID(tokendto.IsRegister, tokendto.UserID);
                 input.SellerIDList = sellerIDResponses.Select(x => x.SellerID).ToList();
             }
+            else
+            {
+                input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(tokendto).GetAllSellerID(tokendto.IsRegister, tokendto.UserID).Select(s => s.SellerID)).ToList();
+            }
             if (input.SellerIDList == null || input.SellerIDList.Count == 0)
             {
                 return response.GetResponse();
@@ -107,6 +111,10 @@ namespace QUASATOR.WebApi.Reports.CRMReports
                 {
                     List<SellerIDResponse> sellerIDResponses = new SystemBussiness(tokendto).GetAllSellerID(tokendto.IsRegister, tokendto.UserID);
                     input.SellerIDList = sellerIDResponses.Select(x => x.SellerID).ToList();
+                }
+                else
+                {
+                    input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(tokendto).GetAllSellerID(tokendto.IsRegister, tokendto.UserID).Select(s => s.SellerID)).ToList();
                 }
                 input.IsExport = true;
                 DataTable dataTable = new DataTable();

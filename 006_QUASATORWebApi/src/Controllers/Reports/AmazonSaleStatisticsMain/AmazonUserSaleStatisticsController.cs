@@ -69,6 +69,10 @@ namespace QUASATOR.WebApi.Controllers.Reports.AmazonSaleStatisticsMain
                 var sellerIDList = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
                 input.SellerIDList = sellerIDList.Select(x => x.SellerID).ToList();
             }
+            else
+            {
+                input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID).Select(s => s.SellerID)).ToList();
+            }
             if (input.SellerIDList == null || input.SellerIDList.Count == 0)
             {
                 return response.GetResponse();
@@ -125,6 +129,10 @@ namespace QUASATOR.WebApi.Controllers.Reports.AmazonSaleStatisticsMain
                 {
                     var sellerIDList = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
                     input.SellerIDList = sellerIDList.Select(x => x.SellerID).ToList();
+                }
+                else
+                {
+                    input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID).Select(s => s.SellerID)).ToList();
                 }
                 if (input.SellerIDList == null || input.SellerIDList.Count == 0)
                 {

@@ -53,6 +53,10 @@ namespace QUASATOR.WebApi.Controllers.Reports.CRMReports
                 List<SellerIDResponse> models = new SystemBussiness(user).GetAllSellerID(user.IsRegister, user.UserID);
                 input.SellerIDList = models.Select(x => x.SellerID).ToList();
             }
+            else
+            {
+                input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(user).GetAllSellerID(user.IsRegister, user.UserID).Select(s => s.SellerID)).ToList();
+            }
 
             if (input.SellerIDList == null || input.SellerIDList.Count == 0)
             {
@@ -60,6 +64,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.CRMReports
             }
             #endregion
 
+            input.SellerID = null;
             foreach (string item in input.SellerIDList)
             {
                 if (!string.IsNullOrEmpty(item.Trim()))
@@ -111,6 +116,10 @@ namespace QUASATOR.WebApi.Controllers.Reports.CRMReports
                     List<SellerIDResponse> models = new SystemBussiness(user).GetAllSellerID(user.IsRegister, user.UserID);
                     input.SellerIDList = models.Select(x => x.SellerID).ToList();
                 }
+                else
+                {
+                    input.SellerIDList = input.SellerIDList.Intersect(new SystemBussiness(user).GetAllSellerID(user.IsRegister, user.UserID).Select(s => s.SellerID)).ToList();
+                }
                 #endregion
 
                 input.IsExport= true;
@@ -118,6 +127,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.CRMReports
                 DataTable dt_Result = new DataTable();
                 if (input.SellerIDList != null && input.SellerIDList.Count > 0)
                 {
+                    input.SellerID = null;
                     foreach (string item in input.SellerIDList)
                     {
                         if (!string.IsNullOrEmpty(item.Trim()))
