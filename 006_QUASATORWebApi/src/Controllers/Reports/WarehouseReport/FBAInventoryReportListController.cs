@@ -118,18 +118,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
                     input.FNSKU = input.SearchContent.Trim();
                 }
             }
-            var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.SystemParameter,
-                    "IsAmzProductLister");
-
-            // For sub-accounts of a department flagged as a product lister, holding 301002 but not
-            // 301007 limits the rows to products listed by this user.
-            if (!userInfo.IsRegister && isAmzProductLister == "1"
-                && !userInfo.authPrivilege.Contains("301007") && userInfo.authPrivilege.Contains("301002"))
-            {
-                input.ListerList = new List<string>();
-                input.ListerList.Add(userInfo.UserID);
-
-            }
+            LimitToOwnListings(userInfo, input);
             // Price visibility follows privilege 101005. A null privilege list counts as not
             // allowed.
             input.IsShowPrice = userInfo.authPrivilege == null ? false : userInfo.authPrivilege.Contains("101005");
@@ -191,14 +180,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
                     }
 
                 }
-                var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.SystemParameter,
-                        "IsAmzProductLister");
-                if (!userInfo.IsRegister && isAmzProductLister == "1"
-                    && !userInfo.authPrivilege.Contains("301007") && userInfo.authPrivilege.Contains("301002"))
-                {
-                    input.ListerList = new List<string>();
-                    input.ListerList.Add(userInfo.UserID);
-                }
+                LimitToOwnListings(userInfo, input);
                 // IsExport is set before the query so the business layer returns the export table
                 // set instead of a page.
                 input.IsExport = true;
@@ -437,14 +419,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
                     }
 
                 }
-                var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.SystemParameter,
-                        "IsAmzProductLister");
-                if (!userInfo.IsRegister && isAmzProductLister == "1"
-                    && !userInfo.authPrivilege.Contains("301007") && userInfo.authPrivilege.Contains("301002"))
-                {
-                    input.ListerList = new List<string>();
-                    input.ListerList.Add(userInfo.UserID);
-                }
+                LimitToOwnListings(userInfo, input);
                 input.IsExport = true;
                 var ds = new DataSet();
                 DataTable dt = new DataTable();
@@ -590,6 +565,22 @@ namespace QUASATOR.WebApi.Controllers.Reports.WarehouseReport
             {
                 throw new Exception("导出异常：" + "异常信息：" + ex);
 
+            }
+        }
+
+        /// <summary>
+        /// For sub-accounts of a department flagged as a product lister, holding 301002 but not
+        /// 301007 limits the rows to products listed by this user.
+        /// </summary>
+        private static void LimitToOwnListings(TokenResponse userInfo, InputDto input)
+        {
+            var isAmzProductLister = new ControlsHelper(userInfo).FindDisplayMemberByValueMember(CodeTableName.SystemParameter,
+                    "IsAmzProductLister");
+            if (!userInfo.IsRegister && isAmzProductLister == "1"
+                && !userInfo.authPrivilege.Contains("301007") && userInfo.authPrivilege.Contains("301002"))
+            {
+                input.ListerList = new List<string>();
+                input.ListerList.Add(userInfo.UserID);
             }
         }
 
