@@ -22,30 +22,30 @@ namespace QUASATOR.WebApi.Models
         public const int ParaIsEmpty = (int)ResultTypes.参数有误;
     }
 
-    public static class MessageCodeEnum
+    public enum MessageCodeEnum
     {
-        public const int OK = 2000;
-        public const int Success = 2000;
-        public const int EmailValidateError = 2001;
-        public const int NoDataError = (int)ResultTypes.参数有误;
-        public const int ParameterError = (int)ResultTypes.参数有误;
-        public const int ParamsError = (int)ResultTypes.参数有误;
+        OK = 2000,
+        Success = 2000,
+        EmailValidateError = 2001,
+        NoDataError = (int)ResultTypes.参数有误,
+        ParameterError = (int)ResultTypes.参数有误,
+        ParamsError = (int)ResultTypes.参数有误
     }
 
-    public static class ApiResultMessage
+    public enum ApiResultMessage
     {
-        public const int Success = 2000;
-        public const int Alreadyexists = 2001;
-        public const int Validerror = (int)ResultTypes.参数有误;
-        public const int Sysexception = (int)ResultTypes.系统错误;
+        Success = 2000,
+        Alreadyexists = 2001,
+        Validerror = (int)ResultTypes.参数有误,
+        Sysexception = (int)ResultTypes.系统错误
     }
 
     public static class ResponseCode
     {
-        public static class Code
+        public enum Code
         {
-            public const int Success = 2000;
-            public const int Failed = 2001;
+            Success = 2000,
+            Failed = 2001
         }
     }
 
@@ -55,33 +55,33 @@ namespace QUASATOR.WebApi.Models
         public const int Exception = (int)ResultTypes.系统错误;
     }
 
-    public static class ResultsCode
+    public enum ResultsCode
     {
-        public const int Successful = 2000;
-        public const int Unsuccessful = 2001;
+        Successful = 2000,
+        Unsuccessful = 2001
     }
 
-    public static class ReturnCode
+    public enum ReturnCode
     {
-        public const int Success = 2000;
-        public const int TheParameterIsWrong = (int)ResultTypes.参数有误;
+        Success = 2000,
+        TheParameterIsWrong = (int)ResultTypes.参数有误
     }
 
-    public static class RequestCodeStatus
+    public enum RequestCodeStatus
     {
-        public const int Success = 2000;
-        public const int NoInformationSubmitted = (int)ResultTypes.参数有误;
+        Success = 2000,
+        NoInformationSubmitted = (int)ResultTypes.参数有误
     }
 
-    public static class CustomExceptionCode
+    public enum CustomExceptionCode
     {
-        public const int CustomError = 2001;
-        public const int ParameterError = (int)ResultTypes.参数有误;
+        CustomError = 2001,
+        ParameterError = (int)ResultTypes.参数有误
     }
 
-    public static class ErrorCodeEnum
+    public enum ErrorCodeEnum
     {
-        public const int InvalidData = (int)ResultTypes.参数有误;
+        InvalidData = (int)ResultTypes.参数有误
     }
 
     public static class WarningResultEnum
