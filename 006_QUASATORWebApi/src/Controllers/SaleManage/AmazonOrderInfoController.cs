@@ -76,7 +76,7 @@ namespace QUASATOR.WebApi.Controllers.SaleManage
             business.AddNote(orderNote);
             // Success is reported without checking AddNote's result; only an exception signals
             // failure.
-            returnResponse.MessageCode = (int)MessageCode.Success;
+            returnResponse.MessageCode = MessageCode.Success;
             returnResponse.MessageContent = "Save Success";
             return returnResponse.GetResponse();
         }

@@ -93,7 +93,7 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
             {
                 // A failed booking is still an HTTP success; callers must read MessageCode and
                 // MessageContent to see the failure.
-                returnResponse.MessageCode = (int)MessageCode.Faild;
+                returnResponse.MessageCode = MessageCode.Faild;
                 returnResponse.MessageContent = result.MessageData.ToString();
             }
             return returnResponse.GetResponse();
@@ -274,7 +274,7 @@ namespace QUASATOR.WebApi.Controllers.StoreManage
             // message text.
             if (request.SelectedRowKeys == null || request.SelectedRowKeys.Count == 0)
             {
-                returnResponse.MessageCode = (int)MessageCode.Faild;
+                returnResponse.MessageCode = MessageCode.Faild;
                 return returnResponse.GetResponse();
             }
             var result = new ScanReceiptBussiness(token).CancelInStoreOperation(request.SelectedRowKeys, token.UserID);

@@ -43,7 +43,7 @@ namespace QUASATOR.WebApi.Controllers.Reports.CRMReports
             DateTime dt = new DateTime();
             if (string.IsNullOrEmpty(input.OrderDateFrom) || string.IsNullOrEmpty(input.OrderDateTo) || !DateTime.TryParse(input.OrderDateFrom, out dt) || !DateTime.TryParse(input.OrderDateTo, out dt))
             {
-                back.MessageCode = (int)ResultCode.ValidataFail;
+                back.MessageCode = ResultCode.ValidataFail;
                 back.MessageContent = "查询日期为空或者格式不合法";
                 return back.GetResponse();
             }
