@@ -459,7 +459,7 @@ namespace QUASATOR.Business
             var excuteData = QUASATOR.DAL.EntitySaveHelper.CombinationSqlData<Model.SaleManage.Amazon_OrderItems>.GenarateInsertSql(item);
             // The "as" cast gives null if the helper stores the parameters in some other
             // collection type.
-            SqlParameter[] paras = excuteData.Paramters as SqlParameter[];
+            SqlParameter[] paras = excuteData.Paramters;
 
             StringBuilder strSql = new StringBuilder();
             // This builds an upsert keyed on (OrderID, OrderItemId). The update runs when a

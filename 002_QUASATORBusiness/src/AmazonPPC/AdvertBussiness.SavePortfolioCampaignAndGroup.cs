@@ -93,9 +93,9 @@ namespace QUASATOR.Business.AmazonPPC
                     new SugarParameter("@lastUpdatedDate", model.lastUpdatedDate),
                     new SugarParameter("@servingStatus", model.servingStatus),
                     new SugarParameter("@InputDate", DateTime.Now),
-                    new SugarParameter("@InputUserID",StringHelper.NullToString(((SystemUser)tokenResponse).UserID,"system")),
+                    new SugarParameter("@InputUserID",StringHelper.NullToString(tokenResponse.UserID,"system")),
                     new SugarParameter("@UpdateDate", DateTime.Now),
-                    new SugarParameter("@UpdateUserID", StringHelper.NullToString(((SystemUser)tokenResponse).UserID,"system")),
+                    new SugarParameter("@UpdateUserID", StringHelper.NullToString(tokenResponse.UserID,"system")),
                     new SugarParameter("@IsValid", "1")
                    };
 

@@ -78,11 +78,11 @@ namespace QUASATOR.Business.AmazonPPC
             {
                 BaseBLL<AdvertSellerIDResponse> bll = new BaseBLL<AdvertSellerIDResponse>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), false);
                 SugarParameter[] p = new SugarParameter[]{
-                    new SugarParameter("@UserID", "%,"+((SystemUser)tokenResponse).UserID+",%")};
+                    new SugarParameter("@UserID", "%,"+tokenResponse.UserID+",%")};
                 string strWhere = string.Empty;
                 // Registered users see every account with isvalid 1 or 3 that has a valid ad
                 // account, with no operator filter.
-                if (((SystemUser)tokenResponse).IsRegister)
+                if (tokenResponse.IsRegister)
                     strWhere = "select a.SellerID,b.ProfileId,a.MarketplaceId from Amazon_Account a inner join Amazon_AdAccount b on a.MarketplaceId=b.MarketplaceId and a.MerchantId=b.MerchantId where a.isvalid in('1','3') and b.IsValid='1' order by  a.SortNo, a.Inputdate";
                 else
                 {
@@ -186,7 +186,7 @@ namespace QUASATOR.Business.AmazonPPC
                 {
                     //添加营销通广告组合
                     AddAdPortfolio(portfolioInfo, req.ProfileId);
-                    AdvertSystemLog(((SystemUser)tokenResponse).UserID,"","","添加" + req.Name + "的广告组合", account.ProfileId, createPortfolioResponse.portfolioId.ToString(), AdvertApiTypeEnum.portfolios, req.platformType);
+                    AdvertSystemLog(tokenResponse.UserID,"","","添加" + req.Name + "的广告组合", account.ProfileId, createPortfolioResponse.portfolioId.ToString(), AdvertApiTypeEnum.portfolios, req.platformType);
                     response.Id = createPortfolioResponse.portfolioId; ;
                     response.IsSuccess = true;
                 };
@@ -217,7 +217,7 @@ namespace QUASATOR.Business.AmazonPPC
                     // The update log records the request body that was sent and always uses
                     // WEB as the platform, while the create log uses the request's
                     // platform.
-                    AdvertSystemLog(((SystemUser)tokenResponse).UserID, "", "", "修改广告组合" + body, account.ProfileId, portfolioInfo.portfolioId.ToString(), AdvertApiTypeEnum.portfolios, OperPlatformTypeEnum.WEB);
+                    AdvertSystemLog(tokenResponse.UserID, "", "", "修改广告组合" + body, account.ProfileId, portfolioInfo.portfolioId.ToString(), AdvertApiTypeEnum.portfolios, OperPlatformTypeEnum.WEB);
                     response.Id = req.PortfolioId.Value;
                     response.IsSuccess = true;
                 }

@@ -367,10 +367,10 @@ namespace QUASATOR.Business.BaseData
                 // ParentRecordID, so a caller that sets only the id writes an empty parent name.
                 // The cast means tokenResponse must actually be a SystemUser here, or an
                 // InvalidCastException is thrown before anything is written.
-                string description = "用户“" + ((SystemUser)tokenResponse).UserName + "”在Excel导入操作中导入父产品：“" + model.ParentProductCode + "”的子产品：“" + model.ProductCode + "”！";
+                string description = "用户“" + tokenResponse.UserName + "”在Excel导入操作中导入父产品：“" + model.ParentProductCode + "”的子产品：“" + model.ProductCode + "”！";
                 SqlParameter[] parameters3 = {
                         new SqlParameter("@RecordID", DefaultFunction.GetGuid()),
-                        new SqlParameter("@UserID", (object)((SystemUser)tokenResponse).UserID ?? string.Empty),
+                        new SqlParameter("@UserID", (object)tokenResponse.UserID ?? string.Empty),
                         new SqlParameter("@IP", (object)HttpContext.Current.Request.UserHostAddress ?? string.Empty),
                         new SqlParameter("@Description", description) };
                 TrackInfo trackInfo3 = new TrackInfo();

@@ -493,14 +493,14 @@ namespace QUASATOR.Business.BaseData
                 sql += @" insert into SystemLog(RecordID,OperDate,UserID,IP,MAC,Description,MouduleID) values('" + QUASATOR.Common.DefaultFunction.GetGuid() + "',getdate(),@userID,@ip,@mac,@description,@moduleID) ";
                 // tokenResponse is cast to SystemUser here. This needs the token to be that type,
                 // or an InvalidCastException is thrown before anything executes.
-                cmdParameters = new List<SqlParameter>(cmdParameters).Append(new SqlParameter("@userID", ((SystemUser)tokenResponse).UserID)).ToArray();
+                cmdParameters = new List<SqlParameter>(cmdParameters).Append(new SqlParameter("@userID", tokenResponse.UserID)).ToArray();
                 // This reads the current HTTP request, so it needs HttpContext.Current. A call
                 // from a context without a request fails here.
                 cmdParameters = new List<SqlParameter>(cmdParameters).Append(new SqlParameter("@ip", HttpContext.Current.Request.UserHostAddress)).ToArray();
                 cmdParameters = new List<SqlParameter>(cmdParameters).Append(new SqlParameter("@mac", "")).ToArray();
                 // The description embeds the user name and the product code list directly. A long
                 // selection produces a long description.
-                cmdParameters = new List<SqlParameter>(cmdParameters).Append(new SqlParameter("@description", "用户“" + ((SystemUser)tokenResponse).UserName + "”在产品模块下的产品信息中对产品编号：“"+ productCodeStr+"”进行了批量修改操作！")).ToArray();
+                cmdParameters = new List<SqlParameter>(cmdParameters).Append(new SqlParameter("@description", "用户“" + tokenResponse.UserName + "”在产品模块下的产品信息中对产品编号：“"+ productCodeStr+"”进行了批量修改操作！")).ToArray();
                 // The module ID is fixed for product maintenance entries.
                 cmdParameters = new List<SqlParameter>(cmdParameters).Append(new SqlParameter("@moduleID", "1010")).ToArray();
 

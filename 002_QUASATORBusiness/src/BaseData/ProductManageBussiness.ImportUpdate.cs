@@ -231,7 +231,7 @@ namespace QUASATOR.Business.BaseData
                     ExcuteData excuteData = CombinationSql(dataRow, dt);
                     if (excuteData != null)
                     {
-                        UserDbHelperSQL.ExecuteSql(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), excuteData.ExcuteSql, (SqlParameter[])excuteData.Paramters);
+                        UserDbHelperSQL.ExecuteSql(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), excuteData.ExcuteSql, excuteData.Paramters);
                         if (dt.Columns.Contains("CustomsTitleEN") && !string.IsNullOrEmpty(dataRow["CustomsTitleEN"].ToString().Trim()))//修改订单
                         {
                             UpdateOrderCustomsTitleEN(dataRow["ProductCode"].ToString().Trim(), dataRow["CustomsTitleEN"].ToString().Trim());

@@ -340,7 +340,7 @@ namespace QUASATOR.Business.BaseData
             // This needs HttpContext.Current, so it only works inside a web request. The token
             // must be a SystemUser or the cast throws, outside the try. The product code is
             // trimmed before it is used as the business number.
-            listSql.Add(this.WriteLogNewWithBusinessNum(((SystemUser)this.tokenResponse).UserID, HttpContext.Current.Request.UserHostAddress, "", log, "1010", ds.Tables["BizProductItem"].Rows[0]["ProductCode"].ToString().Trim()));
+            listSql.Add(this.WriteLogNewWithBusinessNum(this.tokenResponse.UserID, HttpContext.Current.Request.UserHostAddress, "", log, "1010", ds.Tables["BizProductItem"].Rows[0]["ProductCode"].ToString().Trim()));
             try
             {
                 // The connection string is stored encrypted in the token and is decrypted for
@@ -371,7 +371,7 @@ namespace QUASATOR.Business.BaseData
         public DataTable GetKeywordTableByRecordID(string recordID)
         {
             SqlParameter[] param = {
-                                    new SqlParameter("@RecordID",(object) recordID)
+                                    new SqlParameter("@RecordID", recordID)
                                      };
 
             // Keywords are linked to the product through PrecordID, which holds the product's
@@ -707,7 +707,7 @@ namespace QUASATOR.Business.BaseData
             // The token must be a SystemUser for the user ID. The cast happens outside the try, so
             // a wrong type throws to the caller.
             SqlParameter[] paramters = { new SqlParameter("@value", value),
-                                        new SqlParameter("@userId",((SystemUser)this.tokenResponse).UserID)};
+                                        new SqlParameter("@userId",this.tokenResponse.UserID)};
             try
             {
                 // This runs through Query and its result is not used. Success only means no

@@ -359,9 +359,9 @@ namespace QUASATOR.Business.BaseData
                 // replaced rather than changed.
                 parameters = parameters.Concat(new[]
                 {
-                    new SqlParameter("@LogUserID", (object)(tokenResponse as SystemUser).UserID ?? string.Empty),
+                    new SqlParameter("@LogUserID", (object)tokenResponse.UserID ?? string.Empty),
                     new SqlParameter("@LogIP", (object)HttpContext.Current.Request.UserHostAddress ?? string.Empty),
-                    new SqlParameter("@LogUserName", (object)(tokenResponse as SystemUser).UserName ?? string.Empty),
+                    new SqlParameter("@LogUserName", (object)tokenResponse.UserName ?? string.Empty),
                     new SqlParameter("@LogProductCode", (object)model.ProductCode ?? string.Empty)
                 }).ToArray();
             }

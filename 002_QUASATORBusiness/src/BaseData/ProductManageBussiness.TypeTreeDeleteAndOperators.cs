@@ -46,14 +46,14 @@ namespace QUASATOR.Business.BaseData
             // ",5,12," but not inside ",112,".
             SugarParameter[] sp =
             {
-                new SugarParameter("@UserID","," + ((SystemUser)tokenResponse).UserID + ",")
+                new SugarParameter("@UserID","," + tokenResponse.UserID + ",")
             };
 
             if (isUseOldMode)//使用老模式进行查询
             {
                 // Registered users, or any user when permission control is off, count every
                 // product. All other users only count products whose OpreationUsers contains them.
-                if (((SystemUser)tokenResponse).IsRegister || !IsCheckPermissions)
+                if (tokenResponse.IsRegister || !IsCheckPermissions)
                 {
                     // This batch returns three result sets, and the reading code below depends on
                     // their order: the count of all valid on-sale products, the count of products
@@ -101,7 +101,7 @@ namespace QUASATOR.Business.BaseData
             }
             else//单单组合品(需统计组合品与非组合品)
             {
-                if (((SystemUser)tokenResponse).IsRegister || !IsCheckPermissions)
+                if (tokenResponse.IsRegister || !IsCheckPermissions)
                 {
                     // The non-old mode counts each parent group once: a child row is replaced by
                     // its parent's RecordID before DISTINCT. For example, a parent with three
@@ -332,8 +332,8 @@ namespace QUASATOR.Business.BaseData
             // logged and deleted too.
             string insertLogSql =
                               " insert into SystemLog(RecordID,OperDate,UserID,IP,MAC,Description,MouduleID) \r\n" +
-                              "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(((SystemUser)tokenResponse).UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
-                              "                              '用户“" + ToSqlText(((SystemUser)tokenResponse).UserName) + "”在产品模块下的产品信息中对产品编号为：“'+p.ProductCode+'”进行了彻底删除操作！','1010' from BizProductItem p \r\n" +//记录操作日志
+                              "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(tokenResponse.UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
+                              "                              '用户“" + ToSqlText(tokenResponse.UserName) + "”在产品模块下的产品信息中对产品编号为：“'+p.ProductCode+'”进行了彻底删除操作！','1010' from BizProductItem p \r\n" +//记录操作日志
                               "                              where p.RecordID in ('" + ToSqlInList(recordIdList) + "') or p.ParentRecordID in ('" + ToSqlInList(recordIdList) + "') ";
 
             sqlList.Add(new ExcuteData(insertLogSql, spAll));
@@ -341,8 +341,8 @@ namespace QUASATOR.Business.BaseData
             //记录子产品日志
             string insertLogSql2 =
                      "   insert into SystemLog(RecordID,OperDate,UserID,IP,MAC,Description,MouduleID) \r\n" +
-                     "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(((SystemUser)tokenResponse).UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
-                     "                              '用户“" + ToSqlText(((SystemUser)tokenResponse).UserName) + "”在批量删除操作中将父产品：“'+pp.ProductCode+'”的子产品：“'+p.ProductCode+'”进行了彻底删除','1010' from BizProductItem p \r\n" +//记录操作日志
+                     "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(tokenResponse.UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
+                     "                              '用户“" + ToSqlText(tokenResponse.UserName) + "”在批量删除操作中将父产品：“'+pp.ProductCode+'”的子产品：“'+p.ProductCode+'”进行了彻底删除','1010' from BizProductItem p \r\n" +//记录操作日志
                      "                              left join BizProductItem pp on p.ParentRecordID =pp.RecordID \r\n" +
                      "                              where (p.RecordID in ('" + ToSqlInList(recordIdList) + "') or p.ParentRecordID in ('" + ToSqlInList(recordIdList) + "')) and isnull(pp.RecordID,'')!='' ";
 
@@ -389,10 +389,10 @@ namespace QUASATOR.Business.BaseData
             SqlParameter[] Parameters ={
                                               new SqlParameter("@RecordID",System.Data.SqlDbType.Char,32),
                                                new SqlParameter("@LogRecordID",DefaultFunction.GetGuid()),
-                                               new SqlParameter("@userID",((SystemUser)tokenResponse).UserID), 
+                                               new SqlParameter("@userID",tokenResponse.UserID), 
                                                new SqlParameter("@ip",System.Web.HttpContext.Current.Request.UserHostAddress), 
                                                new SqlParameter("@mac",""),
-                                               new SqlParameter("@description","用户“" + ((SystemUser)tokenResponse).UserName+ "”在编辑产品编号“" + ParentProductCode + "”时对其子产品“" + ProductCode + "”进行了删除操作！"),
+                                               new SqlParameter("@description","用户“" + tokenResponse.UserName+ "”在编辑产品编号“" + ParentProductCode + "”时对其子产品“" + ProductCode + "”进行了删除操作！"),
                                                new SqlParameter("@moduleID","1010")
                                                };
             // The value is assigned after construction because the parameter was declared with
@@ -607,7 +607,7 @@ namespace QUASATOR.Business.BaseData
                     System.Text.StringBuilder sbOneUpdate = new System.Text.StringBuilder();
                     // For these CompanyID values, multi-selection also replaces the value on the
                     // products and their children instead of merging into it.
-                    if (((SystemUser)tokenResponse).CompanyID == 12596 || ((SystemUser)tokenResponse).CompanyID == 19508 || ((SystemUser)tokenResponse).CompanyID == 1)
+                    if (tokenResponse.CompanyID == 12596 || tokenResponse.CompanyID == 19508 || tokenResponse.CompanyID == 1)
                     {
                         sbOneUpdate.Append(" update BizProductItem set OpreationUsers='" + ToSqlText(opreationUsersResult) + "' ");
                         sbOneUpdate.Append(" where RecordID in  ('" + ToSqlInList(recordIdList) + "') ");
@@ -677,11 +677,11 @@ namespace QUASATOR.Business.BaseData
                     //写入操作日志
                     string insertLogSql =
                                   " insert into SystemLog(RecordID,OperDate,UserID,IP,MAC,Description,MouduleID) \r\n" +
-                                  "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(((SystemUser)tokenResponse).UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
+                                  "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(tokenResponse.UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
                                 "                              case when pp.RecordID is null then \r\n" +
-                                 "                              '用户“" + ToSqlText(((SystemUser)tokenResponse).UserName) + "”在批量设置父产品操作中将产品编号：“'+p.ProductCode+'”的父产品设置为空'\r\n" +
+                                 "                              '用户“" + ToSqlText(tokenResponse.UserName) + "”在批量设置父产品操作中将产品编号：“'+p.ProductCode+'”的父产品设置为空'\r\n" +
                                 "                              else\r\n" +
-                                  "                              '用户“" + ToSqlText(((SystemUser)tokenResponse).UserName) + "”在批量设置父产品操作中将父产品：“'+pp.ProductCode+'”的子产品：“'+p.ProductCode+'”的父产品设置为空' end,'1010' from BizProductItem p \r\n" +
+                                  "                              '用户“" + ToSqlText(tokenResponse.UserName) + "”在批量设置父产品操作中将父产品：“'+pp.ProductCode+'”的子产品：“'+p.ProductCode+'”的父产品设置为空' end,'1010' from BizProductItem p \r\n" +
                                   "                              left join BizProductItem pp on p.ParentRecordID =pp.RecordID \r\n" +
                                   "                              where p.RecordID in ('" + ToSqlInList(recordIdList) + "') and isnull(p.ParentRecordID,'')!='' ";
 
@@ -724,11 +724,11 @@ namespace QUASATOR.Business.BaseData
                         //写入操作日志
                         string insertLogSql =
                                       " insert into SystemLog(RecordID,OperDate,UserID,IP,MAC,Description,MouduleID) \r\n" +
-                                      "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(((SystemUser)tokenResponse).UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
+                                      "                              select lower(replace(newid(),'-','')),getDate(),'" + ToSqlText(tokenResponse.UserID) + "','" + ToSqlText(HttpContext.Current.Request.UserHostAddress) + "','',\r\n" +
                                         "                              case when pp.RecordID is null then\r\n" +
-                                      "                              '用户“" + ToSqlText(((SystemUser)tokenResponse).UserName) + "”在批量设置父产品操作中将产品编号：“'+p.ProductCode+'”的父产品设置为“" + ToSqlText(parentProductCode) + "”'\r\n" +
+                                      "                              '用户“" + ToSqlText(tokenResponse.UserName) + "”在批量设置父产品操作中将产品编号：“'+p.ProductCode+'”的父产品设置为“" + ToSqlText(parentProductCode) + "”'\r\n" +
                                         "                               else\r\n" +
-                                  "                              '用户“" + ToSqlText(((SystemUser)tokenResponse).UserName) + "”在批量设置父产品操作中将父产品：“'+pp.ProductCode+'”的子产品：“'+p.ProductCode+'”的父产品设置为“" + ToSqlText(parentProductCode) + "”' end,'1010' from BizProductItem p \r\n" +
+                                  "                              '用户“" + ToSqlText(tokenResponse.UserName) + "”在批量设置父产品操作中将父产品：“'+pp.ProductCode+'”的子产品：“'+p.ProductCode+'”的父产品设置为“" + ToSqlText(parentProductCode) + "”' end,'1010' from BizProductItem p \r\n" +
                                   "                              left join BizProductItem pp on p.ParentRecordID =pp.RecordID \r\n" +
                                   "                              where p.RecordID in ('" + ToSqlInList(recordIdList) + "') and isnull(p.ParentRecordID,'')!='" + ToSqlText(parentId) + "' ";
 

@@ -132,7 +132,7 @@ namespace QUASATOR.Business.BaseData
             sbSql.Append("END \n");
             sbSql.Append("ELSE  \n");
             sbSql.Append("BEGIN \n");
-            sbSql.Append("	Update SystemParameter SET ParaValue =" + useOldParaValue + ",UpdateUserID='" + ((SystemUser)this.tokenResponse).UserID + "',UpdateTime=GETDATE() WHERE ParaID ='IsUseProductListOld' \n");
+            sbSql.Append("	Update SystemParameter SET ParaValue =" + useOldParaValue + ",UpdateUserID='" + this.tokenResponse.UserID + "',UpdateTime=GETDATE() WHERE ParaID ='IsUseProductListOld' \n");
             sbSql.Append("END \n");
             sbSql.Append("\n");
 
@@ -369,12 +369,12 @@ namespace QUASATOR.Business.BaseData
                 }
             }
 
-            if (IsUserin && !((SystemUser)this.tokenResponse).IsRegister)
+            if (IsUserin && !this.tokenResponse.IsRegister)
             {
                 // OpreationUsers is compared as a comma-delimited list. The id is wrapped in
                 // commas so that id 12 does not match 112. The list itself must have leading and
                 // trailing commas for the first and last ids to match.
-                sql = sql + " and (select charIndex('," + ((SystemUser)this.tokenResponse).UserID + ",',p.OpreationUsers)) >0 ";
+                sql = sql + " and (select charIndex('," + this.tokenResponse.UserID + ",',p.OpreationUsers)) >0 ";
             }
 
             if (StringHelper.IsNotNull(req.Message1688))
@@ -649,9 +649,9 @@ namespace QUASATOR.Business.BaseData
                 }
             }
 
-            if (IsUserin && !((SystemUser)this.tokenResponse).IsRegister)
+            if (IsUserin && !this.tokenResponse.IsRegister)
             {
-                ChildWhere = ChildWhere + " and (select charIndex('," + ((SystemUser)this.tokenResponse).UserID + ",',bp.OpreationUsers)) >0 ";
+                ChildWhere = ChildWhere + " and (select charIndex('," + this.tokenResponse.UserID + ",',bp.OpreationUsers)) >0 ";
             }
 
             if (StringHelper.IsNotNull(req.Message1688))

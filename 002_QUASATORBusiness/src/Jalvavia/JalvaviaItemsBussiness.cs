@@ -52,7 +52,7 @@ namespace QUASATOR.Business.Jalvavia
 
 
             string messageLog = $"删除的SKU:{string.Join("、", deleteItems.Select(t => t.Sku).ToArray())}";
-            systemLogRepository.SaveLog(((SystemUser)this.TokenResponse).UserID, System.Web.HttpContext.Current.Request.UserHostAddress, messageLog, "3019", "Jalvavia Items");
+            systemLogRepository.SaveLog(this.TokenResponse.UserID, System.Web.HttpContext.Current.Request.UserHostAddress, messageLog, "3019", "Jalvavia Items");
             return true;
 
         }
@@ -467,7 +467,7 @@ namespace QUASATOR.Business.Jalvavia
 
             var messageLog = $"沃尔玛店铺:{items.SellerID},SKU:{items.Sku},UPC:{items.Upc},原价格:{originalAmount},调整后价格:{price}";
 
-            systemLogRepository.SaveLog(((SystemUser)this.TokenResponse).UserID, System.Web.HttpContext.Current.Request.UserHostAddress, messageLog, "3019", "Jalvavia Items");
+            systemLogRepository.SaveLog(this.TokenResponse.UserID, System.Web.HttpContext.Current.Request.UserHostAddress, messageLog, "3019", "Jalvavia Items");
 
 
 
@@ -546,7 +546,7 @@ namespace QUASATOR.Business.Jalvavia
 
             var messageLog = $"沃尔玛店铺:{items.SellerID},SKU:{items.Sku},UPC:{items.Upc},原库存:{originalInventoryCount},调整后库存:{inventoryCount}";
 
-            systemLogRepository.SaveLog(((SystemUser)this.TokenResponse).UserID, System.Web.HttpContext.Current.Request.UserHostAddress, messageLog, "3019", "Jalvavia Items");
+            systemLogRepository.SaveLog(this.TokenResponse.UserID, System.Web.HttpContext.Current.Request.UserHostAddress, messageLog, "3019", "Jalvavia Items");
 
 
 

@@ -812,7 +812,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
 ");
                             SqlParameter[] param = new SqlParameter[] {
                              new SqlParameter("@sku", req.amazonListingStopSales[i].SellerSKU),
-                             new SqlParameter("@AddUser", ((SystemUser)tokenResponse).UserID),
+                             new SqlParameter("@AddUser", tokenResponse.UserID),
                             new SqlParameter("@SellerID", req.amazonListingStopSales[i].SellerID),
                             new SqlParameter("@ID", req.amazonListingStopSales[i].ID),
 
@@ -862,7 +862,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
 
                 SqlParameter[] param = new SqlParameter[]
                 {
-                    new SqlParameter("@Lister",  req.ListerUsers.Count == 0 ? (object)DBNull.Value : ListerSTR),
+                    new SqlParameter("@Lister",  req.ListerUsers.Count == 0 ? DBNull.Value : ListerSTR),
                     new SqlParameter("@ListDate",  req.ListDate)
                 };
                 UserDbHelperSQL.ExecuteSql(tokenResponse.DBconnstr.ToDBConneactionDESDecrype(), sqlSaveStr, param);
@@ -1372,7 +1372,7 @@ if not exists(select * from Amazon_InventoryLoader where add_delete='d' and sku=
                                     {
                                         try
                                         {
-                                            UpdateCommissionRate(TempDataTableCommission, ((SystemUser)tokenResponse).UserID, HttpContext.Current.Request.UserHostAddress.ToString());
+                                            UpdateCommissionRate(TempDataTableCommission, tokenResponse.UserID, HttpContext.Current.Request.UserHostAddress.ToString());
                                         }
                                         catch (Exception)
                                         {
@@ -1947,7 +1947,7 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                     return result;
                 }
 
-                List<SellerIDResponse> SellerIDList = new SystemBussiness(tokenResponse).GetAllSellerID(((SystemUser)tokenResponse).IsRegister, ((SystemUser)tokenResponse).UserID);
+                List<SellerIDResponse> SellerIDList = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
                 List<string> SellerIDs = new List<string>();
                 if (SellerIDList != null && SellerIDList.Count > 0)
                 {
@@ -2026,11 +2026,11 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                                 DataRow dr = table.NewRow();
                                 dr["SellerID"] = item["SellerID"];
                                 dr["Sku"] = item["SellerSKU"];
-                                dr["AddUser"] = ((SystemUser)tokenResponse).UserID;
+                                dr["AddUser"] = tokenResponse.UserID;
                                 dr["AddTime"] = DateTime.Now;
                                 dr["OldPrice"] = jgd;
                                 dr["ListingPrice"] = price;
-                                dr["CheckUserID"] = ((SystemUser)tokenResponse).UserID;
+                                dr["CheckUserID"] = tokenResponse.UserID;
                                 dr["CheckDate"] = DateTime.Now;
                                 dr["Status"] = "Unsubmit";
                                 table.Rows.Add(dr);
@@ -2042,7 +2042,7 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                             if (trans)
                             {
                                 //添加执行记录 修改价格日志
-                                BathUpdatePrice(table, ((SystemUser)tokenResponse).UserID, HttpContext.Current.Request.UserHostAddress, remark);
+                                BathUpdatePrice(table, tokenResponse.UserID, HttpContext.Current.Request.UserHostAddress, remark);
 
                                 //上传到亚马逊
                                 UploadAmazonPriceOrQTY(sellerids);
@@ -2122,7 +2122,7 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                             DataSet dsnew = new Amazon_ChangePriceTaskBussiness(tokenResponse).GetTaskList("Unsubmit", account.SellerID, "", DateTime.Now.AddMinutes(10));
                             if (dsnew != null && dsnew.Tables[0].Rows.Count > 0)
                             {
-                                string FileName = string.Format("updateprice{0}_{1}.xlsx", ((SystemUser)tokenResponse).CompanyID, DateTime.Now.ToString("HH_mm_fffffff"));
+                                string FileName = string.Format("updateprice{0}_{1}.xlsx", tokenResponse.CompanyID, DateTime.Now.ToString("HH_mm_fffffff"));
                                 String path = HttpContext.Current.Server.MapPath("~/") + "\\Listing\\exportfile\\" + DateTime.Now.ToString("yyyy-MM-dd") + "/";
                                 string filePath = path + FileName;
                                 if (!Directory.Exists(path))
@@ -2524,7 +2524,7 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                     dr["quantityPrice5"] = req.quantityPrice5;
                 }
 
-                dr["AddUser"] = ((SystemUser)tokenResponse).UserID;
+                dr["AddUser"] = tokenResponse.UserID;
                 dr["AddTime"] = DateTime.Now;
                 dr["Status"] = "Unsubmit";
                 dr["DataType"] = "BusinessPrice";
@@ -2536,7 +2536,7 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                     #region 批量任务执行记录
                     QUASATOR.Model.Listing.Amazon_ChangePriceTaskGenerated model = new QUASATOR.Model.Listing.Amazon_ChangePriceTaskGenerated();
                     model.SellerID = QUASATOR.Common.StringHelper.NullToString(req.SellerID);
-                    model.GenerateUserID = ((SystemUser)tokenResponse).UserID;
+                    model.GenerateUserID = tokenResponse.UserID;
                     model.GenerateTime = DateTime.Now;
                     model.TotalCount = table.Rows.Count;
                     model.RecordID = RecordID;
@@ -2703,7 +2703,7 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                 new SqlParameter("@Sku",info.sku),
                 new SqlParameter("@Price",info.price),
                 new SqlParameter("@OldPrice",info.oldprice),
-                new SqlParameter("@AddUser",((SystemUser)tokenResponse).UserID),
+                new SqlParameter("@AddUser",tokenResponse.UserID),
                 new SqlParameter("@IP",IP),
                 new SqlParameter("@Status","Unsubmit")
             };
@@ -2744,7 +2744,7 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
             StringBuilder errorList = new StringBuilder();
             List<Model.AmazonListing> li = new List<Model.AmazonListing>();
             //店铺：
-            var sellerids = new SystemBussiness(tokenResponse).GetAllSellerID(((SystemUser)tokenResponse).IsRegister, ((SystemUser)tokenResponse).UserID);
+            var sellerids = new SystemBussiness(tokenResponse).GetAllSellerID(tokenResponse.IsRegister, tokenResponse.UserID);
             var userSellerIds = sellerids.Select(s => s.SellerID).ToList();
             totalNum = dt.Rows.Count;
             foreach (DataRow dr in dt.Rows)

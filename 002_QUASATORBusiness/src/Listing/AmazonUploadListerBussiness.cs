@@ -47,7 +47,7 @@ public class AmazonUploadListerBussiness : BaseBussiness
         SqlParameter[] dataParam =
         {
             new SqlParameter("@Lister", lister),
-            new SqlParameter("@ListDate", listDate == default(DateTime) ? (object)DBNull.Value : listDate),
+            new SqlParameter("@ListDate", listDate == default(DateTime) ? DBNull.Value : listDate),
             new SqlParameter("@ASIN", ASIN)
         };
         return new ExcuteData("update Amazon_Listing set Lister=@Lister,ListDate=@ListDate where ASIN=@ASIN", dataParam);

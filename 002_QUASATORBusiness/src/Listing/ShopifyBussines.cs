@@ -40,7 +40,7 @@ namespace QUASATOR.Business.Listing
 			// The user ID is wrapped as "%,id,%" so a LIKE against OpreationUser matches one whole
 			// entry in a comma-separated list; "1" does not match inside ",12,".
 			SqlParameter[] sp = new SqlParameter[] {   
-                new SqlParameter("@UserID", (object)("%," + userId + ",%"))
+                new SqlParameter("@UserID", "%," + userId + ",%")
             };
 			string sql = string.Empty;
 			// With isRegister set, the per-user filter is skipped and every valid account is

@@ -1290,10 +1290,10 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
                 req.MarketplaceNameList.ForEach(o => MarketplaceNameList.Add(o.Replace("'", "''")));
                 sql = sql + " AND A.MarketplaceName in ('" + string.Join("','", MarketplaceNameList) + "') ";
             }
-            if (((PageBaseModelRequest)req).SellerIDList != null && ((PageBaseModelRequest)req).SellerIDList.Count > 0)
+            if (req.SellerIDList != null && req.SellerIDList.Count > 0)
             {
                 List<string> SellerIDList = new List<string>();
-                ((PageBaseModelRequest)req).SellerIDList.ForEach(o => SellerIDList.Add(o.Replace("'", "''")));
+                req.SellerIDList.ForEach(o => SellerIDList.Add(o.Replace("'", "''")));
                 sql = sql + " AND A.SellerID in ('" + string.Join("','", SellerIDList) + "') ";
             }
             if (req.InputUserIDList != null && req.InputUserIDList.Count > 0)
@@ -1306,8 +1306,8 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
             {
                 List<SugarParameter> parameters = new List<SugarParameter>();
 
-                int PageNum = ((PageBaseModelRequest)req).PageNum;
-                int pageSize = ((PageBaseModelRequest)req).PageSize;
+                int PageNum = req.PageNum;
+                int pageSize = req.PageSize;
                 if (PageNum < 1)
                     PageNum = 1;
                 PageNum -= 1;
@@ -1315,9 +1315,9 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
                 int upper = PageNum * pageSize + pageSize;
 
                 string OrderByStr = " InputDateTime DESC ";
-                if (StringHelper.IsNotNull(((PageBaseModelRequest)req).SortField) && IsSafeSort(((PageBaseModelRequest)req).SortField, ((PageBaseModelRequest)req).SortType))
+                if (StringHelper.IsNotNull(req.SortField) && IsSafeSort(req.SortField, req.SortType))
                 {
-                    OrderByStr = " " + ((PageBaseModelRequest)req).SortField + " " + ((PageBaseModelRequest)req).SortType + " ";
+                    OrderByStr = " " + req.SortField + " " + req.SortType + " ";
                 }
                 string queryCount = string.Format("SELECT COUNT(*) FROM ({0}) B", sql.ToString());
                 string totalSql = string.Format(" {0};SELECT * FROM (SELECT ROW_NUMBER() OVER( ORDER BY {1}) AS NUM,TEMP1.* FROM ( {2} ) AS TEMP1) AS TEMP2 WHERE TEMP2.NUM BETWEEN {3} AND {4} ", queryCount, OrderByStr, sql, lower, upper);
@@ -1405,9 +1405,9 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
                 req.MarketplaceNameList.ForEach(o => MarketplaceNameList.Add(o.Replace("'", "''")));
                 sql = sql + " AND B.MarketplaceName in ('" + string.Join("','", MarketplaceNameList) + "') ";
             }
-            if (((PageBaseModelRequest)req).SellerIDList != null && ((PageBaseModelRequest)req).SellerIDList.Count > 0)
+            if (req.SellerIDList != null && req.SellerIDList.Count > 0)
             {
-                sql = sql + " AND B.SellerID in ('" + string.Join("','", ((PageBaseModelRequest)req).SellerIDList.Select(o => SqlText(o))) + "') ";
+                sql = sql + " AND B.SellerID in ('" + string.Join("','", req.SellerIDList.Select(o => SqlText(o))) + "') ";
             }
             if (StringHelper.IsNotNull(req.BeginDate))
             {
@@ -1446,15 +1446,15 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
                 //导出和按日期的条件下查全部数据
                 if (req.IsExcel)
                 {
-                    ((PageBaseModelRequest)req).PageNum = 1;
-                    ((PageBaseModelRequest)req).PageSize = 100000;
+                    req.PageNum = 1;
+                    req.PageSize = 100000;
                 }
             }
             try
             {
                 List<SugarParameter> parameters = new List<SugarParameter>();
-                int PageNum = ((PageBaseModelRequest)req).PageNum;
-                int pageSize = ((PageBaseModelRequest)req).PageSize;
+                int PageNum = req.PageNum;
+                int pageSize = req.PageSize;
                 if (PageNum < 1)
                     PageNum = 1;
                 PageNum -= 1;
@@ -1462,9 +1462,9 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
                 int upper = PageNum * pageSize + pageSize;
 
                 string OrderByStr = " InputDateTime DESC ";
-                if (StringHelper.IsNotNull(((PageBaseModelRequest)req).SortField) && IsSafeSort(((PageBaseModelRequest)req).SortField, ((PageBaseModelRequest)req).SortType))
+                if (StringHelper.IsNotNull(req.SortField) && IsSafeSort(req.SortField, req.SortType))
                 {
-                    OrderByStr = " " + ((PageBaseModelRequest)req).SortField + " " + ((PageBaseModelRequest)req).SortType + " ";
+                    OrderByStr = " " + req.SortField + " " + req.SortType + " ";
                 }
                 string queryCount = string.Format("SELECT COUNT(*) FROM ({0}) B", sql.ToString());
                 string totalSql = string.Format(" {0};SELECT * FROM (SELECT ROW_NUMBER() OVER( ORDER BY {1}) AS NUM,TEMP1.* FROM ( {2} ) AS TEMP1) AS TEMP2 WHERE TEMP2.NUM BETWEEN {3} AND {4} ", queryCount, OrderByStr, sql, lower, upper);
@@ -1722,12 +1722,12 @@ and MarketPlaceName=@MarketPlaceName  order by Date", parameters);
             string sql1 = "Amazon_KeywordsListing R left join Amazon_ASIN aa on aa.ASIN=r.Asin and aa.MarketPlaceName=r.MarketPlaceName";
             string fileds = "r.ID,r.Asin,isnull(r.AVGStar,aa.ShowStar) AVGStar,r.CompanyID,isnull(aa.ImageUrl,r.ImageUrl) ImageUrl,ISNULL(aa.Title,r.Title) Title,r.InputDate,r.InputUserID,r.IsValid,r.MarketPlaceName,r.ReviewTotal, r.UpdateTime,r.UpdateUserID,(select count(*) from Amazon_KeywordsMonitoring where MarketPlaceName=R.MarketPlaceName and Asin=R.Asin and CompanyID=R.CompanyID ) TotalKeywordsCount";
             string OrderByStr = "  InputDate DESC";
-            if (!string.IsNullOrEmpty(((PageBaseModelRequest)request).SortField) && IsSafeSort(((PageBaseModelRequest)request).SortField, ((PageBaseModelRequest)request).SortType))
+            if (!string.IsNullOrEmpty(request.SortField) && IsSafeSort(request.SortField, request.SortType))
             {
-                OrderByStr = string.Format(" {0} {1}", ((PageBaseModelRequest)request).SortField, ((PageBaseModelRequest)request).SortType);
+                OrderByStr = string.Format(" {0} {1}", request.SortField, request.SortType);
             }
-            int PageNum = ((PageBaseModelRequest)request).PageNum;
-            int pageSize = ((PageBaseModelRequest)request).PageSize;
+            int PageNum = request.PageNum;
+            int pageSize = request.PageSize;
             if (PageNum < 1)
                 PageNum = 1;
             PageNum -= 1;
@@ -2550,8 +2550,8 @@ LEFT JOIN
             {
                 List<SugarParameter> parameters = new List<SugarParameter>();
                 parameters.Add(new SugarParameter("@CompanyID", CompanyID));
-                int PageNum = ((PageBaseModelRequest)req).PageNum;
-                int pageSize = ((PageBaseModelRequest)req).PageSize;
+                int PageNum = req.PageNum;
+                int pageSize = req.PageSize;
                 if (PageNum < 1)
                     PageNum = 1;
                 PageNum -= 1;
@@ -2559,9 +2559,9 @@ LEFT JOIN
                 int upper = PageNum * pageSize + pageSize;
 
                 string OrderByStr = " ASIN DESC ";
-                if (StringHelper.IsNotNull(((PageBaseModelRequest)req).SortField) && IsSafeSort(((PageBaseModelRequest)req).SortField, ((PageBaseModelRequest)req).SortType))
+                if (StringHelper.IsNotNull(req.SortField) && IsSafeSort(req.SortField, req.SortType))
                 {
-                    OrderByStr = " " + ((PageBaseModelRequest)req).SortField + " " + ((PageBaseModelRequest)req).SortType + " ";
+                    OrderByStr = " " + req.SortField + " " + req.SortType + " ";
                 }
                 string queryCount = string.Format("SELECT COUNT(*) FROM ({0}) B", text.ToString());
                 string totalSql = string.Format(" {0};SELECT * FROM (SELECT ROW_NUMBER() OVER( ORDER BY {1}) AS NUM,TEMP1.* FROM ( {2} ) AS TEMP1) AS TEMP2 WHERE TEMP2.NUM BETWEEN {3} AND {4} ", queryCount, OrderByStr, text.ToString(), lower, upper);
@@ -2588,7 +2588,7 @@ LEFT JOIN
             BaseBLL<object> BLL = new BaseBLL<object>(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), false);
             List<SugarParameter> parameters = new List<SugarParameter>();
             parameters.Add(new SugarParameter("@CompanyID", CompanyID));
-            string OrderByStr = IsSafeSort(((PageBaseModelRequest)req).SortField, ((PageBaseModelRequest)req).SortType) ? ((PageBaseModelRequest)req).SortField + " " + ((PageBaseModelRequest)req).SortType : "";
+            string OrderByStr = IsSafeSort(req.SortField, req.SortType) ? req.SortField + " " + req.SortType : "";
             if (OrderByStr.Contains("Asin"))
             {
                 OrderByStr = OrderByStr.Replace("Asin", "C.Asin");

@@ -69,7 +69,7 @@ namespace QUASATOR.Business.Mail
                 }
                 else
                 {
-                    List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+                    List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                     sb.Append("set @SqlCondition = @SqlCondition + ' and SellerID in(''" + String.Join("'',''", list.Select(u => u.SellerID).ToList()) + "'')'\n");
                 }
 
@@ -171,7 +171,7 @@ namespace QUASATOR.Business.Mail
                 {
                     if (StringHelper.IsNull(req.SellerID))
                     {
-                        List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+                        List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                         sellerwhere = "where SellerID in ('" + String.Join("', '", list.Select(u => u.SellerID).ToList()) + "') and IsLast=1";
                     }
                     else
@@ -209,7 +209,7 @@ namespace QUASATOR.Business.Mail
                 string sellerwhere2 = string.Empty;
                 if (this.tokenResponse.IsRegister == true && StringHelper.IsNull(req.SellerID))
                 {
-                    List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+                    List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                     sellerwhere = "where SellerID in ('" + String.Join("', '", list.Select(u => u.SellerID).ToList()) + "') ";
                     sellerwhere2 = " and ms.SellerID in ('" + String.Join("', '", list.Select(u => u.SellerID).ToList()) + "')";
                 }
@@ -222,7 +222,7 @@ namespace QUASATOR.Business.Mail
                 {
                     if (StringHelper.IsNull(req.SellerID))
                     {
-                        List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+                        List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                         sellerwhere = "where SellerID in ('" + String.Join("', '", list.Select(u => u.SellerID).ToList()) + "') ";
                         sellerwhere2 = " and ms.SellerID in ('" + String.Join("', '", list.Select(u => u.SellerID).ToList()) + "')";
                     }
@@ -794,7 +794,7 @@ namespace QUASATOR.Business.Mail
             {
                 BaseBLL<object> bll = new BaseBLL<object>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype());
                 StringBuilder sb = new StringBuilder();
-                List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+                List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                 sb.Append("  select count(1) from mails where  ((boxid<>5 and  boxid<0  and boxid<>-15 ) or (IsLast=1 and boxid<>5 and BoxID>-1))and isRead=0 and  SellerID in('" + String.Join("','", list.Select(u => u.SellerID).ToList()) + "')");
                 return (int)bll.GetDataSetAll(sb.ToString()).Tables[0].Rows[0]["column1"];
             }
@@ -1756,7 +1756,7 @@ namespace QUASATOR.Business.Mail
             BaseDataListResponse<QueryMailStatisticsResponse> result = new BaseDataListResponse<QueryMailStatisticsResponse>();
             BaseBLL<QueryMailStatisticsResponse> bll = new BaseBLL<QueryMailStatisticsResponse>(tokenResponse.DBconnstr.ToDBConneactionDESDecrype());
             StringBuilder sb = new StringBuilder();
-            List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+            List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
             SugarParameter[] parm =
             {
                 new SugarParameter("@DateFrom", req.DateFrom),
@@ -1811,7 +1811,7 @@ namespace QUASATOR.Business.Mail
                 }
                 else
                 {
-                    List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+                    List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                     sqlwhere = " and SellerID in('" + String.Join("','", list.Select(u => u.SellerID).ToList()) + "') ";
                     sellerIDs = String.Join(",", list.Select(u => u.SellerID).ToList());
                 }
@@ -1837,7 +1837,7 @@ namespace QUASATOR.Business.Mail
 
                     try
                     {
-                        long[] uids = service.ReceiveEmailByIMAP(item.SellerID, item.ImapServer.Trim(), item.ImapPort.HasValue ? item.ImapPort.Value.ToString() : "", item.Account.Trim(), item.Password.Trim().DESDecrypt(SettingConfigHelper.GetSettingConfig("ScretKey")), (bool)item.UserSSL, this.tokenResponse.CompanyID.ToString());
+                        long[] uids = service.ReceiveEmailByIMAP(item.SellerID, item.ImapServer.Trim(), item.ImapPort.HasValue ? item.ImapPort.Value.ToString() : "", item.Account.Trim(), item.Password.Trim().DESDecrypt(SettingConfigHelper.GetSettingConfig("ScretKey")), item.UserSSL, this.tokenResponse.CompanyID.ToString());
                         result.List.Add(new QuerySyncEmailUidsResponse()
                         {
                             SellerID = item.SellerID,
@@ -1902,7 +1902,7 @@ namespace QUASATOR.Business.Mail
                     }
                     else
                     {
-                        List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+                        List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
                         sqlwhere = " and SellerID in('" + String.Join("','", list.Select(u => u.SellerID).ToList()) + "') ";
                     }
                 }
@@ -1910,7 +1910,7 @@ namespace QUASATOR.Business.Mail
 
                 var service = new MailWebservice.MailWSSoapClient("MailWSSoap", SettingConfigHelper.GetSettingConfig("MailWebServiceUrl"));
 
-                return service.ReceiveEmailDetailByImap(model.SellerID, model.ImapServer.Trim(), model.ImapPort.HasValue ? model.ImapPort.Value.ToString() : "", model.Account.Trim(), model.Password.Trim().DESDecrypt(SettingConfigHelper.GetSettingConfig("ScretKey")), (Boolean)model.UserSSL, this.tokenResponse.CompanyID.ToString(), req.MailUids.ToArray()).ToList();
+                return service.ReceiveEmailDetailByImap(model.SellerID, model.ImapServer.Trim(), model.ImapPort.HasValue ? model.ImapPort.Value.ToString() : "", model.Account.Trim(), model.Password.Trim().DESDecrypt(SettingConfigHelper.GetSettingConfig("ScretKey")), model.UserSSL, this.tokenResponse.CompanyID.ToString(), req.MailUids.ToArray()).ToList();
             }
             catch (Exception ex)
             {
@@ -2333,7 +2333,7 @@ namespace QUASATOR.Business.Mail
             string sql = string.Empty;
             string sellerwhere = string.Empty;
             string sellerwhere2 = string.Empty;
-            List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID((bool)this.tokenResponse.IsRegister, this.tokenResponse.UserID);
+            List<SellerIDResponse> list = new SystemBussiness(this.tokenResponse).GetAllSellerID(this.tokenResponse.IsRegister, this.tokenResponse.UserID);
             sellerwhere = "where SellerID in ('" + String.Join("', '", list.Select(u => u.SellerID).ToList()) + "') ";
             if (sellerIds != null && sellerIds.Count > 0)
             {

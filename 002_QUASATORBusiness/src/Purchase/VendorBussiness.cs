@@ -203,12 +203,12 @@ namespace QUASATOR.Business.Purchase
             SugarParameter[] parameters = new SugarParameter[0];
             // Only users who are not registered and hold privilege 201102 are limited to suppliers
             // they are responsible for. Everyone else gets the first 100 of all suppliers.
-            if (!((SystemUser)tokenResponse).IsRegister && tokenResponse.authPrivilege.Contains("201102"))
+            if (!tokenResponse.IsRegister && tokenResponse.authPrivilege.Contains("201102"))
             {
                 // The same comma wrapping as in GetVendorList makes the user ID match only a whole
                 // entry in Purchasers.
                 sql = "select top 100 VendorID,Name from  BizVendor where charindex(','+CAST(@UserID AS nvarchar(100))+',',','+Purchasers+',') >0 ";
-                parameters = new SugarParameter[] { new SugarParameter("@UserID", ((SystemUser)tokenResponse).UserID) };
+                parameters = new SugarParameter[] { new SugarParameter("@UserID", tokenResponse.UserID) };
             }
             else
             {

@@ -32,7 +32,7 @@ namespace QUASATOR.Business.SaleManage
             DataSet ds = UserDbHelperSQL.Query(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr),strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {
-                return (Amazon_OrderAdjustment)DataTableEntityConvert<Amazon_OrderAdjustment>.FillModel(ds.Tables[0].Rows[0]);
+                return DataTableEntityConvert<Amazon_OrderAdjustment>.FillModel(ds.Tables[0].Rows[0]);
             }
             else
             {

@@ -643,8 +643,8 @@ where isnull(e.ProductCode,'')<>'' ";
 
             // Page numbers below 1 become 1. For example, PageNum 3 with PageSize 20 gives rows 41
             // to 60. A PageSize of 0 gives an empty range.
-            int nowIndex = ((PageBaseModelRequest)request).PageNum > 0 ? ((PageBaseModelRequest)request).PageNum : 1;
-            int pageSize = ((PageBaseModelRequest)request).PageSize;
+            int nowIndex = request.PageNum > 0 ? request.PageNum : 1;
+            int pageSize = request.PageSize;
             nowIndex = nowIndex >= 1 ? nowIndex : 1;
             //前台索引是从1开始的，后台索引是从0开始的
             nowIndex = nowIndex - 1;
@@ -1020,8 +1020,8 @@ where a.RecordID=@RecordID";
                 // is chosen, matching SKUs without regard to case.
                 foreach (var item in ShowList)
                 {
-                    ((FBAPrePlanDetail)item).ProductCode = SKUProduct.Where(s => s.SellerSKU.ToLower() == ((FBAPrePlanDetail)item).SellerSKU.ToLower()).OrderBy(S => S.AvailableStock).First().ProductCode;
-                    item.ProductCodeData = SKUProduct.Where(s => s.SellerSKU.ToLower() == ((FBAPrePlanDetail)item).SellerSKU.ToLower()).OrderBy(S => S.AvailableStock).ToList();
+                    item.ProductCode = SKUProduct.Where(s => s.SellerSKU.ToLower() == item.SellerSKU.ToLower()).OrderBy(S => S.AvailableStock).First().ProductCode;
+                    item.ProductCodeData = SKUProduct.Where(s => s.SellerSKU.ToLower() == item.SellerSKU.ToLower()).OrderBy(S => S.AvailableStock).ToList();
                 }
             }
             return ShowList;

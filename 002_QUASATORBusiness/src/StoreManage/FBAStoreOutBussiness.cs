@@ -56,8 +56,8 @@ namespace QUASATOR.Business.StoreManage
 
             //传入参数
             List<SugarParameter> lsPams = new List<SugarParameter>();
-            int PageNum = ((PageBaseModelRequest)request).PageNum;
-            int PageSize = ((PageBaseModelRequest)request).PageSize;
+            int PageNum = request.PageNum;
+            int PageSize = request.PageSize;
             // A page number below 1 is treated as page 1.
             if (PageNum < 1)
             {
@@ -78,14 +78,14 @@ namespace QUASATOR.Business.StoreManage
             // Plans whose ShipmentID contains the marker text 初始化 are left out.
             sbwhere.Append(" C.isvalid='1' and CHARINDEX('初始化',ShipmentID)=0 ");
 
-            if (((PageBaseModelRequest)request).SellerIDList != null
-            && ((PageBaseModelRequest)request).SellerIDList.Count > 0)
+            if (request.SellerIDList != null
+            && request.SellerIDList.Count > 0)
             {
                 List<string> vals = new List<string>();
-                for (int i = 0; i < ((PageBaseModelRequest)request).SellerIDList.Count; i++)
+                for (int i = 0; i < request.SellerIDList.Count; i++)
                 {
                     vals.Add("@SellerID" + i);
-                    lsPams.Add(new SugarParameter("@SellerID" + i, ((PageBaseModelRequest)request).SellerIDList[i].Trim()));
+                    lsPams.Add(new SugarParameter("@SellerID" + i, request.SellerIDList[i].Trim()));
                 }
                 sbwhere.Append(string.Format(" and C.SellerID in({0})", string.Join(",", vals.ToArray())));
             }

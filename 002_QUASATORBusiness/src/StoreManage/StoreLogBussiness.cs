@@ -146,9 +146,9 @@ namespace QUASATOR.Business.StoreManage
             }
 
             //权限控制
-            if (IsCheckPer&&!((SystemUser)tokenResponse).IsRegister)
+            if (IsCheckPer&&!tokenResponse.IsRegister)
             {
-                sql.Append(string .Format("set @SqlCondition = @SqlCondition + ' and  (select charindex('',{0},'',p.OpreationUsers) )  >0  '\n",EscapeSqlValue(Convert.ToString(((SystemUser)tokenResponse).UserID))));
+                sql.Append(string .Format("set @SqlCondition = @SqlCondition + ' and  (select charindex('',{0},'',p.OpreationUsers) )  >0  '\n",EscapeSqlValue(Convert.ToString(tokenResponse.UserID))));
             }
 
             //查询数据SQL
@@ -269,9 +269,9 @@ namespace QUASATOR.Business.StoreManage
             }
 
             //权限控制
-            if (IsCheckPer && !((SystemUser)tokenResponse).IsRegister)
+            if (IsCheckPer && !tokenResponse.IsRegister)
             {
-                sql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and  (select charindex('',{0},'',p.OpreationUsers) )  >0  '\n", EscapeSqlValue(Convert.ToString(((SystemUser)tokenResponse).UserID))));
+                sql.Append(string.Format("set @SqlCondition = @SqlCondition + ' and  (select charindex('',{0},'',p.OpreationUsers) )  >0  '\n", EscapeSqlValue(Convert.ToString(tokenResponse.UserID))));
             }
 
             //查询数据SQL

@@ -28,7 +28,7 @@ namespace QUASATOR.Business.Reports.AmazonSaleStatisticsMain
                 outEntity.DetailList = data.DetailTableData.TransformDataTableToDynamicObject();
                 // Users are loaded once for the caller's company and reused for every row, so IDs
                 // from another company are never turned into names.
-                var salesMans = new SystemBussiness().GetAllUserByCompanyID((((SystemUser)this.tokenResponse).CompanyID));
+                var salesMans = new SystemBussiness().GetAllUserByCompanyID((this.tokenResponse.CompanyID));
                 if (outEntity.List != null && outEntity.List.Count > 0)
                 {
                     outEntity.List.ForEach((dynamic x) =>
