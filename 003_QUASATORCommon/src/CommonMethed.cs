@@ -616,7 +616,7 @@ namespace QUASATOR.Common
                                 }
                                 else
                                 {
-                                    row.CreateCell(j).SetCellValue((double)int.Parse(value));
+                                    row.CreateCell(j).SetCellValue(int.Parse(value));
                                     if (!string.IsNullOrEmpty(Type))
                                     {
                                         row.Cells[j].CellStyle = cellStyle;
@@ -945,7 +945,7 @@ namespace QUASATOR.Common
                                 }
                                 else
                                 {
-                                    row.CreateCell(j).SetCellValue((double)int.Parse(value));
+                                    row.CreateCell(j).SetCellValue(int.Parse(value));
                                     if (!string.IsNullOrEmpty(Type))
                                     {
                                         row.Cells[j].CellStyle = cellStyle;

@@ -772,7 +772,7 @@ namespace QUASATOR.Common.Excel
                                             }
                                             else
                                             {
-                                                dataRow[j] = cValue.CellType == CellType.Boolean ? (object)cValue.BooleanValue : (object)cValue.StringValue ?? DBNull.Value;
+                                                dataRow[j] = cValue.CellType == CellType.Boolean ? cValue.BooleanValue : (object)cValue.StringValue ?? DBNull.Value;
                                             }
                                             break;
                                         case CellType.String:
