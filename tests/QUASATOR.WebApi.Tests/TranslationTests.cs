@@ -33,7 +33,7 @@ namespace QUASATOR.WebApi.Tests
                     HttpListenerContext context = listener.GetContext();
                     string q = HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd())["q"];
                     object answer = string.IsNullOrEmpty(q)
-                        ? (object)new { error_code = "54000", error_msg = "PARAM_FROM_TO_OR_Q_EMPTY" }
+                        ? new { error_code = "54000", error_msg = "PARAM_FROM_TO_OR_Q_EMPTY" }
                         : new { from = "en", to = "zh", trans_result = q.Split('\n').Select(line => new { src = line, dst = line.ToUpperInvariant() }) };
                     byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
                     context.Response.OutputStream.Write(body, 0, body.Length);

@@ -44,7 +44,7 @@ namespace QUASATOR.WebApi.Controllers
                     model.SellerID = amazonmkt.SellerID;
                     model.GenerateUserID = UserID;
                     model.GenerateTime = DateTime.Now;
-                    model.TotalCount = (int?)amazonmkt.Count;
+                    model.TotalCount = amazonmkt.Count;
                     model.RecordID = PRecordID;
                     model.Status = "Unsubmit";
                     new ListingBussiness(tokenResponse).AddAmazonChangePriceTaskGenerated(model);
@@ -264,9 +264,9 @@ DEALLOCATE C1
                                                 item.Quantity = null;
                                                 item.Price = null;
                                                 decimal maxPrice;
-                                                item.MaxPrice = decimal.TryParse(row["MaxPrice"].ToString(), out maxPrice) ? maxPrice : (decimal?)null;
+                                                item.MaxPrice = decimal.TryParse(row["MaxPrice"].ToString(), out maxPrice) ? maxPrice : null;
                                                 decimal minPrice;
-                                                item.MinPrice = decimal.TryParse(row["MinPrice"].ToString(), out minPrice) ? minPrice : (decimal?)null;
+                                                item.MinPrice = decimal.TryParse(row["MinPrice"].ToString(), out minPrice) ? minPrice : null;
                                                 if (!flag)
                                                 {
                                                     failureCount++;
@@ -347,7 +347,7 @@ DEALLOCATE C1
                     model.SellerID = amazonmkt.SellerID;
                     model.GenerateUserID = UserID;
                     model.GenerateTime = DateTime.Now;
-                    model.TotalCount = (int?)amazonmkt.Count;
+                    model.TotalCount = amazonmkt.Count;
                     model.RecordID = PRecordID;
                     model.Status = "Unsubmit";
                     new ListingBussiness(tokenResponse).AddAmazonChangePriceTaskGenerated(model);

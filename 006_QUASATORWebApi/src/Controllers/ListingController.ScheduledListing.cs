@@ -37,7 +37,7 @@ namespace QUASATOR.WebApi.Controllers
             List<int> ids = request.SelectedRowKeys.Select(t => Convert.ToInt32(t)).ToList();
             // The casted token supplies the acting user and the client address is taken from the
             // current request, so this runs only inside a live HTTP request.
-            int effectRow = new ListingBussiness(token).DelAmazonListingScheduledList(ids, ((QUASATOR.Model.SystemUser)token).UserID, System.Web.HttpContext.Current.Request.UserHostAddress);
+            int effectRow = new ListingBussiness(token).DelAmazonListingScheduledList(ids, token.UserID, System.Web.HttpContext.Current.Request.UserHostAddress);
             // Zero affected rows is reported as a parameter error rather than success, even though
             // the request itself was well formed.
             if (effectRow > 0)

@@ -1331,7 +1331,7 @@ namespace QUASATOR.WebApi.Controllers
                         string strvalue = data.Rows[i][j].ToString();
                         if (string.IsNullOrEmpty(strvalue))
                             continue;
-                        cell.SetCellValue((double)int.Parse(strvalue));
+                        cell.SetCellValue(int.Parse(strvalue));
                     }
                     else if (data.Columns[j].DataType == typeof(decimal) || data.Columns[j].DataType == typeof(double))
                     {

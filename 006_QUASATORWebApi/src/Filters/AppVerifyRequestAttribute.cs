@@ -100,7 +100,7 @@ namespace QUASATOR.WebApi.Filters
                     timeNow = timeNow.ToUniversalTime(); //转换成UTC时间
 
                     //校验时间
-                    long timelong = (((long)timeNow.Ticks - (long)621355968000000000) / (long)10000000 - long.Parse(requestTime));
+                    long timelong = ((timeNow.Ticks - 621355968000000000) / 10000000 - long.Parse(requestTime));
 
                     string source = AES256Cipher.AES_decrypt(sign, QUASATOR.Common.SettingConfigHelper.GetSettingConfig("SginKey"));
                     if (source != requestTime || timelong > 300)

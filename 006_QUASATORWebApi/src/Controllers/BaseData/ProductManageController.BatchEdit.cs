@@ -158,7 +158,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             model.EnglishMaterial = request.EnglishMaterial == null ? null : request.EnglishMaterial.Trim();
             // The editing user is taken from the token, not from the request, and the token is
             // cast to SystemUser.
-            model.UpdateUserID = ((SystemUser)token).UserID;
+            model.UpdateUserID = token.UserID;
             ProductManageBussiness bll = new ProductManageBussiness(token);
             // One model carries the values for every selected key, and the business layer applies
             // it to all of them in a single call.

@@ -205,7 +205,7 @@ namespace QUASATOR.WebApi.Controllers.BaseData
             // it. The user list is loaded once per export, not once per row.
             if (dtData.Columns.Contains("添加人") || dtData.Columns.Contains("采购员") || dtData.Columns.Contains("成分") || dtData.Columns.Contains("开发员"))
             {
-                DataTable dtUserInfo = new Business.StoreManage.InStoreListBussiness().GetCompanyUserList(((Model.SystemUser)tokenInfo).CompanyID);
+                DataTable dtUserInfo = new Business.StoreManage.InStoreListBussiness().GetCompanyUserList(tokenInfo.CompanyID);
                 foreach (DataRow row in dtData.Rows)
                 {
                     if (dtData.Columns.Contains("添加人"))

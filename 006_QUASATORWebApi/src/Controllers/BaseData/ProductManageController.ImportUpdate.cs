@@ -360,14 +360,14 @@ namespace QUASATOR.WebApi.Controllers.BaseData
                 // The company comes from a cast to SystemUser. Buyers are the company's users
                 // holding privilege 201001, and the developer block below uses 101002. These users
                 // are fetched without passing the token to the business object.
-                DataTable tempDataTable = new ProductManageBussiness().GetUserByPrivilegeID((tokenResponse as SystemUser).CompanyID.ToString(), "201001");
+                DataTable tempDataTable = new ProductManageBussiness().GetUserByPrivilegeID(tokenResponse.CompanyID.ToString(), "201001");
                 Workbook = NPOIHelper.DataTableToSheet(Workbook, "采购员", tempDataTable);
                 Workbook = NPOIHelper.AddFormula(Workbook, "Template", "采购员", "采购员!$B:$B", "采购员");
             }
 
             if (dt.Columns.Contains("开发员"))
             {
-                DataTable tempDataTable = new ProductManageBussiness().GetUserByPrivilegeID((tokenResponse as SystemUser).CompanyID.ToString(), "101002");
+                DataTable tempDataTable = new ProductManageBussiness().GetUserByPrivilegeID(tokenResponse.CompanyID.ToString(), "101002");
                 Workbook = NPOIHelper.DataTableToSheet(Workbook, "开发员", tempDataTable);
                 Workbook = NPOIHelper.AddFormula(Workbook, "Template", "开发员", "开发员!$B:$B", "开发员");
             }
