@@ -27,17 +27,17 @@ namespace QUASATOR.WebApi.Models
         OK = 2000,
         Success = 2000,
         EmailValidateError = 2001,
-        NoDataError = ResultTypes.参数有误,
-        ParameterError = ResultTypes.参数有误,
-        ParamsError = ResultTypes.参数有误
+        NoDataError = (int)ResultTypes.参数有误,
+        ParameterError = (int)ResultTypes.参数有误,
+        ParamsError = (int)ResultTypes.参数有误
     }
 
     public enum ApiResultMessage
     {
         Success = 2000,
         Alreadyexists = 2001,
-        Validerror = ResultTypes.参数有误,
-        Sysexception = ResultTypes.系统错误
+        Validerror = (int)ResultTypes.参数有误,
+        Sysexception = (int)ResultTypes.系统错误
     }
 
     public static class ResponseCode
@@ -64,24 +64,24 @@ namespace QUASATOR.WebApi.Models
     public enum ReturnCode
     {
         Success = 2000,
-        TheParameterIsWrong = ResultTypes.参数有误
+        TheParameterIsWrong = (int)ResultTypes.参数有误
     }
 
     public enum RequestCodeStatus
     {
         Success = 2000,
-        NoInformationSubmitted = ResultTypes.参数有误
+        NoInformationSubmitted = (int)ResultTypes.参数有误
     }
 
     public enum CustomExceptionCode
     {
         CustomError = 2001,
-        ParameterError = ResultTypes.参数有误
+        ParameterError = (int)ResultTypes.参数有误
     }
 
     public enum ErrorCodeEnum
     {
-        InvalidData = ResultTypes.参数有误
+        InvalidData = (int)ResultTypes.参数有误
     }
 
     public static class WarningResultEnum
