@@ -54,7 +54,7 @@ and SellerID  in (''{0}'')
             //关键字
             if (transferParams["KeyWords"].ToString() != "")
             {
-                var KeyWords = transferParams["KeyWords"].ToString().ToLower().Replace("，", ",");
+                var KeyWords = EscapeNestedSqlValue(transferParams["KeyWords"].ToString().ToLower().Replace("，", ","));
                 var keys = UIHelper.strToListStr(KeyWords.Trim());
                 switch (transferParams["SearchMode"].ToString())
                 {
@@ -151,7 +151,7 @@ left join Amazon_FBA_Inventory cc on aa.SellerID=cc.SellerID and aa.SellerSku=cc
             //关键字
             if (transferParams["KeyWords"].ToString() != "")
             {
-                string KeyWords = transferParams["KeyWords"].ToString().ToLower().Replace("，", ",");
+                string KeyWords = EscapeNestedSqlValue(transferParams["KeyWords"].ToString().ToLower().Replace("，", ","));
                 switch (transferParams["SearchMode"].ToString())
                 {
                     case "Asin1":
@@ -219,19 +219,19 @@ left join Amazon_FBA_Inventory cc on aa.SellerID=cc.SellerID and aa.SellerSku=cc
                         break;
 
                     case "ItemName":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and ItemName like ''%" + transferParams["KeyWords"].ToString() + "%'''\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and ItemName like ''%" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "%'''\n");
                         break;
 
                     case "Lister":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and Lister like ''%" + transferParams["KeyWords"].ToString() + "%'''\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and Lister like ''%" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "%'''\n");
                         break;
 
                     case "ProductCode":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "=''" + transferParams["KeyWords"].ToString() + "''") + " '\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "=''" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "''") + " '\n");
                         break;
 
                     case "ProductCodeFuzzy":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "like ''%" + transferParams["KeyWords"].ToString() + "%''") + " '\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "like ''%" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "%''") + " '\n");
                         break;
                 }
             }
@@ -285,11 +285,11 @@ left join Amazon_FBA_Inventory cc on aa.SellerID=cc.SellerID and aa.SellerSku=cc
             }
             if (transferParams["FulfillmentChannel"].ToString() != "")
             {
-                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and FulfillmentChannel like''" + transferParams["FulfillmentChannel"].ToString() + "%'''\n");
+                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and FulfillmentChannel like''" + EscapeNestedSqlValue(transferParams["FulfillmentChannel"].ToString()) + "%'''\n");
             }
             if (transferParams["Status"].ToString() != "")
             {
-                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and Status=''" + transferParams["Status"].ToString() + "'''\n");
+                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and Status=''" + EscapeNestedSqlValue(transferParams["Status"].ToString()) + "'''\n");
             }
             else
             {
@@ -306,7 +306,7 @@ left join Amazon_FBA_Inventory cc on aa.SellerID=cc.SellerID and aa.SellerSku=cc
             {
                 if (transferParams["SalesMan"].ToString().Trim() != "NotSetSalesMan")
                 {
-                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (Lister like  ''%" + transferParams["SalesMan"].ToString() + "%'' )'\n");
+                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (Lister like  ''%" + EscapeNestedSqlValue(transferParams["SalesMan"].ToString()) + "%'' )'\n");
                 }
                 else
                 {
@@ -315,7 +315,7 @@ left join Amazon_FBA_Inventory cc on aa.SellerID=cc.SellerID and aa.SellerSku=cc
             }
             if (transferParams.ContainsKey("Department") && transferParams["Department"].ToString().Trim() != "")
             {
-                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and DeptCode = ''" + transferParams["Department"].ToString() + "'''\n");
+                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and DeptCode = ''" + EscapeNestedSqlValue(transferParams["Department"].ToString()) + "'''\n");
             }
             if (transferParams.ContainsKey("OpenDateFrom") && transferParams["OpenDateFrom"].ToString().Trim() != "")
             {
@@ -329,16 +329,16 @@ left join Amazon_FBA_Inventory cc on aa.SellerID=cc.SellerID and aa.SellerSku=cc
             {
                 if (transferParams["Flagged"].ToString().TrimEnd(',').Contains("-1"))
                 {
-                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (ISNULL(Flagged,-1) in (" + transferParams["Flagged"].ToString().TrimEnd(',') + ") or not exists (select * from Flag a1 where a1.FlagCode=ISNULL(Flagged,-1)) )'\n");
+                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (ISNULL(Flagged,-1) in (" + string.Join(",", UIHelper.strToListInt(transferParams["Flagged"].ToString())) + ") or not exists (select * from Flag a1 where a1.FlagCode=ISNULL(Flagged,-1)) )'\n");
                 }
                 else
                 {
-                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + transferParams["Flagged"].ToString().TrimEnd(',') + ") '\n");
+                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + string.Join(",", UIHelper.strToListInt(transferParams["Flagged"].ToString())) + ") '\n");
                 }
             }
             if (transferParams.ContainsKey("Site") && transferParams["Site"].ToString().Trim() != "")
             {
-                SqlBuilder.Append(string.Format("set @SqlCondition = @SqlCondition + ' and exists(select * from amazon_account a1 where a1.SellerID=f.SellerID and a1.MarketPlaceName=''{0}'')'\n", transferParams["Site"].ToString()));
+                SqlBuilder.Append(string.Format("set @SqlCondition = @SqlCondition + ' and exists(select * from amazon_account a1 where a1.SellerID=f.SellerID and a1.MarketPlaceName=''{0}'')'\n", EscapeNestedSqlValue(transferParams["Site"].ToString())));
             }
 
             SqlBuilder.Append("set @ExecSql='" + SelectSQLSKU + "'\n");
@@ -510,7 +510,7 @@ from amazon_listing aa left join Amazon_FBA_Inventory cc on aa.SellerID=cc.Selle
             //关键字
             if (transferParams["KeyWords"].ToString() != "")
             {
-                var KeyWords = transferParams["KeyWords"].ToString().ToLower().Replace("，", ",");
+                var KeyWords = EscapeNestedSqlValue(transferParams["KeyWords"].ToString().ToLower().Replace("，", ","));
                 switch (transferParams["SearchMode"].ToString())
                 {
                     case "Asin1":
@@ -582,19 +582,19 @@ from amazon_listing aa left join Amazon_FBA_Inventory cc on aa.SellerID=cc.Selle
                         break;
 
                     case "ItemName":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.ItemName like ''%" + transferParams["KeyWords"].ToString() + "%'''\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.ItemName like ''%" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "%'''\n");
                         break;
 
                     case "Lister":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.Lister like ''%" + transferParams["KeyWords"].ToString() + "%'''\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.Lister like ''%" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "%'''\n");
                         break;
 
                     case "ProductCode":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "=''" + transferParams["KeyWords"].ToString() + "''") + " '\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "=''" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "''") + " '\n");
                         break;
 
                     case "ProductCodeFuzzy":
-                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "like ''%" + transferParams["KeyWords"].ToString() + "%''") + " '\n");
+                        SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' " + string.Format(ProductCodeSql.ToString(), "like ''%" + EscapeNestedSqlValue(transferParams["KeyWords"].ToString()) + "%''") + " '\n");
                         break;
                 }
             }
@@ -625,13 +625,13 @@ from amazon_listing aa left join Amazon_FBA_Inventory cc on aa.SellerID=cc.Selle
             //FulfillmentChannel
             if (transferParams["FulfillmentChannel"].ToString() != "")
             {
-                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.FulfillmentChannel like''" + transferParams["FulfillmentChannel"].ToString() + "%'''\n");
+                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.FulfillmentChannel like''" + EscapeNestedSqlValue(transferParams["FulfillmentChannel"].ToString()) + "%'''\n");
             }
 
             //状态
             if (transferParams["Status"].ToString() != "")
             {
-                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + transferParams["Status"].ToString() + "'''\n");
+                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and a.Status=''" + EscapeNestedSqlValue(transferParams["Status"].ToString()) + "'''\n");
             }
             else
             {
@@ -680,7 +680,7 @@ from amazon_listing aa left join Amazon_FBA_Inventory cc on aa.SellerID=cc.Selle
             {
                 if (transferParams["SalesMan"].ToString().Trim() != "NotSetSalesMan")
                 {
-                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (a.Lister like  ''%" + transferParams["SalesMan"].ToString() + "%'' )'\n");
+                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (a.Lister like  ''%" + EscapeNestedSqlValue(transferParams["SalesMan"].ToString()) + "%'' )'\n");
                 }
                 else
                 {
@@ -690,7 +690,7 @@ from amazon_listing aa left join Amazon_FBA_Inventory cc on aa.SellerID=cc.Selle
             //开发人员
             if (transferParams.ContainsKey("Department") && transferParams["Department"].ToString().Trim() != "")
             {
-                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and DeptCode = ''" + transferParams["Department"].ToString() + "'''\n");
+                SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and DeptCode = ''" + EscapeNestedSqlValue(transferParams["Department"].ToString()) + "'''\n");
             }
             if (transferParams.ContainsKey("OpenDateFrom") && transferParams["OpenDateFrom"].ToString().Trim() != "")
             {
@@ -705,16 +705,16 @@ from amazon_listing aa left join Amazon_FBA_Inventory cc on aa.SellerID=cc.Selle
                 //包含 ”未标记“，需要包含标记已删除的数据，只有数据库[Flag与Amazon_Listing]存在，前端才会显示 未标记选项
                 if (transferParams["Flagged"].ToString().TrimEnd(',').Contains("-1"))
                 {
-                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (ISNULL(Flagged,-1) in (" + transferParams["Flagged"].ToString().TrimEnd(',') + ") or not exists (select * from Flag a1 where a1.FlagCode=ISNULL(Flagged,-1)) )'\n");
+                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and (ISNULL(Flagged,-1) in (" + string.Join(",", UIHelper.strToListInt(transferParams["Flagged"].ToString())) + ") or not exists (select * from Flag a1 where a1.FlagCode=ISNULL(Flagged,-1)) )'\n");
                 }
                 else
                 {
-                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + transferParams["Flagged"].ToString().TrimEnd(',') + ") '\n");
+                    SqlBuilder.Append("set @SqlCondition = @SqlCondition + ' and  ISNULL(Flagged,-1) in (" + string.Join(",", UIHelper.strToListInt(transferParams["Flagged"].ToString())) + ") '\n");
                 }
             }
             if (transferParams.ContainsKey("Site") && transferParams["Site"].ToString().Trim() != "")
             {
-                SqlBuilder.Append(string.Format("set @SqlCondition = @SqlCondition + ' and b.MarketPlaceName =''{0}'''\n", transferParams["Site"].ToString()));
+                SqlBuilder.Append(string.Format("set @SqlCondition = @SqlCondition + ' and b.MarketPlaceName =''{0}'''\n", EscapeNestedSqlValue(transferParams["Site"].ToString())));
             }
 
             SqlBuilder.Append("set @ExecSql = '" + string.Format(SqlFromTable, SqlSelect) + "'\n");
@@ -2794,6 +2794,16 @@ select replace(newid(), '-', '') RecordID,GETDATE(),@UserID,@IP,@MessageStr,'301
                 result.Msg = $"总共：{totalNum}条，成功设置：{successNum}条<br/>" + errorList.ToString();
             }
             return result;
+        }
+
+        /// <summary>
+        /// 转义嵌套在动态SQL字符串中的文本值
+        /// </summary>
+        private static string EscapeNestedSqlValue(string value)
+        {
+            // The value sits in a literal that is built inside another literal and run through
+            // exec, so its quotes are doubled twice.
+            return value == null ? null : value.Replace("'", "''''");
         }
     }
 }
