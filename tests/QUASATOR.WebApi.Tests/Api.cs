@@ -46,6 +46,12 @@ namespace QUASATOR.WebApi.Tests
             return host.StoreToken(JsonConvert.SerializeObject(tokenResponse), prefix);
         }
 
+        /// <summary>A value stored in Redis the way RedisHelper stores it, for five minutes.</summary>
+        public static void StringSet(string key, object value)
+        {
+            host.StringSet(key, JsonConvert.SerializeObject(value));
+        }
+
         /// <summary>A web login of company 1 holding the given modules, its database the main one.</summary>
         public static string Login(params string[] modules)
         {
@@ -118,6 +124,11 @@ namespace QUASATOR.WebApi.Tests
                 string token = Guid.NewGuid().ToString("N");
                 new RedisHelper(0).StringSet(prefix + token, JsonConvert.DeserializeObject<TokenResponse>(tokenJson), new TimeSpan(0, 5, 0));
                 return token;
+            }
+
+            public void StringSet(string key, string json)
+            {
+                new RedisHelper(0).StringSet(key, JToken.Parse(json), new TimeSpan(0, 5, 0));
             }
 
             public string MainDatabase()

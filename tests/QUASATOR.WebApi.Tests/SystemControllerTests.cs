@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using QUASATOR.Model.Response;
 using Xunit;
@@ -32,6 +33,20 @@ namespace QUASATOR.WebApi.Tests
             Assert.False((bool)Api.Post("commonData/IsNeedDisableDevpDropList", "{}", Api.StoreToken(boss))["Data"]);
             Assert.False((bool)Api.Post("commonData/IsNeedDisableDevpDropList", "{}", Api.Login("601408"))["Data"]);
             Assert.True((bool)Api.Post("commonData/IsNeedDisableDevpDropList", "{}", Api.Login())["Data"]);
+        }
+
+        [Fact]
+        public void The_user_list_is_that_of_the_caller_s_company()
+        {
+            TokenResponse user = Api.User();
+            user.CompanyID = 9032;
+            // GetUserListByCompanyID reads the company's list from Redis before the database.
+            Api.StringSet("SystemManager:UserListCompanyID:9032", new Dictionary<string, string> { { "u9032", "Own" } });
+
+            JObject result = Api.Post("System/GetUserListByCompanyID", "{}", Api.StoreToken(user));
+
+            Assert.Equal(2000, (int)result["MessageCode"]);
+            Assert.Equal("Own", (string)result["Data"]["u9032"]);
         }
 
         [Fact]

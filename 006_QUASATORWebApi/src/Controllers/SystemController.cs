@@ -1007,8 +1007,7 @@ namespace QUASATOR.WebApi.Controllers
                 throw new TokenException("");
             }
 
-            // The company ID is fixed at 1 here rather than taken from the token.
-            var listResult = new SystemBussiness().GetUserListByCompanyID(1);
+            var listResult = new SystemBussiness().GetUserListByCompanyID(tokenResponse.CompanyID);
             ret.Data = listResult;
             return ret.GetResponse();
         }
