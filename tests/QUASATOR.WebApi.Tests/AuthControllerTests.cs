@@ -49,6 +49,13 @@ namespace QUASATOR.WebApi.Tests
         }
 
         [Fact]
+        public void A_sign_older_than_five_minutes_answers_102()
+        {
+            string time = (long.Parse(Api.Now()) - 3600).ToString();
+            Assert.Equal(102, (int)PersonalInfo(time, Api.Sign(time), Api.Login())["MessageCode"]);
+        }
+
+        [Fact]
         public void An_unknown_token_answers_the_code_for_an_expired_login()
         {
             string time = Api.Now();

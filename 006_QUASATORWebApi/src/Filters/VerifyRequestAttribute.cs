@@ -119,7 +119,7 @@ namespace QUASATOR.WebApi.Filters
                     long timelong = ((timeNow.Ticks - 621355968000000000) / 10000000 - long.Parse(requestTime));
 
                     string source = AES256Cipher.AES_decrypt(sign, QUASATOR.Common.SettingConfigHelper.GetSettingConfig("SginKey"));
-                    if (source != requestTime)
+                    if (source != requestTime || timelong > 300)
                     {
                         actionContext.Response = actionContext.Request.CreateResponse(new ReturnResponse<Object>() { MessageCode = 102 }.GetResponse());
                         return;
