@@ -81,9 +81,9 @@ namespace QUASATOR.Business.BaseData
             }
 
             string query_sql;
-            // When rows are explicitly selected, all other filters are skipped, including the
+            // When rows are explicitly selected, the other filters are skipped, but not the
             // permission filter further down. The export then contains exactly the selected valid
-            // records.
+            // records that the user may see.
             if (req.SelectedRowKeys != null && req.SelectedRowKeys.Count > 0)
             {
                 query_sql_strJudge += " and a.RecordID in (" + AddQueryParameterList(parameters, req.SelectedRowKeys) + ") ";
@@ -217,16 +217,6 @@ namespace QUASATOR.Business.BaseData
                         query_sql_strJudge += " and isnull(a.DeptCode,'') = '' ";
                     }
                 }
-                // The permission filter applies only when the system parameter is on and the user
-                // is not a registered account. The user ID is wrapped in commas and searched in
-                // OpreationUsers, which assumes that column is stored as a comma-delimited list
-                // with commas at both ends.
-                if (isCheckPermissions && tokenResponse.IsRegister == false)
-                {
-                    // The user ID is passed as a parameter, converted to a string so it can be
-                    // concatenated with the commas in SQL.
-                    query_sql_strJudge += " and (select charIndex(',' + " + AddQueryParameter(parameters, Convert.ToString(tokenResponse.UserID)) + " + ',',a.OpreationUsers)) >0 ";
-                }
                 if (StringHelper.IsNotNull(req.Message1688))
                 {
                     query_sql_strJudge += " and a.Message1688 like '%' + " + AddQueryParameter(parameters, req.Message1688.Trim()) + " + '%' ";
@@ -237,7 +227,7 @@ namespace QUASATOR.Business.BaseData
                     // the valid codes whose Code differs from UpperCode.
                     if (req.ProductTypeCode == "notType")
                     {
-                        query_sql_strJudge += " and (isnull(a.ProductTypeCode,'')='' or  ProductTypeCode not in (select a.Code from CodeProductType a where a.IsValid='1' and a.Code!=a.UpperCode)) ";
+                        query_sql_strJudge += " and (isnull(a.ProductTypeCode,'')='' or  a.ProductTypeCode not in (select a.Code from CodeProductType a where a.IsValid='1' and a.Code!=a.UpperCode)) ";
                     }
                     else
                     {
@@ -249,6 +239,16 @@ namespace QUASATOR.Business.BaseData
                         }
                     }
                 }
+            }
+            // The permission filter applies only when the system parameter is on and the user
+            // is not a registered account. The user ID is wrapped in commas and searched in
+            // OpreationUsers, which assumes that column is stored as a comma-delimited list
+            // with commas at both ends.
+            if (isCheckPermissions && tokenResponse.IsRegister == false)
+            {
+                // The user ID is passed as a parameter, converted to a string so it can be
+                // concatenated with the commas in SQL.
+                query_sql_strJudge += " and (select charIndex(',' + " + AddQueryParameter(parameters, Convert.ToString(tokenResponse.UserID)) + " + ',',a.OpreationUsers)) >0 ";
             }
             // ORDER BY must be appended last, after every filter, because the filters are added as
             // AND clauses to the WHERE part of the same string.
