@@ -1994,11 +1994,12 @@ delete from Amazon_KeywordsListing where ID=@productID and CompanyID=@CompanyID
         /// <returns></returns>
         public int UpdateSyncPPCStatus(UpdateSyncPPCStatusRequest request)
         {
-            string sql = "update Amazon_KeywordsMonitoring set IsPPC=@IsPPC,PPCCount=0,LastPPCTime=(dateadd(HOUR,-1,getdate())) where RecordID=@RecordID";
+            string sql = "update Amazon_KeywordsMonitoring set IsPPC=@IsPPC,PPCCount=0,LastPPCTime=(dateadd(HOUR,-1,getdate())) where RecordID=@RecordID and CompanyID=@CompanyID";
             List<SqlParameter> parameters = new List<SqlParameter>();
 
             parameters.Add(new SqlParameter("@RecordID", request.RecordID));
             parameters.Add(new SqlParameter("@IsPPC", request.ischecked ? 1 : 0));
+            parameters.Add(new SqlParameter("@CompanyID", request.CompanyID));
             try
             {
                 return UserDbHelperSQL.ExecuteSql(DefaultFunction.ToDBConneactionDESDecrype(tokenResponse.DBconnstr), sql, parameters.ToArray());
@@ -3103,15 +3104,16 @@ select * into #temp from(
         /// <param name="listID"></param>
         /// <param name="listMainID"></param>
         /// <returns></returns>
-        public int DeleteProductListing(string listID, string listMainID)
+        public int DeleteProductListing(string listID, string listMainID, int companyID)
         {
             List<ExcuteData> list = new List<ExcuteData>();
             try
             {
                 //删除产品列表
                 ExcuteData data1 = new ExcuteData();
-                string SqlText1 = string.Format("delete from Amazon_ProductMonitoring where ID in ({0})", SafeIdList((listID ?? string.Empty).Split(',')));
+                string SqlText1 = string.Format("delete from Amazon_ProductMonitoring where ID in ({0}) and CompanyID=@CompanyID", SafeIdList((listID ?? string.Empty).Split(',')));
                 data1.ExcuteSql = SqlText1;
+                data1.Paramters = new SqlParameter[] { new SqlParameter("@CompanyID", companyID) };
                 list.Add(data1);
                 //删主表
                 data1 = new ExcuteData();

@@ -515,7 +515,7 @@ namespace QUASATOR.WebApi.Controllers
             {
                 if (request.listID != null && request.listID.Count > 0)
                 {
-                    if ((new Business.ListingMonitor.ListingMonitorBussiness().DeleteProductListing(string.Join(",", request.listID), string.Join(",", request.listMainID))) > 0)
+                    if ((new Business.ListingMonitor.ListingMonitorBussiness().DeleteProductListing(string.Join(",", request.listID), string.Join(",", request.listMainID), tokenRes.CompanyID)) > 0)
                     {
                         response.MessageContent = "批量删除成功：" + request.listID.Count.ToString() + " 条";
                     }

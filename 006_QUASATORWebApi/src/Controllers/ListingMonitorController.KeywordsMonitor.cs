@@ -273,6 +273,7 @@ namespace QUASATOR.WebApi.Controllers
             {
                 throw new Common.Method.TokenException("");
             }
+            request.CompanyID = result.CompanyID;
             string textTemp = request.ischecked ? "设为PPC监控" : "取消PPC监控";
             try
             {

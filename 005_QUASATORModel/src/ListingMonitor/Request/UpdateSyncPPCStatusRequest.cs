@@ -11,5 +11,9 @@ namespace QUASATOR.Model.ListingMonitor.Request
         /// The new state for the record: true turns sync on.
         /// </summary>
         public bool ischecked { get; set; }
+        /// <summary>
+        /// 公司编号
+        /// </summary>
+        public int CompanyID { get; set; }
     }
 }
