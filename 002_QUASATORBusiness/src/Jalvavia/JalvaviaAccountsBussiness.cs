@@ -239,7 +239,7 @@ namespace QUASATOR.Business.Jalvavia
             if (_tokenResponse.IsRegister)
                 jalvaviaAccounts = baseDal.Query(t => t.IsValid.Equals("1")).ToList();
             else//不是管理员,则筛选自己的账号
-                jalvaviaAccounts = baseDal.Query(t => t.IsValid.Equals("1") && global::SqlSugar.SqlFunc.Contains(t.OpreationUser, "," + _tokenResponse.UserID)).ToList();
+                jalvaviaAccounts = baseDal.Query(t => t.IsValid.Equals("1") && global::SqlSugar.SqlFunc.Contains(t.OpreationUser + ",", "," + _tokenResponse.UserID + ",")).ToList();
             return jalvaviaAccounts.Select(t => { return new SelectJalvaviaAccountResponse() { SellerID = t.SellerID, MarketplaceName = t.MarketplaceName, Id = t.ID }; }).ToList();
         }
         /// <summary> 

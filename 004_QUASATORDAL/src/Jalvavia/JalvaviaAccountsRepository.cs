@@ -23,7 +23,7 @@ namespace QUASATOR.DAL.Jalvavia
                 .WhereIF(sellerIds?.Count > 0, d => sellerIds.Contains(d.SellerID))
                 .Where(d => d.IsValid == "1");
             if (!isamdin)
-                query = query.Where(d => SqlFunc.Contains(d.OpreationUser, "," + currentUserId));
+                query = query.Where(d => SqlFunc.Contains(d.OpreationUser + ",", "," + currentUserId + ","));
             return query.ToPageList(pageIndex, pageSize, ref totalCount);
         }
     }

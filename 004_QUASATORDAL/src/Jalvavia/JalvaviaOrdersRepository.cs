@@ -155,11 +155,12 @@ namespace QUASATOR.DAL.Jalvavia
                 new Tuple<string, string, SugarParameter>( "AND OrderDate<=@OrderDateEnd ",orderDateEnd,new SugarParameter("@OrderDateEnd", orderDateEnd))
             };
 
-            // The match is a substring search for "," + currentUserId, so OpreationUser is
-            // expected to hold comma-led ids; e.g. user 7 matches ",7" but also ",70".
+            // The match is a substring search for "," + currentUserId + "," in OpreationUser with a
+            // comma appended, so OpreationUser is expected to hold comma-led ids; e.g. user 7
+            // matches ",7" but not ",70".
             if (!isadmin)
             {
-                dicWheres.Add(new Tuple<string, string, SugarParameter>("AND CHARINDEX(@OpreationUser,OpreationUser)>0 ", currentUserId, new SugarParameter("@OpreationUser", "," + currentUserId)));
+                dicWheres.Add(new Tuple<string, string, SugarParameter>("AND CHARINDEX(@OpreationUser,OpreationUser + ',')>0 ", currentUserId, new SugarParameter("@OpreationUser", "," + currentUserId + ",")));
             }
 
 
