@@ -196,7 +196,7 @@ namespace QUASATOR.Model
 
         /// </summary>           
         [SugarColumn(ColumnName="projectedltsf12mo")]
-        public int? Projectedltsf12mo { get; set; }
+        public decimal? Projectedltsf12mo { get; set; }
 
         /// <summary>
         ///unitsshippedlast7days

@@ -142,11 +142,7 @@ namespace AmazonSPAPISDK.Response
     {
         public string OrderItemId { get; set; }
         public BuyerCustomizedInfoDetail BuyerCustomizedInfo { get; set; }
-        /// <summary>
-        /// These are decimal here, while ItemBuyerInfo holds the same-named fields as Money; a
-        /// reply with an object at this key will not bind to a decimal.
-        /// </summary>
-        public decimal GiftWrapPrice { get; set; }
-        public decimal GiftWrapTax { get; set; }
+        public Money GiftWrapPrice { get; set; }
+        public Money GiftWrapTax { get; set; }
     }
 }

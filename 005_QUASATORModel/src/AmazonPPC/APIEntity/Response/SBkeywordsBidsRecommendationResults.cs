@@ -42,7 +42,7 @@ namespace QUASATOR.Model.AmazonPPC.APIEntity.Response
         /// <summary>
         /// A field, not a property. Serializers set to properties only will skip it.
         /// </summary>
-        public List<BidExpressions> keyword;
+        public SBBidRecommendationKeyword keyword;
         public decimal keywordIndex { get; set; }
     }
 }
