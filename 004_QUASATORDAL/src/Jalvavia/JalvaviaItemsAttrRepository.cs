@@ -15,11 +15,7 @@ namespace QUASATOR.DAL.Jalvavia
         }
     }
 
-    /// <summary>
-    /// The entity type is JalvaviaListingAttrRepository, the empty class above, rather than a model
-    /// class.
-    /// </summary>
-    public class JalvaviaItemsAttrRepository : BaseRepository<JalvaviaListingAttrRepository>
+    public class JalvaviaItemsAttrRepository : BaseRepository<Jalvavia_Listing_Attr>
 
     {
 
