@@ -315,6 +315,12 @@ namespace QUASATOR.Business.AmazonPPC
             // The temp table is dropped first in case it survives on a reused connection. Rows are
             // numbered in sort order while being copied into it.
             string strSql = " if exists(select * from tempdb..sysobjects where id=object_id('tempdb..#TempTable')) drop table  #TempTable select " + (string.IsNullOrEmpty(resultWhere.ToString()) ? "*" : resultWhere.ToString()) + " ,row_number() over(order by " + sSort + ")RN  into #TempTable from " + left_table;
+            // Rows that fail the screen conditions leave the temp table before it is paged and
+            // counted, and the rest are numbered again in the same order.
+            if (!string.IsNullOrEmpty(screenwhere))
+            {
+                strSql += " delete T from #TempTable T where not (1=1 " + screenwhere + ") ;with R as (select RN, row_number() over(order by RN) N from #TempTable) update R set RN=N ";
+            }
             //取分页数据
             strSql += " select T.* from #TempTable T ";
             // With PageSize 0 the end row is 0, so the page filter is skipped and every row is
@@ -322,10 +328,6 @@ namespace QUASATOR.Business.AmazonPPC
             if (pageFirst != 0 && pageSize != 0)
             {
                 strSql += @"where T.RN  between " + pageFirst + " and " + pageSize + "";
-            }
-            if (!string.IsNullOrEmpty(screenwhere))
-            {
-                strSql = strSql + screenwhere;
             }
             // SELECT ... INTO returns no result set. Tables[0] is therefore the page and Tables[1]
             // the count.
