@@ -210,7 +210,7 @@ namespace QUASATOR.Business.SaleManage
             if (request.Data_0.shipping_StartDateTime.HasValue)
             {
                 drOrder["shipping_StartDateTime"] = request.Data_0.shipping_StartDateTime;
-                drOrder["shipping_EndDateTime"] = request.Data_0.shipping_EndDateTime;
+                drOrder["shipping_EndDateTime"] = (object)request.Data_0.shipping_EndDateTime ?? DBNull.Value;
             }
 
             drOrder["order_type"] = "MCF";
