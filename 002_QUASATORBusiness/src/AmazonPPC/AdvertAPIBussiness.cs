@@ -418,8 +418,11 @@ namespace QUASATOR.Business.AmazonPPC
                 }
                 else if (campaignType == CampaignTypeEnum.sd)
                 {
-                    // For sd no body is built, so PostData stays empty when posted.
+                    SDBidRecommendationsRequest recommendationsRequest = new SDBidRecommendationsRequest();
+                    recommendationsRequest.adGroupId = adGroupId;
+                    recommendationsRequest.expressions = sbexpressionList;
                     serviceUrl = account.ServiceUrl.Replace("v1/", "sd/targets/bid/recommendations");
+                    PostData = JsonConvert.SerializeObject(recommendationsRequest);
                     isSB = true;
 
                 }
