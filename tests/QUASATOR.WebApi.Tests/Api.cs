@@ -122,7 +122,7 @@ namespace QUASATOR.WebApi.Tests
             public string StoreToken(string tokenJson, string prefix)
             {
                 string token = Guid.NewGuid().ToString("N");
-                new RedisHelper(0).StringSet(prefix + token, JsonConvert.DeserializeObject<TokenResponse>(tokenJson), new TimeSpan(0, 5, 0));
+                StringSet(prefix + token, tokenJson);
                 return token;
             }
 
