@@ -685,9 +685,9 @@ namespace QUASATOR.Business.BaseData
             #endregion
 
             #region 组表格需要数据
-            // The alias p is shared by the derived paging table and by the detail queries below,
-            // so one ORDER BY text works for both. In the paging step only RecordID, ProductCode
-            // and InputDate exist on p, so a sort field must be one of these.
+            // The alias p is shared by the paging step and by the detail queries below, so one
+            // ORDER BY text works for both. Both read the matched products' BizProductItem rows, so
+            // a sort field may be any of its columns.
             string tabOrder = " order by p.InputDate desc,p.ProductCode ";//定义表格排序
             if (StringHelper.IsNotNull(req.SortField) && IsSafeSortField(req.SortField.Trim()))
             {
@@ -695,7 +695,7 @@ namespace QUASATOR.Business.BaseData
             }
 
             // Example: PageNum 3 with PageSize 20 keeps RowNumber 41 to 60. PageNum is 1-based.
-            string pageSql = " select row_number() over (" + tabOrder + ") as RowNumber, p.* from(" + listSql + ")p ";
+            string pageSql = " select row_number() over (" + tabOrder + ") as RowNumber, p.* from BizProductItem p where p.RecordID in (select RecordID from(" + listSql + ")k) ";
 
             //分页
             string tabSql = " select * into #tmpProduct from ( " + pageSql + ")m where  m.RowNumber > " + ((req.PageNum - 1) * req.PageSize).ToString()
