@@ -127,7 +127,7 @@ namespace QUASATOR.Business
                 da = SqlHelper.GetInstance(dbType, _conName);
                 try
                 {
-                    cout = da.Insertable<T>(t).AS(GetTableName(t)).ExecuteCommand();
+                    cout = da.Insertable<T>(t).AS(GetTableName(t)).ExecuteReturnIdentity();
                     strId = cout.ToString();
                     break;
                 }

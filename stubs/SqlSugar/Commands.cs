@@ -47,6 +47,9 @@ namespace SqlSugar
             return _rows;
         }
 
+        /// <summary>Runs one INSERT and reads back SCOPE_IDENTITY() in the same command.</summary>
+        internal int Identity(string insert) => _db.Ado.GetInt(insert + ";\nSELECT SCOPE_IDENTITY()", _parameters.ToArray());
+
         internal string Where(LambdaExpression where) => new ExpressionToSql(where, v => Add(v)).Predicate(where.Body);
 
         /// <summary>"[pk1] = @p AND ..." for the entity's primary key values.</summary>
@@ -89,6 +92,15 @@ namespace SqlSugar
             foreach (var row in _rows)
                 batch.End(Statement(row, batch, columns));
             return batch.Flush();
+        }
+
+        /// <summary>Inserts the first row and returns the identity value SQL Server gave it; 0 when
+        /// the table has no identity column.</summary>
+        public int ExecuteReturnIdentity()
+        {
+            var identities = _info.Identities(_db.Ado, _table);
+            var batch = new Batch(_db);
+            return batch.Identity(Statement(_rows[0], batch, _info.Stored.Where(c => !identities.Contains(c)).ToList()));
         }
 
         private string Statement(T row, Batch batch, List<ColumnInfo> columns)
