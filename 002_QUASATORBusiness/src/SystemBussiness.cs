@@ -1711,8 +1711,8 @@ and exists ( select * from Amazon_Account where isvalid in('1','5') and Marketpl
                     };
                     rances.Add(model);
                 }
-                // Only rows for the requested marketplace are queried. The updates go to this new
-                // list, not back into the DataTable.
+                // Only rows for the requested marketplace are queried. Each model keeps its row's
+                // place in rances, so the updates are written back into that DataTable row.
                 List<Amazon_Review_ASIN> rance = rances.Where(s => s.MarketPlaceName == MarketPlaceName).ToList();
                 List<string> AsinList = rance.Select(s => s.ASIN).ToList();
                 if (account == null)
@@ -1798,6 +1798,11 @@ and exists ( select * from Amazon_Account where isvalid in('1','5') and Marketpl
                                     model.IsParent = IsParent;
                                     model.PASIN = PASIN;
                                     model.ImageUrl = imageUrl;
+                                    DataRow row = table.Rows[rances.IndexOf(model)];
+                                    row["Title"] = title;
+                                    row["ImageUrl"] = imageUrl;
+                                    if (table.Columns.Contains("IsParent")) { row["IsParent"] = IsParent; }
+                                    if (table.Columns.Contains("PASIN")) { row["PASIN"] = PASIN; }
                                 }
                             }
                         }
