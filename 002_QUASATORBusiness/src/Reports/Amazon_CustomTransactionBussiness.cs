@@ -998,7 +998,7 @@ namespace QUASATOR.Business.Reports
 	                        ,c.othertransactionfees,c.other,c.total,c.productsalestax,c.marketplacewithheldtax,c.accounttype
                             into #SettlementData  
                             from Amazon_CustomTransaction as c 
-                            where c.SellerID in ('" + string.Join("','", SellerID.Split(new[] { "','" }, StringSplitOptions.None).Select(s => s.Replace("'", "''"))) + "') and c.posteddatetime >=@OrderStartDate and c.posteddatetime<@OrderEndDate \n");
+                            where c.SellerID in ('" + string.Join("','", SellerID.Split(new[] { "','" }, StringSplitOptions.None).Select(s => s.Replace("'", "''"))) + "') " + (DateType == "1" ? "and c.posteddatetime >=@OrderStartDate and c.posteddatetime<@OrderEndDate" : "and c.settlementid=@settlementid") + " \n");
 
             strSql.Append(" Declare @minCalTime datetime    \n");
             strSql.Append(" Declare @FBAFirstTransRate decimal(18,3)    \n");
