@@ -738,11 +738,11 @@ namespace QUASATOR.Common.Excel
                         }
                         else
                         {
-                            // Even when the first row is not used as a header, its text still
-                            // names the columns, and row 0 is then also read as data.
+                            // When the first row is not a header, the columns are unnamed and
+                            // row 0 is read as data.
                             for (int i = firstRow.FirstCellNum; i < cellCount; i++)
                             {
-                                DataColumn column = new DataColumn(firstRow.GetCell(i).StringCellValue);
+                                DataColumn column = new DataColumn();
                                 data.Columns.Add(column);
                             }
                             startRow = sheet.FirstRowNum;
