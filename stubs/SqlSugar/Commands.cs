@@ -86,8 +86,7 @@ namespace SqlSugar
         /// <summary>Inserts every row; identity and ignored columns are left out.</summary>
         public int ExecuteCommand()
         {
-            var identities = _info.Identities(_db.Ado, _table);
-            var columns = _info.Stored.Where(c => !identities.Contains(c)).ToList();
+            var columns = InsertColumns();
             var batch = new Batch(_db);
             foreach (var row in _rows)
                 batch.End(Statement(row, batch, columns));
@@ -98,9 +97,15 @@ namespace SqlSugar
         /// the table has no identity column.</summary>
         public int ExecuteReturnIdentity()
         {
-            var identities = _info.Identities(_db.Ado, _table);
             var batch = new Batch(_db);
-            return batch.Identity(Statement(_rows[0], batch, _info.Stored.Where(c => !identities.Contains(c)).ToList()));
+            return batch.Identity(Statement(_rows[0], batch, InsertColumns()));
+        }
+
+        /// <summary>The stored columns less the table's identity columns, which SQL Server fills.</summary>
+        private List<ColumnInfo> InsertColumns()
+        {
+            var identities = _info.Identities(_db.Ado, _table);
+            return _info.Stored.Where(c => !identities.Contains(c)).ToList();
         }
 
         private string Statement(T row, Batch batch, List<ColumnInfo> columns)
